@@ -1,5 +1,4 @@
 using game.GGame;
-using game.GMessage;
 using game.GRoom;
 using System.Collections;
 using System.Collections.Generic;

@@ -789,7 +789,8 @@ public class HandleMessage : MonoBehaviour {
 
 	public void Update(){
 		if(listMsg.Count > 0){
-			lock(this){
+			// GSocket's reader threads add under this same lock.
+			lock(listMsg){
 				CMsg msg = listMsg[0];
 				doMsg (msg);
 				listMsg.Remove (msg);

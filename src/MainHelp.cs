@@ -1,5 +1,6 @@
 using UnityEngine;
 using game;
+using GUser = game.GUser;
 using System.Collections.Generic;
 
 public class MainHelp : MonoBehaviour {

@@ -1,5 +1,6 @@
 using System;
 using game;
+using GFriend = game.GFriend;
 using UnityEngine;
 
 public class MessageObj : MonoBehaviour

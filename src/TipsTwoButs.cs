@@ -40,6 +40,10 @@ public class TipsTwoButs : MonoBehaviour {
 		obj.transform.localPosition = new Vector3(0,0,0);
 	}
 	
+	public static void ShowTips(GameObject tun,int type,string tips){
+		ShowTips(tun,type,tips,0,null,null);
+	}
+	
 	public void ClickOnOk(){	
 		// A nonempty url takes priority over type; the dialog always closes afterwards.
 		if (!string.IsNullOrEmpty (url)) {	

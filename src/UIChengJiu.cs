@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game;
+using GUser = game.GUser;
 
 /// <summary>
 /// Achievement panel: full badge list plus three worn-badge slots with remove buttons.

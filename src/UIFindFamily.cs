@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using game.GFamily;
 using game.GGame;
-using game.GMessage;
 
 /// <summary>
 /// Find/create clan panel, showing either a recommended clan or a searched-for clan.

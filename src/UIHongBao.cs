@@ -1,5 +1,6 @@
 using UnityEngine;
 using game;
+using GUser = game.GUser;
 
 /// <summary>
 /// Red envelope opening view. hbuid links the open and see-more requests.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using game;
+using GUser = game.GUser;
 
 /// <summary>
 /// Recipient list of one red envelope, marking the largest and smallest shares once all are

@@ -1,5 +1,6 @@
 using game;
 using game.GGame;
+using game.GRoom;
 using UnityEngine;
 using System.Collections.Generic;
 public class UIResult : MonoBehaviour

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using game;
+using GGame = game.GGame;
+using GRoom = game.GRoom;
 
 /// <summary>
 /// Table screen for one four-seat room. The hand is kept in client card codes: a card of the trump

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game;
+using GFriend = game.GFriend;
 
 /// <summary>
 /// World chat window; at most one exists, since opening it again destroys the previous instance

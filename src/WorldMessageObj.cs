@@ -1,5 +1,6 @@
 using UnityEngine;
 using game;
+using GFriend = game.GFriend;
 
 /// <summary>
 /// One world-chat row: red packet, emote or plain text.

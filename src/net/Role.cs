@@ -1,6 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game;
+using GFriend = game.GFriend;
+using GUser = game.GUser;
+using GFamily = game.GFamily;
 
 
 

@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace game.GUser
+{
+    /// <summary>
+    /// Feedback text for the operators (request 10/46). Tag numbers follow the client's first use
+    /// of the fields; the server's are not known.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"Msg_10_46")]
+    public class Msg_10_46 : IExtensible
+    {
+        public Msg_10_46() {}
+        
+        private string _tell = string.Empty;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"tell", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string tell
+        {
+            get { return _tell; }
+            set { _tell = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

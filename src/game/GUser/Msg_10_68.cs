@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace game.GUser
+{
+    /// <summary>
+    /// Logs in as the character uid (request 10/68). Tag numbers follow the client's first use of
+    /// the fields; the server's are not known.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"Msg_10_68")]
+    public class Msg_10_68 : IExtensible
+    {
+        public Msg_10_68() {}
+        
+        private long _uid = default(long);
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"uid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(long))]
+        public long uid
+        {
+            get { return _uid; }
+            set { _uid = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

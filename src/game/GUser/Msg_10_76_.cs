@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace game.GUser
+{
+    /// <summary>
+    /// The inviter's server, as a text to confirm (reply 10/76). Tag numbers follow the client's
+    /// first use of the fields; the server's are not known.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"Msg_10_76_")]
+    public class Msg_10_76_ : IExtensible
+    {
+        public Msg_10_76_() {}
+        
+        private string _tell = string.Empty;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"tell", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string tell
+        {
+            get { return _tell; }
+            set { _tell = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}
