@@ -18,6 +18,11 @@ public class Poker : MonoBehaviour {
 
 	int num;
 
+	//显示方式:0手牌,1底牌和分牌,4结算的底牌(init的type);出的牌用CHU
+	public static class POKER_SHOW_MODE {
+		public const int CHU = 2;
+	}
+
 	// Use this for initialization
 	void Start () {
 	

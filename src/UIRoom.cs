@@ -88,6 +88,7 @@ public class UIRoom : MonoBehaviour
     /// Previous complete trick, shown through but_befor.
     /// </summary>
     public Dictionary<long, List<int>> beforChuMap = new Dictionary<long, List<int>>();
+    private bool bSeeBefor = false;
     private bool beforMeBiger = false;
     private long nextChuUid = 0;
     /// <summary>
@@ -2182,5 +2183,139 @@ public class UIRoom : MonoBehaviour
             head.spx_head.spriteName = sex + Game.role.roleObj.head;
         }
         this.lab_myName.text = Game.role.roleObj.name;
+    }
+
+    /// <summary>
+    /// A hidden button, or one its enabling code has turned off, takes no click.
+    /// </summary>
+    private bool canClick(GameObject but)
+    {
+        return but.activeSelf && but.GetComponent<BoxCollider>().enabled;
+    }
+
+    //准备(桌上的准备和房间里客人的准备),回50_5
+    public void ClickOnReady()
+    {
+        if (but_ready.activeSelf ? !canClick(but_ready) : !but_kerens.activeSelf) return;
+        HandleMessage.sendMsg(game, 50, 5, null);
+    }
+
+    //换桌:重新匹配一张桌子(50_1 type 2),回50_1和新桌的50_2
+    public void ClickOnChange()
+    {
+        if (!but_change.activeSelf) return;
+        HandleMessage.SendLoginLogic(game, 2, 0, Game.role.curGameType);
+    }
+
+    //不超底,回60_9
+    public void ClickOnBuChaoDi()
+    {
+        if (!but_buchaodi.activeSelf) return;
+        HandleMessage.sendMsg(game, 60, 9, null);
+    }
+
+    //取消托管,回60_10 state 1
+    public void ClickOnCancelAuto()
+    {
+        if (!but_canceauto.activeSelf) return;
+        HandleMessage.sendMsg(game, 60, 10, null);
+    }
+
+    //埋底:选中的8张牌(服务器牌)
+    public void ClickOnMaiDi()
+    {
+        if (!canClick(but_maidi)) return;
+        List<int> cards = getSelectCards();
+        cards.AddRange(getDiSelectCards());
+        if (cards.Count != 8) return;
+        HandleMessage.SendMaiDi(game, cards);
+        but_maidi.SetActive(false);
+        but_shouqi.SetActive(false);
+    }
+
+    //收起选中的牌
+    public void ClickOnShouQi()
+    {
+        if (!canClick(but_shouqi)) return;
+        setAllSelectFalse();
+        setAllDiSelectFalse();
+        setChuPaiButtonStateAI();
+    }
+
+    //出牌
+    public void ClickOnChuPai()
+    {
+        if (!canClick(but_chupai)) return;
+        List<int> cards = getSelectCards();
+        if (cards.Count == 0) return;
+        HandleMessage.SendChuPai(game, cards);
+    }
+
+    /// <summary>
+    /// Selects the hint: the next pair after a led pair when one is selected (ChoiseDoubleAi), else
+    /// getTiShi, which follows the trick's lead or, with no lead to follow, picks a lead.
+    /// </summary>
+    public void ClickOnTiShi()
+    {
+        if (!but_tishi.activeSelf || list.Count == 0) return;
+        List<int> firstChuList = null;
+        if (getNeedChuNum() != 25)
+        {
+            firstChuList = getFirstChuList();
+        }
+        List<int> tiShi = UIGameAI.ChoiseDoubleAi(this, firstChuList, getAiSelectCards());
+        if (tiShi == null)
+        {
+            tiShi = UIGameAI.getTiShi(this, firstChuList);
+        }
+        // One hand card per hint card, so a pair selects both copies.
+        List<int> temp = new List<int>(tiShi);
+        for (int i = 0; i < list.Count && i < 25; i++)
+        {
+            if (temp.Remove(list[i]))
+            {
+                pokerList.transform.FindChild("poker" + i).GetComponent<Poker>().setSelect(true);
+            }
+        }
+        bChuPaiTiShi = true;
+        setChuPaiButtonStateAI();
+    }
+
+    //看上一轮的牌,再点一次回到这一轮
+    public void ClickOnBefor()
+    {
+        if (!but_befor.activeSelf) return;
+        bSeeBefor = !bSeeBefor;
+        for (int i = 0; i < 4; i++)
+        {
+            PlayObj ob = getRoleTransfromBySite(i).GetComponent<PlayObj>();
+            if (!bSeeBefor)
+            {
+                ob.setDelBeforCards();
+            }
+            else if (beforChuMap.ContainsKey(ob.getUid()))
+            {
+                ob.setChuBeforCards(beforChuMap[ob.getUid()]);
+            }
+        }
+    }
+
+    //菜单
+    public void ClickOnMenu()
+    {
+        setMenuList(!menuList.activeSelf);
+    }
+
+    public void ClickOnSet()
+    {
+        setMenuList(false);
+        MainSet.ShowMainSet();
+    }
+
+    //离开房间,其他玩家收到50_4,自己由10_74回到大厅
+    public void ClickOnLeave()
+    {
+        setMenuList(false);
+        HandleMessage.sendMsg(game, 50, 4, null);
     }
 }
