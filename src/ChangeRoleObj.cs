@@ -5,7 +5,7 @@ using game;
 /// <summary>
 /// One slot of the role list (UIInfoChangeRole). uid 0 is the empty slot the server adds when one
 /// more role may be created; choosing it sends uid 0, and the server creates the role and logs it
-/// in. The role being played is marked and cannot be chosen or deleted from here.
+/// in. The role being played is marked.
 /// </summary>
 public class ChangeRoleObj : MonoBehaviour{
 
@@ -41,17 +41,11 @@ public class ChangeRoleObj : MonoBehaviour{
 
 	//点击选择角色(空位为创建角色)
 	public void ClickOnChoise(){
-		if (role.uid != 0 && role.uid == Game.role.roleObj.uid) {
-			return;
-		}
 		HandleMessage.SendChangeRoleLogin(DontDestroy.game, role.uid);
 	}
 
 	//点击删除角色
 	public void ClickOnDel(){
-		if (role.uid == 0 || role.uid == Game.role.roleObj.uid) {
-			return;
-		}
 		ui.showDelTips("您确定要删除角色【" + role.name + "】吗？删除后将无法恢复！", role.uid);
 	}
 }

@@ -2,11 +2,18 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Bean counter: shows the change "+N" or "-N" next to the counter for a short time.
+/// Bean counter: shows the player's beans, and the change "+N" or "-N" next to them for a short time.
 /// </summary>
 public class GoldObj : MonoBehaviour {
 
+	public UILabel lab_dou;
 	public UILabel lab_add;
+
+	void Update(){
+		if (Game.role.roleObj != null) {
+			lab_dou.text = Game.role.roleObj.huanLeDou + "";
+		}
+	}
 
 	private int showId = 0;
 

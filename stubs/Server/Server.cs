@@ -34,11 +34,32 @@ public static partial class Server
 	static void OnHttp(string handler, Func<NameValueCollection, string> answer) { httpHandlers[handler] = answer; }
 	public static T Body<T>(CMsg msg) { return Serializer.deserialize<T>(msg.msgbody ?? new byte[0]); }
 
+	static readonly Dictionary<string, Action<string[]>> commands = new Dictionary<string, Action<string[]>>();
+	/// <summary>A server console command (stdin of the server program, one a line: name and arguments).</summary>
+	static void OnCommand(string name, Action<string[]> run) { commands[name] = run; }
+
 	public static void Main()
 	{
 		Start();
-		Console.WriteLine("servers stand-in: lobby " + LobbyPort + ", room " + RoomPort + ", portal " + PortalPort + ", pay " + PayPort);
+		Console.WriteLine("servers stand-in: lobby " + LobbyPort + ", room " + RoomPort + ", portal " + PortalPort + ", pay " + PayPort
+			+ "; console: " + string.Join(", ", commands.Keys.OrderBy(k => k)));
+		string line;
+		while ((line = Console.ReadLine()) != null) Command(line);
 		Thread.Sleep(Timeout.Infinite);
+	}
+
+	/// <summary>Runs one console line under the lock.</summary>
+	public static void Command(string line)
+	{
+		string[] words = (line ?? "").Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return;
+		Action<string[]> run;
+		lock (Gate)
+		{
+			if (!commands.TryGetValue(words[0], out run)) { Console.WriteLine("commands: " + string.Join(", ", commands.Keys.OrderBy(k => k))); return; }
+			try { run(words.Skip(1).ToArray()); }
+			catch (Exception e) { Console.WriteLine(words[0] + ": " + e.Message); }
+		}
 	}
 
 	public static void Start()

@@ -52,6 +52,13 @@ public class Client : IDisposable
 		UIRoom.game = null;
 	}
 
+	/// <summary>A new guest: the login screen's guest button, then the lobby with the role the server sent.</summary>
+	public void Guest()
+	{
+		Do("click LoadScene/Camera/UI/login ClickOnYouKe");
+		Assert.True(Until(() => Application.loadedLevelName == "MainScene" && Find("MainScene") != null, 15), "no lobby after the guest login");
+	}
+
 	public string Do(string command) { return Player.Command(command); }
 
 	public string Show(string path = "") { return Player.Command("show " + path); }
