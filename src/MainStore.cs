@@ -209,7 +209,6 @@ public class MainStore : MonoBehaviour
         for (int i = 0; i < goods.Count; i++)
         {
             string name = "StoreObj" + i;
-            Transform tran = listTran.FindChild(name);
 
             GameObject gameObj = GameObject.Instantiate<GameObject>(this.StoreObjPrefab);
             gameObj.name = name;
@@ -285,6 +284,10 @@ public class MainStore : MonoBehaviour
     //ios的初始化
     private void setIosInit()
     {
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            iosPay = gameObject.AddComponent<MyIOSPay>();
+        }
     }
 
 
@@ -292,8 +295,12 @@ public class MainStore : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// The App Store product id of a good is its id.
+    /// </summary>
     public void AppStoreBuyByGoodId(int goodId)
     {
+        iosPay.buy(goodId.ToString());
     }
 
     public void ShowGoodInfo(MGoodObj good)
