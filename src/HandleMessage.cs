@@ -206,9 +206,9 @@ public class HandleMessage : MonoBehaviour {
 			Game.role.family.dou = num;
 			GameObject fG = GameObject.Find ("UIFamily");
 			if (fG != null) {
-				Family family = fG.GetComponentInChildren<Family> ();
+				FamilyOurButs family = fG.GetComponentInChildren<FamilyOurButs> ();
 				if (family != null) {
-					family.lab_jifen.text = "积分:" + num;
+					family.setDou ();
 				}
 			}
 		}
@@ -497,11 +497,14 @@ public class HandleMessage : MonoBehaviour {
 		Msg_20_5_ msg5 = Serializer.deserialize<Msg_20_5_> (msg.msgbody);
 		if (Game.role.friends != null) {
 			foreach (MFriendObj mf in Game.role.friends) {
-				if (mf.uid == msg5.uid) {
+				if (mf.uid == msg5.uid && Game.role.friends.IndexOf (mf) >= 4) {
 					Game.role.friends.Remove (mf);
 					break;
 				}
 			}
+		}
+		if (Application.loadedLevelName.Equals ("MainScene")) {
+			GameObject.Find ("MainScene").GetComponentInChildren<UIFriend> ().updateUIFriend ();
 		}
 	}
 
@@ -512,11 +515,14 @@ public class HandleMessage : MonoBehaviour {
 		}
 		if(msg4.role != null){
 			foreach (MFriendObj mf in Game.role.friends) {
-				if (mf.uid == msg4.role.uid) {
+				if (mf.uid == msg4.role.uid && Game.role.friends.IndexOf (mf) >= 4) {
 					return;
 				}
 			}
 			Game.role.friends.Add (msg4.role);
+			if (Application.loadedLevelName.Equals ("MainScene")) {
+				GameObject.Find ("MainScene").GetComponentInChildren<UIFriend> ().updateUIFriend ();
+			}
 		}
 	}
 
@@ -1640,6 +1646,8 @@ public class HandleMessage : MonoBehaviour {
 				Game.role.topData.zhanYueList.AddRange (msg30.zhanYueList);
 				Game.role.topData.zhanList.Clear ();
 				Game.role.topData.zhanList.AddRange (msg30.zhanList);
+				Game.role.topData.jfAllList.Clear ();
+				Game.role.topData.jfAllList.AddRange (msg30.jfAllList);
 				Game.role.topData.winList.Clear ();
 				Game.role.topData.winList.AddRange (msg30.winList);
 			}

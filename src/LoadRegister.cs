@@ -102,7 +102,7 @@ public class LoadRegister : MonoBehaviour
                 Game.role.saveObj.phone = long.Parse(userName);
                 Game.role.userid =  long.Parse(username);
                 Game.role.saveObj.pw = ipass;
-                PlayerPrefs.SetString("data_phone", username);
+                PlayerPrefs.SetString("data_phone", userName);
                 PlayerPrefs.SetString("data_pw", ipass);
                 Game.role.loginRand = login;
                 load.GetComponent<UILoading>().ShowLogin();
@@ -151,6 +151,7 @@ public class LoadRegister : MonoBehaviour
             Dictionary<string, object> dict = MiniJSON.Json.Deserialize(json) as Dictionary<string, object>;
             string code = dict["code"].ToString();
             but_getRand.GetComponent<BoxCollider>().enabled = true;
+            but_back.SetActive(true);
             if (code.Equals("1001"))
             {
                 DontDestroy.ShowTips("请您输入正确的11位手机号码.");

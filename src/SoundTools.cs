@@ -8,8 +8,7 @@ public class SoundTools{
 
     public static void PlaySound( AudioClip clip )
     {
-        // Effects play only when openVoice is 1, the reverse of the music flag.
-        if (Game.role.saveObj.openVoice == 1)
+        if (Game.role.saveObj.openVoice == 0)
         {
             NGUITools.PlaySound(clip);
         }

@@ -11,10 +11,8 @@ public class UIFamilyManager : MonoBehaviour {
 
     public void submit()
     {
-        if (!string.IsNullOrEmpty(mInput.value))
+        if (mInput.value != null)
         {
-            // This check can never pass after the IsNullOrEmpty test above, so empty input sends
-            // nothing and shows no tip.
             if (mInput.value.Length <= 0)
             {
                 DontDestroy.ShowTips("请您输入新名字不能为空!");

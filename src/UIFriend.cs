@@ -158,11 +158,13 @@ public class UIFriend : MonoBehaviour {
     {
         if (type == 1)
         {
-            ClickOnMyFriend();
+            type = -1;
+            ClickOnTuiFriend();
         }
         else
         {
-            ClickOnTuiFriend();
+            type = -1;
+            ClickOnMyFriend();
         }
     }
 

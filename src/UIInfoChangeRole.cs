@@ -28,6 +28,7 @@ public class UIInfoChangeRole : MonoBehaviour{
 			}
 			string name = "changeRole" + i;
 			GameObject obj =  Instantiate(changeRole_prefab) as GameObject;
+			obj.name = name;
 			obj.transform.parent = tranList;
 			obj.GetComponent<ChangeRoleObj>().init(this, role);
 			obj.transform.localScale = new Vector3(1f, 1f, 1f);

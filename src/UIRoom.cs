@@ -474,6 +474,8 @@ public class UIRoom : MonoBehaviour
         but_maidi.GetComponent<BoxCollider>().enabled = false;
         but_maidi.GetComponent<UIButton>().SetState(UIButtonColor.State.Disabled, true);
         nextChuUid = Game.role.roleObj.uid;
+        // The 8 cards taken are selected already.
+        setChuPaiButtonStateAI();
     }
 
     /// <summary>
@@ -2304,6 +2306,21 @@ public class UIRoom : MonoBehaviour
     public void ClickOnMenu()
     {
         setMenuList(!menuList.activeSelf);
+    }
+
+    //聊天:打开聊天面板,上次发的是表情则先显示表情页
+    public void ClickOnChat()
+    {
+        chat.SetActive(true);
+        UIGameChat gameChat = chat.GetComponent<UIGameChat>();
+        if (bSendBiaoQingMsg)
+        {
+            gameChat.ClickOnPage2();
+        }
+        else
+        {
+            gameChat.ClickOnPage1();
+        }
     }
 
     public void ClickOnSet()

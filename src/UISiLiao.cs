@@ -25,7 +25,7 @@ public class UISiLiao : MonoBehaviour {
 			Destroy(pobj);
 		}
 
-		pobj = GameObject.Find("UIWorldLiao");
+		pobj = GameObject.Find("UIWorldChat");
 		if(pobj!=null){
 			Destroy(pobj);
 		}

@@ -224,8 +224,8 @@ public static partial class Server
 			Msg_10_2_ a2 = new Msg_10_2_ { role = Fresh(r), curVersion = Version, roleLevel = lv, expJinDu = jd, expNeed = need,
 				huodongNum = huoDongSeen.Contains((r.uid, DateTime.Today)) ? 0 : HuoDongs(r).Count, bXiaoHuaTips = NewJokes(r.uid) ? 1 : 0 };
 			a2.friends.AddRange(FriendsOf(r.uid));
-			// a relogin at the table keeps the client there (an empty zone list changes no scene)
-			if (fresh || Room(r.uid) == null) a2.logicList.AddRange(Zones(s.host));
+			// a relogin at the table keeps the client there (an empty zone list changes no scene), also while its room connection is still coming back
+			if (fresh || Room(r.uid) == null && TableGameType(r.uid) < 0) a2.logicList.AddRange(Zones(s.host));
 			int playing = TableGameType(r.uid);
 			if (fresh && playing >= 0) a2.reconnId = (zoneDefs.FirstOrDefault(z => z[1] == playing) ?? zoneDefs[0])[0] * 10000;
 			s.Send(10_02, a2);

@@ -174,7 +174,8 @@ public static partial class Server
 				a.familyId = f.familyId; a.familyName = f.familyName; a.level = f.level;
 				if (leader != null) { a.builderUid = leader.uid; a.builderName = leader.name; }
 			}
-			s.Send(30_01, a, id != 0 && f == null ? "没有找到ID为" + id + "的家族" : null);
+			if (id != 0 && f == null) s.Tell(30_01, "没有找到ID为" + id + "的家族");
+			else s.Send(30_01, a);
 		});
 
 		// 30_2: create a family (name check, price in gold) -> 10_2 (role with familyId) then 30_3 of the new family.

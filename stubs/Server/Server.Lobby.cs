@@ -328,8 +328,10 @@ public static partial class Server
 		OnMe(10_20, (s, r, m) =>
 		{
 			Msg_10_20_ a = new Msg_10_20_ { miaosha = Sale() };
-			if (Body<Msg_10_20>(m).type == 0) a.goods.AddRange(goods);
+			bool first = Body<Msg_10_20>(m).type == 0;
+			if (first) a.goods.AddRange(goods);
 			s.Send(10_20, a);
+			if (first) s.Send(10_22, new Msg_10_22_ { miaosha = a.miaosha }); // ReveGetStoreData reads miaosha only from a reply without goods
 		});
 		OnMe(10_21, (s, r, m) =>
 		{
@@ -397,6 +399,7 @@ public static partial class Server
 			a.zhanList.AddRange(zanL.Take(50));
 			a.jfAllList.AddRange(jfL.Take(50));
 			a.winList.AddRange(Ranked(x => x.winNum).Take(50));
+			if (Body<Msg_10_30>(m).topVersion == a.topVersion) { s.Send(10_30, a); return; } // the client keeps the rewards of its version
 			a.daygives.AddRange(DayGives);
 			a.zhougives.AddRange(WeekGives);
 			a.monthgives.AddRange(MonthGives);

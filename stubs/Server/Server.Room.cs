@@ -8,7 +8,7 @@ using ProtoBuf;
 using game;
 using game.GGame;
 using game.GRoom;
-using game.GUser;
+using game.GFriend;
 using game.GMsg;
 
 public static partial class Server
@@ -62,6 +62,7 @@ public static partial class Server
 		On(5009, SetStake);
 		On(5010, SetRoomType);
 		On(5011, StartOwnRoom);
+		On(2013, CheckStake);
 		On(5013, (s, m) => JoinRoom(s, Body<Msg_50_13>(m).uid));
 		On(5014, Reconnect);
 		On(5015, (s, m) => s.Tell(5015, "约定金币：房主设置后，每局输赢按约定金币结算，四人到齐后开始匹配。"));
@@ -219,8 +220,7 @@ public static partial class Server
 		Msg_50_1 b = Body<Msg_50_1>(m);
 		MRoleObj role;
 		if (!Roles.TryGetValue(b.uid, out role) || role.loginRandom != b.loginRand) { s.Tell(5001, "进入房间失败,请重新登录"); return; }
-		foreach (Session old in Sessions.Where(x => x.room && x.uid == b.uid && x != s).ToList()) { old.uid = 0; old.Close(); }
-		s.uid = b.uid;
+		TakeOver(s, b.uid);
 		s.Send(5001, null);
 		// the client loads GameScene first and drops room messages until it is there
 		Later(2, () =>
@@ -239,6 +239,13 @@ public static partial class Server
 			}
 			MatchTable(s.uid, b.gameType);
 		});
+	}
+
+	/// <summary>This room connection is now the player's: an older one closes without leaving the table.</summary>
+	static void TakeOver(Session s, long uid)
+	{
+		foreach (Session old in Sessions.Where(x => x.room && x.uid == uid && x != s).ToList()) { old.uid = 0; old.Close(); }
+		s.uid = uid;
 	}
 
 	/// <summary>A match: the player and three stand-in players who are ready at once.</summary>
@@ -273,8 +280,7 @@ public static partial class Server
 		long uid = Body<Msg_50_14>(m).uid;
 		Table t = Roles.ContainsKey(uid) ? TableOf(uid) : null;
 		if (t == null) { s.Send(1074, null); return; }
-		foreach (Session old in Sessions.Where(x => x.room && x.uid == uid && x != s).ToList()) { old.uid = 0; old.Close(); }
-		s.uid = uid;
+		TakeOver(s, uid);
 		if (t.state == 1) Reseat(s, t);
 		else ShowTable(t, uid, t.own && !t.started ? 1 : 0);
 	}
@@ -307,7 +313,8 @@ public static partial class Server
 	{
 		Table t = TableOf(uid);
 		if (t == null) return;
-		if (toLobby) { Session s = RoomOrLobby(uid); if (s != null) s.Send(1074, null, tis); }
+		// the reason comes after 10_74: a tip shown with it would go with the table's scene
+		if (toLobby) { Session s = RoomOrLobby(uid); if (s != null) { s.Send(1074, null); if (tis != null) s.Tell(1074, tis); } }
 		Leave(t, t.Index(uid));
 	}
 
@@ -316,8 +323,8 @@ public static partial class Server
 		long uid = t.seats[i].uid;
 		if (t.state == 1)
 		{
-			SetAuto(t, i, true);
 			t.seats[i].left = true;
+			SetAuto(t, i, true);
 		}
 		else
 		{
@@ -409,12 +416,23 @@ public static partial class Server
 		});
 	}
 
+	/// <summary>20_13 (lobby): before a start with a stake, every player must hold that much gold; 50_17 lets the
+	/// client send 50_11, a refusal is only a tip (the 5002 spinner stops on it).</summary>
+	static void CheckStake(Session s, CMsg m)
+	{
+		Msg_20_13 b = Body<Msg_20_13>(m);
+		MRoleObj poor = b.uids.Select(u => Roles.ContainsKey(u) ? Roles[u] : null).FirstOrDefault(r => r != null && r.gold < b.qiyueGold);
+		if (poor != null) s.Tell(5002, "【" + poor.name + "】的金币不足" + b.qiyueGold + ",不能开始约定金币游戏");
+		else s.Send(5017, null);
+	}
+
 	static void CancelQueue(Session s, CMsg m)
 	{
 		Table t = TableOf(s.uid);
 		if (t == null || !t.own || !t.started || t.state == 1 || t.seats.All(x => x != null)) { s.Send(5019, null); return; }
 		t.gen++;
 		t.started = false;
+		foreach (Seat x in t.Humans) x.ready = false;
 		ToAll(t, 5019, null);
 		foreach (Seat x in t.Humans) ShowTable(t, x.uid, 1);
 	}
@@ -682,9 +700,9 @@ public static partial class Server
 	static void SetAuto(Table t, int i, bool on)
 	{
 		Seat x = t.seats[i];
-		if (x.bot || x.left || t.state != 1) return;
+		if (x.bot || t.state != 1) return;
 		x.auto = on;
-		ToAll(t, 6010, new Msg_60_10_ { state = on ? 2 : 1, uid = x.uid });
+		ToAll(t, 6010, new Msg_60_10_ { state = on ? 2 : 1, uid = x.uid }, x.left ? x.uid : 0);
 		// the player who acts now gets the move made, or full time back
 		if (t.phase == 5 && t.turn == i) TurnWait(t, 0);
 		else if (t.phase == 4 && t.chaoSeat == i) ChaoWait(t);

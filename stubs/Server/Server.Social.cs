@@ -64,8 +64,8 @@ public static partial class Server
 	/// <summary>
 	/// The friends list as the client keeps it (10_2 friends): the first 4 entries are recommended players, the rest are
 	/// the player's friends. Recommended are other players (online and not yet friends first), then the room area's
-	/// stand-in players; when friends exist and still fewer than 4 are known, they repeat, so that no friend slides into
-	/// the first 4.
+	/// stand-in players; when fewer than 4 are known, they repeat, so that no friend (now or added later by 20_4) slides
+	/// into the first 4.
 	/// </summary>
 	public static List<MFriendObj> FriendsOf(long uid)
 	{
@@ -74,7 +74,7 @@ public static partial class Server
 			.OrderBy(r => AreFriends(uid, r.uid)).ThenBy(r => OnlineState(r.uid) == 0).ThenByDescending(r => r.uid)
 			.Concat(StandIns.Values).ToList();
 		List<MFriendObj> mine = NotesOf(uid).Keys.Select(SocialRole).Where(r => r != null).Select(FriendObj).ToList();
-		for (int i = 0; i < 4 && others.Count > 0 && (i < others.Count || mine.Count > 0); i++) list.Add(FriendObj(others[i % others.Count]));
+		for (int i = 0; i < 4 && others.Count > 0; i++) list.Add(FriendObj(others[i % others.Count]));
 		list.AddRange(mine);
 		return list;
 	}
@@ -249,15 +249,24 @@ public static partial class Server
 			if (Lobby(other.uid) == null) s.Tell(20_07, "对方不在线，上线后可看到您的消息");
 		});
 
-		// 20_8: the private chat history; 10_65: clear it.
+		// 20_8: the private chat history up to this login (what came since was pushed, and the client keeps it); 10_65: clear it.
 		On(20_08, (s, m) =>
 		{
 			List<Msg_20_7_> list;
 			Msg_20_8_ a = new Msg_20_8_();
-			if (privateChats.TryGetValue(s.uid, out list)) a.chats.AddRange(list);
+			MRoleObj me = SocialRole(s.uid);
+			if (me != null && privateChats.TryGetValue(s.uid, out list)) a.chats.AddRange(list.Where(l => l.time < me.loginTime));
 			s.Send(20_08, a);
 		});
 		On(10_65, (s, m) => privateChats.Remove(s.uid));
+
+		// 10_9: the friends one can invite to one's room (those online).
+		On(10_09, (s, m) =>
+		{
+			Msg_10_9_ a = new Msg_10_9_();
+			a.friends.AddRange(NotesOf(s.uid).Keys.Where(u => OnlineState(u) != 0).Select(SocialRole).Where(r => r != null).Select(FriendObj));
+			s.Send(10_09, a);
+		});
 
 		// 20_9: invite friends to a room -> a type 2 line to each invitee (tid = server id).
 		On(20_09, (s, m) =>

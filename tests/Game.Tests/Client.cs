@@ -38,18 +38,20 @@ public class Client : IDisposable
 		CloseSockets();
 		Player.Reset();
 		Game.role = new Role();
+		UIRoom.game = new Game();
 		Game.isQiangQuit = false;
 		UILoading.bZhuXiao = false;
 		lock (HandleMessage.listMsg) HandleMessage.listMsg.Clear();
 		Program.Boot();
+		// The first frame loads LoadScene, the second starts its scripts.
+		Player.Step();
 		Player.Step();
 	}
 
 	static void CloseSockets()
 	{
-		if (DontDestroy.game != null) DontDestroy.game.socket.close();
-		if (UIRoom.game != null) UIRoom.game.socket.close();
-		UIRoom.game = null;
+		foreach (Game game in new[] { DontDestroy.game, UIRoom.game })
+			if (game != null && game.getGameSocket() != null) game.getGameSocket().close();
 	}
 
 	/// <summary>A new guest: the login screen's guest button, then the lobby with the role the server sent.</summary>
