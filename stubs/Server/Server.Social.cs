@@ -337,12 +337,12 @@ public static partial class Server
 			s.Tell(20_12, like ? "您给【" + other.name + "】点了" + req.num + "个赞" : "您扔了【" + other.name + "】" + req.num + "个臭蛋");
 		});
 
-		// 20_14: a red packet to the other players at the sender's table -> 60_30 with hbid to the table (room area's TableChat).
+		// 20_14: a red packet to the players the client names at the sender's table -> 60_30 with hbid to the table (room area's TableChat).
 		On(20_14, (s, m) =>
 		{
 			Msg_20_14 req = Body<Msg_20_14>(m);
 			MRoleObj me = SocialRole(s.uid);
-			List<long> uids = req.uids.Where(u => u != s.uid && !GameUtils.isMachine(u) && Room(u) != null).Distinct().ToList();
+			List<long> uids = req.uids.Where(u => !GameUtils.isMachine(u) && Room(u) != null).Distinct().ToList();
 			if (me == null || Room(me.uid) == null || uids.Count == 0) { s.Tell(20_14, "没有可以领取红包的玩家"); return; }
 			RedPacket p = NewRedPacket(s, me, req.hongbao, uids.Count, uids);
 			if (p == null) return;

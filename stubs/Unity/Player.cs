@@ -98,7 +98,7 @@ namespace UnityEngine
             return g.tr.parentT == null ? g.objName : PathOf(g.tr.parentT.go) + "/" + g.objName;
         }
 
-        // One line per active object: path [Components] label="..." input="..." sprite="..."
+        // One line per active object: path [Components] label="..." input="..." sprite="..." disabled pos=(x,y)
         static void Show(TextWriter w, GameObject g, string prefix)
         {
             if (!g.active || g.destroyed) return;
@@ -118,7 +118,11 @@ namespace UnityEngine
                 if (c is UILabel l) sb.Append(" label=").Append(Quote(l.text));
                 else if (c is UIInput i) sb.Append(" input=").Append(Quote(i.value));
                 else if (c is UISprite s) sb.Append(" sprite=").Append(Quote(s.spriteName));
+                else if (c is Collider b && !b.enabled) sb.Append(" disabled");
             }
+            // Where it lies in its parent (a raised card, a moved row), when not at the origin.
+            Vector3 p = g.tr.localPosition;
+            if (p.x != 0 || p.y != 0) sb.Append(" pos=(").Append(p.x).Append(',').Append(p.y).Append(')');
             w.WriteLine(sb.ToString());
             foreach (Transform ch in g.tr.children.ToArray()) Show(w, ch.go, path);
         }

@@ -26,7 +26,7 @@ public class AccountTests
 	public void BootRestoresTheSettingsConnectsAndPlaysMusic()
 	{
 		Client c = null;
-		Assert.Contains("play bgMusic", Log(() => c = new Client()));
+		Assert.Contains("play bgMusic", Client.Log(() => c = new Client()));
 		using (c)
 		{
 			Assert.True(c.Until(() => DontDestroy.game.socket.isConnected));
@@ -35,7 +35,7 @@ public class AccountTests
 			PlayerPrefs.SetInt("set_yinshen", 1);
 			PlayerPrefs.SetInt("set_serverid", 2);
 			PlayerPrefs.SetInt("set_soundvalue", 50);
-			Assert.DoesNotContain("play bgMusic", Log(() => { c.Boot(); c.Do("wait 0.1"); }));
+			Assert.DoesNotContain("play bgMusic", Client.Log(() => { c.Boot(); c.Do("wait 0.1"); }));
 			var s = Game.role.saveObj;
 			Assert.Equal((123L, 1, 1, 2), (s.uid, s.openMusic, s.bYinShen, s.sreverId));
 			Assert.Equal(0.5f, c.Find("DontDestroy").GetComponent<AudioSource>().volume);
@@ -350,17 +350,7 @@ public class AccountTests
 	static int Beats(Client c, int seconds)
 	{
 		typeof(Game).GetField("beforTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DontDestroy.game, DateTime.Now.Ticks - seconds * TimeSpan.TicksPerSecond);
-		return Log(() => c.Do("wait 0.2")).Split('\n').Count(l => l.Trim() == "send 10_5");
+		return Client.Log(() => c.Do("wait 0.2")).Split('\n').Count(l => l.Trim() == "send 10_5");
 	}
 
-	/// <summary>What the client logged (Debug.Log) meanwhile.</summary>
-	static string Log(Action a)
-	{
-		TextWriter saved = Console.Error;
-		StringWriter w = new StringWriter();
-		Console.SetError(w);
-		try { a(); }
-		finally { Console.SetError(saved); }
-		return w.ToString();
-	}
 }

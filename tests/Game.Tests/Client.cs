@@ -61,6 +61,17 @@ public class Client : IDisposable
 		Assert.True(Until(() => Application.loadedLevelName == "MainScene" && Find("MainScene") != null, 15), "no lobby after the guest login");
 	}
 
+	/// <summary>What the client logged (Debug.Log) meanwhile.</summary>
+	public static string Log(Action a)
+	{
+		TextWriter saved = Console.Error;
+		StringWriter w = new StringWriter();
+		Console.SetError(w);
+		try { a(); }
+		finally { Console.SetError(saved); }
+		return w.ToString();
+	}
+
 	public string Do(string command) { return Player.Command(command); }
 
 	public string Show(string path = "") { return Player.Command("show " + path); }

@@ -55,7 +55,7 @@ public class SettingsTests
 			Assert.Equal(0.25f, Volume(c));
 			c.Do("click UISet ClickOnClose");
 			Assert.True(c.Until(() => c.Find("UISet") == null));
-			Assert.DoesNotContain("play bgMusic", Log(() => { c.Boot(); c.Guest(); }));
+			Assert.DoesNotContain("play bgMusic", Client.Log(() => { c.Boot(); c.Guest(); }));
 			Assert.Equal((1, 1, 0.25f), (Game.role.saveObj.openMusic, Game.role.saveObj.openVoice, Volume(c)));
 			Open(c);
 			Assert.Equal("music off, effects off, chat on, mute on, invisible off", Toggles(c));
@@ -70,14 +70,14 @@ public class SettingsTests
 		{
 			c.Guest();
 			Open(c);
-			Assert.DoesNotContain("play bgMusic", Log(() => c.Do("click UISet ClickOnShengDian")));
+			Assert.DoesNotContain("play bgMusic", Client.Log(() => c.Do("click UISet ClickOnShengDian")));
 			Assert.Equal("music off, effects off, chat on, mute on, invisible off", Toggles(c));
 			Assert.Equal((1, 1), (Game.role.saveObj.openMusic, Game.role.saveObj.openVoice));
-			Assert.Contains("play bgMusic", Log(() => c.Do("click UISet ClickOnMusic")));
+			Assert.Contains("play bgMusic", Client.Log(() => c.Do("click UISet ClickOnMusic")));
 			Assert.Equal("music on, effects off, chat on, mute off, invisible off", Toggles(c));
 			c.Do("click UISet ClickOnShengDian");
 			Assert.Equal("music off, effects off, chat on, mute on, invisible off", Toggles(c));
-			Assert.Contains("play bgMusic", Log(() => c.Do("click UISet ClickOnShengDian")));
+			Assert.Contains("play bgMusic", Client.Log(() => c.Do("click UISet ClickOnShengDian")));
 			Assert.Equal("music on, effects on, chat on, mute off, invisible off", Toggles(c));
 			Assert.Equal((0, 0), (Game.role.saveObj.openMusic, Game.role.saveObj.openVoice));
 		}
@@ -124,14 +124,4 @@ public class SettingsTests
 
 	static float Volume(Client c) { return c.Find("DontDestroy").GetComponent<AudioSource>().volume; }
 
-	/// <summary>What the client logged (Debug.Log) meanwhile.</summary>
-	static string Log(Action a)
-	{
-		TextWriter saved = Console.Error;
-		StringWriter w = new StringWriter();
-		Console.SetError(w);
-		try { a(); }
-		finally { Console.SetError(saved); }
-		return w.ToString();
-	}
 }
