@@ -38,7 +38,7 @@ public static partial class Server
 	static readonly Dictionary<int, HashSet<long>> jokeLikes = new Dictionary<int, HashSet<long>>();
 	static readonly Dictionary<long, int> jokesSeen = new Dictionary<long, int>();
 	static readonly HashSet<(long, DateTime)> huoDongSeen = new HashSet<(long, DateTime)>();
-	/// <summary>Game records by uid (10_60); the room area may add one per hand with AddRecord.</summary>
+	/// <summary>Game records by uid (10_60); the room adds one per bean hand with AddRecord.</summary>
 	public static readonly Dictionary<long, MRoleJiLuObj> Records = new Dictionary<long, MRoleJiLuObj>();
 	static readonly Dictionary<long, Action<Session>> dialogs = new Dictionary<long, Action<Session>>();
 	static long lastDialog;

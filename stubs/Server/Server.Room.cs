@@ -741,6 +741,8 @@ public static partial class Server
 			MPlayResultObj row = new MPlayResultObj { uid = x.uid, addDou = add, addJiFen = win ? mult : -mult, addType = t.qiyueGold > 0 ? 1 : 0, biger = i == t.winner ? 1 : 0 };
 			row.cards.AddRange(x.last);
 			r.results.Add(row);
+			// the player's game record (10_60), a bean hand as the client records it: time is hour*100+minute
+			if (!x.bot && t.qiyueGold == 0) AddRecord(x.uid, new MJiLuObj { win = win ? 1 : 0, dou = add, jifen = row.addJiFen, time = DateTime.Now.Hour * 100 + DateTime.Now.Minute });
 		}
 		t.state = 0;
 		t.phase = 0;

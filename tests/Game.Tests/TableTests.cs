@@ -399,6 +399,7 @@ public class TableTests
 			RoleResultObj mine = Enumerable.Range(0, 4).Select(i => c.Find(UI + "/result/listTran/RoleResultObj" + i).GetComponent<RoleResultObj>())
 				.First(x => x.lab_name.text == Game.role.roleObj.name);
 			int add = int.Parse(mine.lab_addDou.text);
+			lock (Server.Gate) Assert.Equal(add, Server.Records[Game.role.roleObj.uid].jilvs.Last().dou); // the hand in my game record
 			// F10: a player of the hand is rated once, and the rating reaches the server.
 			int row = Enumerable.Range(0, 4).First(i => c.Find(UI + "/result/listTran/RoleResultObj" + i).GetComponent<RoleResultObj>() != mine);
 			game.GRoom.MPlayObj rated = Seat(c, Enumerable.Range(0, 4).First(i => Seat(c, i).getPlay().name == c.Find(UI + "/result/listTran/RoleResultObj" + row).GetComponent<RoleResultObj>().lab_name.text)).getPlay();
