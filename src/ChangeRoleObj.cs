@@ -25,6 +25,7 @@ public class ChangeRoleObj : MonoBehaviour{
 		if (role.uid == 0) {
 			obj_role.SetActive(false);
 			obj_create.SetActive(true);
+			obj_cur.SetActive(false);
 			return;
 		}
 		obj_role.SetActive(true);

@@ -158,13 +158,11 @@ public class UIFriend : MonoBehaviour {
     {
         if (type == 1)
         {
-            type = -1;
-            ClickOnTuiFriend();
+            ClickOnMyFriend();
         }
         else
         {
-            type = -1;
-            ClickOnMyFriend();
+            ClickOnTuiFriend();
         }
     }
 

@@ -18,6 +18,7 @@ public class UIQiangQuit : MonoBehaviour {
 	/// </summary>
 	public void ClickOnOK(){
 		if (Game.plamId < 20) {
+			Game.isQiangQuit = false;
 			UILoading.bZhuXiao = true;
 			Application.LoadLevel("LoadScene");
 		} else {
@@ -36,5 +37,6 @@ public class UIQiangQuit : MonoBehaviour {
 		pobj.transform.localScale = new Vector3(1,1,1);
 		pobj.transform.localPosition = new Vector3(0,0,0);
 		pobj.GetComponent<UIQiangQuit>().init();
+		Game.isQiangQuit = true;
 	}
 }

@@ -474,8 +474,6 @@ public class UIRoom : MonoBehaviour
         but_maidi.GetComponent<BoxCollider>().enabled = false;
         but_maidi.GetComponent<UIButton>().SetState(UIButtonColor.State.Disabled, true);
         nextChuUid = Game.role.roleObj.uid;
-        // The 8 cards taken are selected already.
-        setChuPaiButtonStateAI();
     }
 
     /// <summary>

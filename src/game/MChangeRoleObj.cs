@@ -4,8 +4,8 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// One character slot of the account; uid 0 is an empty slot. The name, sex, head, level and
-    /// vipLevel are what a slot shows. Tag numbers follow the client's first use of the fields; the
+    /// One character slot of the account; uid 0 is an empty slot. The name, sex, head and level are
+    /// what a slot shows. Tag numbers follow the client's first use of the fields; the
     /// server's are not known.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MChangeRoleObj")]
@@ -52,14 +52,6 @@ namespace game
         {
             get { return _level; }
             set { _level = value; }
-        }
-        private int _vipLevel = default(int);
-        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"vipLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
-        public int vipLevel
-        {
-            get { return _vipLevel; }
-            set { _vipLevel = value; }
         }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

@@ -397,7 +397,7 @@ public static partial class Server
 		Account a = AccountOf(me.uid);
 		Msg_10_67_ m = new Msg_10_67_();
 		foreach (MRoleObj r in a.uids.Select(Find).Where(x => x != null))
-			m.roles.Add(new MChangeRoleObj { uid = r.uid, name = r.name, sex = r.sex, head = r.head, level = LevelOf(r.uid), vipLevel = r.vipLenTime > 0 ? r.vipLev : 0 });
+			m.roles.Add(new MChangeRoleObj { uid = r.uid, name = r.name, sex = r.sex, head = r.head, level = LevelOf(r.uid) });
 		if (a.uids.Count < MaxRoles) m.roles.Add(new MChangeRoleObj());
 		return m;
 	}

@@ -63,9 +63,9 @@ public static partial class Server
 
 	/// <summary>
 	/// The friends list as the client keeps it (10_2 friends): the first 4 entries are recommended players, the rest are
-	/// the player's friends. Recommended are other players (online and not yet friends first), then the room area's
-	/// stand-in players; when fewer than 4 are known, they repeat, so that no friend (now or added later by 20_4) slides
-	/// into the first 4.
+	/// the player's friends. Recommended are 4 different players: other players (online and not yet friends first), then
+	/// the room area's stand-in players, new ones where fewer are known, so that no friend (now or added later by 20_4)
+	/// slides into the first 4.
 	/// </summary>
 	public static List<MFriendObj> FriendsOf(long uid)
 	{
@@ -74,7 +74,8 @@ public static partial class Server
 			.OrderBy(r => AreFriends(uid, r.uid)).ThenBy(r => OnlineState(r.uid) == 0).ThenByDescending(r => r.uid)
 			.Concat(StandIns.Values).ToList();
 		List<MFriendObj> mine = NotesOf(uid).Keys.Select(SocialRole).Where(r => r != null).Select(FriendObj).ToList();
-		for (int i = 0; i < 4 && others.Count > 0; i++) list.Add(FriendObj(others[i % others.Count]));
+		while (others.Count < 4) others.Add(StandIn().role);
+		for (int i = 0; i < 4; i++) list.Add(FriendObj(others[i]));
 		list.AddRange(mine);
 		return list;
 	}

@@ -271,6 +271,13 @@ public class AccountTests
 			Assert.True(c.Until(() => Application.loadedLevelName == "MainScene"));
 			Server.Command("push " + uid + " 10_51");
 			Assert.True(c.UntilShown("UIQiangQuit/lab_tell [UILabel] label=\"您已被强制下线！\""));
+			// a connection lost while the notice is up logs nobody back in
+			Server.Stop();
+			Server.Start();
+			Assert.True(c.Until(() => !DontDestroy.game.socket.isConnected, 3));
+			Beats(c, 15);
+			c.Do("wait 4"); // a relogin goes out 3 s after the new connection
+			lock (Server.Gate) Assert.Null(Server.Lobby(uid));
 			c.Do("click UIQiangQuit ClickOnOK");
 			Assert.True(c.Until(() => c.Find(L) != null));
 		}

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using game;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -73,7 +76,24 @@ public class FriendTests
 	public void FriendPanelListsRecommendedPlayers()
 	{
 		string other;
-		using (Client first = new Client()) { first.Guest(); other = Game.role.roleObj.name; }
+		using (Client first = new Client())
+		{
+			// the only player the server knows: four different stand-in players are recommended
+			Dictionary<long, MRoleObj> roles, standIns;
+			lock (Server.Gate) { roles = new Dictionary<long, MRoleObj>(Server.Roles); standIns = new Dictionary<long, MRoleObj>(Server.StandIns); Server.Roles.Clear(); Server.StandIns.Clear(); }
+			try { first.Guest(); }
+			finally
+			{
+				lock (Server.Gate)
+				{
+					foreach (var kv in roles) Server.Roles[kv.Key] = kv.Value;
+					foreach (var kv in standIns) Server.StandIns[kv.Key] = kv.Value;
+				}
+			}
+			other = Game.role.roleObj.name;
+			Assert.Equal(4, Game.role.friends.Count);
+			Assert.Equal(4, Game.role.friends.Select(f => f.uid).Distinct().Count());
+		}
 		using (Client c = new Client())
 		{
 			c.Guest();
@@ -156,7 +176,12 @@ public class FriendTests
 			c.Do("click UIDelFriend ClickOnTipsOk");
 			Assert.True(c.UntilShown("UIDelFriend/lab_num [UILabel] label=\"0/30\""));
 			Assert.Contains("UIDelFriend/lab_none []", c.Show("UIDelFriend"));
+			// the panel turns to the other tab (the recommended); my friends are none
+			Assert.True(c.Until(() => c.Find(Friend + "/obj_tui") != null));
+			c.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(c.Until(() => c.Find(Friend + "/listTransfrom").transform.childCount == 0 && c.Find(Friend + "/obj_my") != null));
+			Assert.True(p.Until(Friend + "/obj_tui [", 15, Friend + "/obj_tui"));
+			p.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(Gone(p, Game.role.roleObj.name, Friend + "/listTransfrom"));
 		}
 	}

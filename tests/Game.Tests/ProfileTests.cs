@@ -222,6 +222,7 @@ public class ProfileTests
 			Assert.Equal(Game.role.roleObj.name, Label(c, Roles + "/tranList/changeRole0/lab_name"));
 			Assert.NotNull(c.Find(Roles + "/tranList/changeRole0/obj_cur"));
 			Assert.NotNull(c.Find(Roles + "/tranList/changeRole1/obj_create"));
+			Assert.Null(c.Find(Roles + "/tranList/changeRole1/obj_cur"));
 			Assert.Null(c.Find(Info + "/infoMain"));
 		}
 	}

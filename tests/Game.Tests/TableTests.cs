@@ -73,11 +73,19 @@ public class TableTests
 	/// <summary>The banker holding the bottom: the first call of a first game makes the banker.</summary>
 	static void Banker(Client c) { Until(c, () => Call(c) && c.Until(() => R(c).list.Count == 33, 12)); }
 
+	/// <summary>The preselected bottom buried: the button unlocks once the player chooses (a card pressed twice).</summary>
+	static void Bury(Client c)
+	{
+		Press(c, 0);
+		Press(c, 0);
+		Click(c, "ClickOnMaiDi");
+	}
+
 	/// <summary>Banker, the preselected bottom buried, and the first lead mine.</summary>
 	static void Lead(Client c)
 	{
 		Banker(c);
-		Click(c, "ClickOnMaiDi");
+		Bury(c);
 		Assert.True(c.Until(() => On(R(c).but_tishi) && R(c).but_chupai.activeSelf && R(c).getChuMap().Count == 0, 15), "no lead");
 	}
 
@@ -234,7 +242,7 @@ public class TableTests
 			Banker(c);
 			UIRoom r = R(c);
 			Assert.Equal(8, Selected(r).Count); // the bottom taken is selected
-			Assert.True(On(r.but_maidi));
+			Assert.False(On(r.but_maidi)); // until the player chooses
 			Assert.Contains(UI + "/diPokerList/poker7/", c.Show(UI));
 			int i = Enumerable.Range(0, 25).First(k => c.Find(UI + "/pokerList/poker" + k).GetComponent<Poker>().isSelect);
 			Press(c, i);
@@ -367,7 +375,7 @@ public class TableTests
 			Banker(c);
 			UIRoom r = R(c);
 			List<int> bottom = Selected(r);
-			Click(c, "ClickOnMaiDi");
+			Bury(c);
 			Assert.True(c.Until(() => r.seeDiObj.activeSelf, 5), "no bottom shown");
 			Assert.Equal(bottom.OrderBy(x => x), Cards(r.seeDiObj.GetComponent<UISeeDiList>().listTran.gameObject).OrderBy(x => x));
 			Assert.Equal(8, c.Show(UI + "/seeDiObj").Split('\n').Count(l => l.Contains("/listTran/poker") && l.Contains("[Poker")));
