@@ -84,7 +84,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)Runtime.AddComponent(this, typeof(T)); }
 
-        /// <summary>Active objects only: by name at any depth, or by path "A/B/C" from a root.</summary>
+        /// <summary>Active objects only: by name at any depth, or by path "A/B/C" from a root ("B#2" the second B).</summary>
         public static GameObject Find(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;
@@ -115,12 +115,29 @@ namespace UnityEngine
             GameObject g = root;
             for (int i = 1; i < parts.Length && g != null; i++)
             {
+                // "name#N": the Nth active child of that name (the console names same-named siblings so)
+                string name = parts[i];
+                int hash = name.LastIndexOf('#'), nth;
+                if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash); else nth = 1;
                 GameObject next = null;
                 foreach (Transform ch in g.tr.children)
-                    if (ch.go.active && !ch.go.destroyed && ch.go.objName == parts[i]) { next = ch.go; break; }
+                    if (ch.go.active && !ch.go.destroyed && ch.go.objName == name && --nth == 0) { next = ch.go; break; }
                 g = next;
             }
             return g;
+        }
+
+        /// <summary>The object's name in a path: "name#N" for the Nth active sibling of that name (N from 2).</summary>
+        internal string PathName()
+        {
+            int n = 1;
+            if (tr.parentT != null)
+                foreach (Transform ch in tr.parentT.children)
+                {
+                    if (ch.go == this) break;
+                    if (ch.go.active && !ch.go.destroyed && ch.go.objName == objName) n++;
+                }
+            return n > 1 ? objName + "#" + n : objName;
         }
     }
 }

@@ -95,14 +95,14 @@ namespace UnityEngine
 
         static string PathOf(GameObject g)
         {
-            return g.tr.parentT == null ? g.objName : PathOf(g.tr.parentT.go) + "/" + g.objName;
+            return g.tr.parentT == null ? g.objName : PathOf(g.tr.parentT.go) + "/" + g.PathName();
         }
 
         // One line per active object: path [Components] label="..." input="..." sprite="..." disabled pos=(x,y)
         static void Show(TextWriter w, GameObject g, string prefix)
         {
             if (!g.active || g.destroyed) return;
-            string path = prefix == null ? g.objName : prefix + "/" + g.objName;
+            string path = prefix == null ? g.objName : prefix + "/" + g.PathName();
             var sb = new StringBuilder(path).Append(" [");
             bool first = true;
             foreach (Component c in g.comps)

@@ -81,11 +81,13 @@ public class AccountTests
 			foreach (string bad in new[] { "", "1390000000a", "1390000000" })
 			{
 				c.Do("type " + R + "/input_phone " + bad);
-				Assert.Equal("请您输入正确的11位手机号码.", Tip(c, R + " ClickOnGetRand"));
+				c.Do("click " + R + " ClickOnGetRand");
+				Assert.Equal("请您输入正确的11位手机号码.", c.Tip());
 			}
 			string p = Client.NewPhone();
 			c.Do("type " + R + "/input_phone " + p);
-			Assert.StartsWith("验证码已通过手机短信发送至您手机", Tip(c, R + " ClickOnGetRand"));
+			c.Do("click " + R + " ClickOnGetRand");
+			Assert.StartsWith("验证码已通过手机短信发送至您手机", c.Tip());
 			Assert.Equal(6, Sms(p).Length);
 			Assert.False(c.Find(R + "/but_getRand").GetComponent<BoxCollider>().enabled);
 			Assert.True(c.UntilShown("lab_time [UILabel] label=\"59秒可重新获取\"", 3));
@@ -100,18 +102,23 @@ public class AccountTests
 		{
 			c.Do("click " + L + " ClickOnRegister");
 			c.Do("type " + R + "/input_phone " + p);
-			Tip(c, R + " ClickOnGetRand");
+			c.Do("click " + R + " ClickOnGetRand");
+			c.Tip();
 			foreach (string pw in new[] { "", "abc12", "abcdef12345" })
 			{
 				c.Do("type " + R + "/input_pw " + pw);
-				Assert.Equal("请您输入6-10位数字或字母密码.", Tip(c, R + " ClickOnRegister"));
+				c.Do("click " + R + " ClickOnRegister");
+				Assert.Equal("请您输入6-10位数字或字母密码.", c.Tip());
 			}
 			c.Do("type " + R + "/input_pw abc123");
-			Assert.StartsWith("请您输入您手机短信收到验证码", Tip(c, R + " ClickOnRegister"));
+			c.Do("click " + R + " ClickOnRegister");
+			Assert.StartsWith("请您输入您手机短信收到验证码", c.Tip());
 			c.Do("type " + R + "/input_rand " + Sms(p) + "0");
-			Assert.Equal("验证码错了.", Tip(c, R + " ClickOnRegister"));
+			c.Do("click " + R + " ClickOnRegister");
+			Assert.Equal("验证码错了.", c.Tip());
 			c.Do("type " + R + "/input_rand " + Sms(p));
-			Assert.StartsWith("恭喜您,注册成功", Tip(c, R + " ClickOnRegister"));
+			c.Do("click " + R + " ClickOnRegister");
+			Assert.StartsWith("恭喜您,注册成功", c.Tip());
 			Assert.True(InLobby(c));
 			Assert.True(c.UntilShown("RoleInfoTop/lab_name [UILabel] label=\"" + Game.role.roleObj.name + "\""));
 			Assert.Equal(p, PlayerPrefs.GetString("data_phone"));
@@ -122,7 +129,8 @@ public class AccountTests
 			c.Do("type " + R + "/input_phone " + p);
 			c.Do("type " + R + "/input_pw abc123");
 			c.Do("type " + R + "/input_rand 1");
-			Assert.StartsWith("该手机号已经注册过了", Tip(c, R + " ClickOnRegister"));
+			c.Do("click " + R + " ClickOnRegister");
+			Assert.StartsWith("该手机号已经注册过了", c.Tip());
 		}
 	}
 
@@ -152,7 +160,8 @@ public class AccountTests
 			{
 				c.Do("type " + L + "/input_phone " + t[0]);
 				c.Do("type " + L + "/input_pw " + t[1]);
-				Assert.Equal(t[2], Tip(c, L + " ClickOnLogin"));
+				c.Do("click " + L + " ClickOnLogin");
+				Assert.Equal(t[2], c.Tip());
 			}
 			Assert.Equal("LoadScene", Application.loadedLevelName);
 		}
@@ -201,7 +210,8 @@ public class AccountTests
 			Assert.True(c.Until(() => c.Find(L) != null && c.Find(R) == null, 1));
 			c.Do("click " + L + " ClickOnRegister");
 			c.Do("type " + R + "/input_phone " + Client.NewPhone());
-			Tip(c, R + " ClickOnGetRand");
+			c.Do("click " + R + " ClickOnGetRand");
+			c.Tip();
 			c.Do("key Escape");
 			Assert.True(c.Until(() => c.Find(L) != null && c.Find(R) == null, 1), "no way back after asking for a code");
 		}
@@ -338,19 +348,10 @@ public class AccountTests
 	}
 
 	/// <summary>The SMS code the server sent to the phone (its console prints it).</summary>
-	static string Sms(string phone)
+	internal static string Sms(string phone)
 	{
 		lock (Server.Gate)
 			return ((Dictionary<long, string>)typeof(Server).GetField("smsCodes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[long.Parse(phone)];
-	}
-
-	/// <summary>The tip the click shows; the tip is then closed.</summary>
-	static string Tip(Client c, string click)
-	{
-		c.Do("click " + click);
-		GameObject tell = c.Find("Tips/lab_tell");
-		c.Do("click Tips ClickOnButton");
-		return tell == null ? "" : tell.GetComponent<UILabel>().text;
 	}
 
 	/// <summary>The heartbeats sent in a few frames once the last one is that many seconds ago.</summary>

@@ -7,12 +7,10 @@ public class ChatTests
 {
 	const string SiLiao = "MainScene/Camera/UI/SiLiaoObj", Low = "MainScene/Camera/UI/LowWorldChat";
 
-	static bool Tip(Client c, string text) { return FriendTests.Tip(c, text); }
-
 	/// <summary>The private chat with the player of that name, opened from the profile.</summary>
 	static void ChatWith(Client c, string name)
 	{
-		FriendTests.Search(c, name);
+		c.Search(name);
 		c.Do("click UISeeOther ClickOnChat");
 		Assert.True(c.UntilShown("UISiLiao/lab_curName [UILabel] label=\"" + name + "\""));
 	}
@@ -37,7 +35,7 @@ public class ChatTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = FriendTests.PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
 			string me = Game.role.roleObj.name;
 			ChatWith(c, name);
@@ -75,9 +73,9 @@ public class ChatTests
 			Assert.Null(c.Find("UIWorldChat"));
 			c.Do("type UISiLiao/mInput 你好");
 			c.Do("click UISiLiao ClickOnSend");
-			Assert.True(Tip(c, "没有选择要私聊的玩家,请您在聊天框内点击要回复玩家后面的回复选项,再输入聊天内容发送."));
+			Assert.NotNull(c.Tip("没有选择要私聊的玩家,请您在聊天框内点击要回复玩家后面的回复选项,再输入聊天内容发送."));
 			c.Do("click UISiLiao ClickOnBiaoQing");
-			Assert.True(Tip(c, "没有选择要私聊的玩家"));
+			Assert.NotNull(c.Tip("没有选择要私聊的玩家"));
 			Assert.Null(c.Find("UIBiaoQing"));
 		}
 	}
@@ -88,9 +86,9 @@ public class ChatTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = FriendTests.PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
-			FriendTests.Befriend(c, p, name);
+			c.Befriend(p, name);
 			c.Do("click " + SiLiao + " ClickOnSiLiao");
 			Assert.True(c.UntilShown("UISiLiao/lab_curName [UILabel] label=\"\""));
 			c.Do("click UISiLiao ClickOnOnlines");
@@ -112,14 +110,14 @@ public class ChatTests
 			ChatWith(c, other);
 			c.Do("type UISiLiao/mInput 改天再聊");
 			c.Do("click UISiLiao ClickOnSend");
-			Assert.True(Tip(c, "对方不在线，上线后可看到您的消息"));
+			Assert.NotNull(c.Tip("对方不在线，上线后可看到您的消息"));
 			c.Boot();
 			c.Guest();
 			c.Do("click " + SiLiao + " ClickOnSiLiao");
 			Assert.True(c.UntilShown("UISiLiao/listTransform/MessageObj/lab_message [UILabel] label=\"改天再聊\""));
 			Assert.Equal(1, c.Find("UISiLiao/listTransform").transform.childCount);
 			c.Do("click UISiLiao ClickOnClear");
-			Assert.True(Tip(c, "成功清除了您的聊天纪录"));
+			Assert.NotNull(c.Tip("成功清除了您的聊天纪录"));
 			Assert.True(c.Until(() => c.Find("UISiLiao/listTransform").transform.childCount == 0 && c.Find("UISiLiao/obj_clear") == null));
 			c.Boot();
 			c.Guest();
@@ -135,7 +133,7 @@ public class ChatTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			FriendTests.PeerGuest(p);
+			p.Guest();
 			c.Guest();
 			c.Do("click " + Low + " ClickOnLaba");
 			Assert.True(c.UntilShown("UIWorldChat/lab_labanum [UILabel] label=\"3\""));
@@ -153,7 +151,7 @@ public class ChatTests
 			Assert.True(c.UntilShown("UIWorldChat/lab_labanum [UILabel] label=\"0\""));
 			c.Do("type UIWorldChat/mInput 还在吗");
 			c.Do("click UIWorldChat ClickOnSend");
-			Assert.True(Tip(c, "您的喇叭数量不足，请到商城购买"));
+			Assert.NotNull(c.Tip("您的喇叭数量不足，请到商城购买"));
 			p.Do("click " + Low + " ClickOnLaba");
 			Assert.True(p.Until("label=\"再见\"", 15, "UIWorldChat"));
 			Assert.True(FriendTests.Gone(p, "noSee", Low));
@@ -166,14 +164,14 @@ public class ChatTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = FriendTests.PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
 			string me = Game.role.roleObj.name, tell = "恭喜发财" + me;
 			c.Do("click " + Low + " ClickOnLaba");
 			Emote(c, "UIWorldChat", "listPTTran/biaoqing3");
 			Assert.True(c.UntilShown("UIHongBaoSet/lab_tell [UILabel] label=\"在世界频道发红包\""));
 			RedPacket(c, 5, tell);
-			Assert.True(Tip(c, "红包金额需在10到99990币之间"));
+			Assert.NotNull(c.Tip("红包金额需在10到99990币之间"));
 			Emote(c, "UIWorldChat", "listPTTran/biaoqing3");
 			RedPacket(c, 50, tell);
 			Assert.True(c.Until(() => Game.role.roleObj.gold == Server.NewGold - 50));
@@ -202,7 +200,7 @@ public class ChatTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = FriendTests.PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
 			ChatWith(c, name);
 			Emote(c, "UISiLiao", "listPTTran/biaoqing3");

@@ -95,6 +95,54 @@ public class Client : IDisposable
 		return Until(() => Show().Contains(text), seconds);
 	}
 
+	/// <summary>Waits for a tip that holds text (the next tip when text is empty), closing the tips shown before it;
+	/// closes it too and returns its text, or null when none came.</summary>
+	public string Tip(string text = "")
+	{
+		string found = null;
+		Func<bool> closed = () =>
+		{
+			GameObject tell = Find("Tips/lab_tell");
+			if (tell == null) return false;
+			string shown = tell.GetComponent<UILabel>().text;
+			Do("click Tips ClickOnButton");
+			if (shown.Contains(text)) found = shown;
+			return found != null;
+		};
+		if (!closed()) Until(closed); // one already up goes first: the next frame may load a scene without it
+		return found;
+	}
+
+	/// <summary>The server's copy of a role (its state), changed under the server's lock.</summary>
+	public static void Change(long uid, Action<game.MRoleObj> change) { lock (Server.Gate) change(Server.Roles[uid]); }
+
+	const string Friend = "MainScene/Camera/UI/UIFriend";
+
+	/// <summary>Finds the player by name (20/6) from the friends panel and opens the profile.</summary>
+	public void Search(string name)
+	{
+		Do("type " + Friend + "/mInput " + name);
+		Do("click " + Friend + " ClickOnAddFriend");
+		Assert.True(UntilShown("UISeeOther/lab_name [UILabel] label=\"昵称:" + name + "\""));
+	}
+
+	/// <summary>Asks the peer by name, the peer accepts in its private chat, my friends tab shows it.</summary>
+	public void Befriend(Peer p, string name)
+	{
+		Search(name);
+		Assert.Contains("UISeeOther/but_NoFriend []", Show("UISeeOther"));
+		Do("click UISeeOther ClickOnAddFriend");
+		Assert.NotNull(Tip("好友请求已发送，等待对方同意"));
+		Assert.True(p.Until("【" + Game.role.roleObj.name + "】请求添加您为好友", 15, "MainScene/Camera/UI/SiLiaoObj/lab_tips"));
+		p.Do("click MainScene/Camera/UI/SiLiaoObj ClickOnSiLiao");
+		Assert.True(p.Until("but_but2 [UILabel] label=\"同意\"", 15, "UISiLiao"));
+		p.Do("click UISiLiao/listTransform/MessageObj ClickOnBut2");
+		p.Do("click UISiLiao ClickOnClose");
+		Assert.NotNull(Tip("【" + name + "】同意了您的好友请求"));
+		Do("click " + Friend + " ClickOnMyFriend");
+		Assert.True(UntilShown(Friend + "/listTransfrom/FriendObj0/lab_name [UILabel] label=\"" + name + "\""));
+	}
+
 	public void Dispose()
 	{
 		CloseSockets();

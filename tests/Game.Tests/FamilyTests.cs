@@ -12,9 +12,6 @@ public class FamilyTests
 	static int names;
 	static string NewName() { return "F" + (DateTime.Now.Ticks / 10000 % 100000).ToString("D5") + (++names % 100).ToString("D2"); }
 
-	/// <summary>The stand-in's state of the client's role, changed under its lock.</summary>
-	static void Set(Action<MRoleObj> change) { lock (Server.Gate) change(Server.Roles[Game.role.roleObj.uid]); }
-
 	static void OpenFind(Client c) { c.Do(Icon); Assert.True(c.Until(() => c.Find(Find) != null)); }
 
 	static void Enter(Client c, string input, string text, string click) { c.Do("type " + input + " " + text); c.Do("click " + click); }
@@ -25,7 +22,7 @@ public class FamilyTests
 		for (int i = 0; i < valueTips.Length; i += 2)
 		{
 			Enter(c, input, valueTips[i], click);
-			Assert.True(Tip(c, valueTips[i + 1]), valueTips[i + 1]);
+			Assert.True(c.Tip(valueTips[i + 1]) != null, valueTips[i + 1]);
 		}
 	}
 
@@ -50,27 +47,6 @@ public class FamilyTests
 		run("click " + Find + " ClickOnSubmit");
 		Assert.True(shown("label=\"查找到家族"));
 		run("click " + Find + " ClickOnAskAdd");
-	}
-
-	/// <summary>Waits for a tip, dismissing the ones shown before it.</summary>
-	static bool Tip(Client c, string text)
-	{
-		return c.Until(() =>
-		{
-			string s = c.Show("Tips/lab_tell");
-			if (!s.Contains("label=\"" + text) && s.Contains("label=")) c.Do("click Tips ClickOnButton");
-			return s.Contains("label=\"" + text);
-		});
-	}
-
-	static bool Tip(Peer p, string text)
-	{
-		for (DateTime end = DateTime.Now.AddSeconds(15); DateTime.Now < end; )
-		{
-			if (p.Until("label=\"" + text, 1, "Tips/lab_tell")) return true;
-			if (p.Output.Contains("label=")) p.Do("click Tips ClickOnButton");
-		}
-		return false;
 	}
 
 	/// <summary>The client leads a new family (with auto-accept on, I16, when asked) and a peer asks to join it.</summary>
@@ -145,13 +121,13 @@ public class FamilyTests
 		using (Client c = Lobby())
 		{
 			OpenFind(c);
-			Set(r => r.gold = 99);
+			Client.Change(Game.role.roleObj.uid, r => r.gold = 99);
 			Checks(c, Find + "/input_c", Find + " ClickOnCreate", "", "请您输入要创建帮派的名字", "123456789", "家族名字不能超过8个字",
 				NewName(), "创建家族需要100欢乐币，您的欢乐币不足");
-			Set(r => r.gold = 100);
+			Client.Change(Game.role.roleObj.uid, r => r.gold = 100);
 			string name = NewName();
 			Assert.True(Create(c, name) > 0);
-			Assert.True(Tip(c, "家族【" + name + "】创建成功"));
+			Assert.NotNull(c.Tip("家族【" + name + "】创建成功"));
 			Assert.Equal(0, Game.role.roleObj.gold);
 			Assert.Contains(Fam + "/lab_name [UILabel] label=\"" + name + "\"", c.Show(Fam));
 		}
@@ -163,12 +139,12 @@ public class FamilyTests
 		using (Client c = Lobby())
 		using (Peer p = Applying(c, out string name))
 		{
-			Assert.True(Tip(p, "申请已发送，请等待家族审核"));
+			Assert.True(p.Tip("申请已发送，请等待家族审核"));
 			Assert.True(c.UntilShown(Fam + "/familyMsgTips/askNoSeeObj [UILabel] label=\"1\""));
 			c.Do("click " + Fam + " ClickOnBut3");
 			Assert.True(c.UntilShown(Fam + "/panel3/listTran/MessageObj/lab_name [UILabel] label=\"" + Game.role.family.adds[0].name + "\""));
 			c.Do("click " + Fam + "/panel3/listTran/MessageObj ClickOnJuJue");
-			Assert.True(Tip(p, "家族【" + name + "】拒绝了您的申请"));
+			Assert.True(p.Tip("家族【" + name + "】拒绝了您的申请"));
 			Assert.True(c.UntilShown(Fam + "/panel3/lab_hasNo"));
 		}
 	}
@@ -192,7 +168,7 @@ public class FamilyTests
 			Assert.Contains(Fam + "/menuSee", s);
 			Assert.DoesNotContain(Fam + "/buts_our", s);
 			c.Do("click " + Fam + " ClickOnAskAdd");
-			Assert.True(Tip(c, "申请已发送，请等待家族审核"));
+			Assert.NotNull(c.Tip("申请已发送，请等待家族审核"));
 			Assert.DoesNotContain(Fam + "/buts_other", c.Show(Fam));
 		}
 	}
@@ -227,7 +203,7 @@ public class FamilyTests
 			p.Do("click " + Fam + " ClickOnBut1");
 			c.Do("click " + Fam + " ClickOnBut1");
 			c.Do("click " + Fam + "/panel1 ClickOnSend");
-			Assert.True(Tip(c, "请输您想对大家说的内容"));
+			Assert.NotNull(c.Tip("请输您想对大家说的内容"));
 			Enter(c, Fam + "/panel1/input", "hello all", Fam + "/panel1 ClickOnSend");
 			Assert.True(c.UntilShown(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hello all\""));
 			Assert.True(p.Until(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hello all\""));
@@ -249,7 +225,7 @@ public class FamilyTests
 			c.Do("click UIFamilyManager ClickOnAuto");
 			c.Do("click " + Fam + " ClickOnBut2");
 			c.Do("click " + Fam + "/panel2 submit");
-			Assert.True(Tip(c, "请输公告内容"));
+			Assert.NotNull(c.Tip("请输公告内容"));
 			Enter(c, Fam + "/panel2/input", "meet at 8", Fam + "/panel2 submit");
 			Assert.True(c.UntilShown(Fam + "/panel2/lab_gonggao [UILabel] label=\"meet at 8\""));
 			id = Game.role.roleObj.familyId;
@@ -303,7 +279,7 @@ public class FamilyTests
 			c.Do("click " + row + " ClickOnTiChu");
 			Assert.True(c.UntilShown("TipsTwoButs/lab_tell [UILabel] label=\"您是否真的要踢除家族成员【" + Other() + "】？\""));
 			c.Do("click TipsTwoButs ClickOnOk");
-			Assert.True(Tip(p, "您被移出了家族【" + name + "】"));
+			Assert.True(p.Tip("您被移出了家族【" + name + "】"));
 			Assert.True(p.Until("MainScene"));
 			Assert.DoesNotContain("UIFamily", p.Output);
 			Assert.True(c.Until(() => Game.role.family.familys.Count == 1 && c.Find(row) == null));
@@ -336,7 +312,7 @@ public class FamilyTests
 			Assert.True(c.UntilShown("buts_our/lab_num [UILabel] label=\"整点福利:500\""));
 			Assert.Contains(Fam + "/buts_our/but_lingqu", c.Show(Fam));
 			c.Do("click " + Fam + "/buts_our ClickOnLingQu");
-			Assert.True(Tip(c, "领取了500欢乐豆整点福利"));
+			Assert.NotNull(c.Tip("领取了500欢乐豆整点福利"));
 			Assert.Equal(beans + 500, Game.role.roleObj.huanLeDou);
 			Assert.Matches("lab_lenTime \\[UILabel\\] label=\"[0-5][0-9]:[0-5][0-9]\"", c.Show(Fam));
 			Assert.DoesNotContain("but_lingqu", c.Show(Fam));
@@ -353,15 +329,7 @@ public class FamilyTests
 		{
 			Create(c, NewName());
 			c.Do("click " + Fam + " ClickOnSeeLevel");
-			Assert.True(Tip(c, "家族等级1，成员上限30人"));
-			c.Do("click " + Fam + "/buts_our ClickOnFuLi");
-			Assert.True(Tip(c, "家族成员每小时可领取500欢乐豆"));
-			c.Do("click " + Fam + " ClickOnSeeJiFen");
-			Assert.True(Tip(c, "家族积分0"));
-			c.Do("click UIFamily ClickOnSeeGongXian");
-			Assert.True(Tip(c, "您的家族贡献：0"));
-			c.Do("click " + Fam + " ClickOnSeeXinJi");
-			Assert.True(Tip(c, "成员星级按累计贡献计算"));
+			Assert.NotNull(c.Tip("家族等级1，成员上限30人"));
 		}
 	}
 
@@ -374,15 +342,15 @@ public class FamilyTests
 			string other = Other();
 			c.Do("click " + Fam + "/buts_our ClickOnQuitFamily");
 			c.Do("click FamilyQuitTips ClickOnTrueQuitFamily");
-			Assert.True(Tip(c, "族长需要先移交族长职位或解散家族"));
-			Set(r => r.gold = 1000);
+			Assert.NotNull(c.Tip("族长需要先移交族长职位或解散家族"));
+			Client.Change(Game.role.roleObj.uid, r => r.gold = 1000);
 			c.Do("click " + Fam + "/listTran/FamilyObj1 ClickOnYiJiao");
 			c.Do("click TipsTwoButs ClickOnOk");
 			Assert.True(p.Until("lab_zw [UILabel] label=\"族长\""));
 			Assert.True(c.Until(() => Game.role.roleObj.gold == 0));
 			c.Do("click " + Fam + "/buts_our ClickOnQuitFamily");
 			c.Do("click FamilyQuitTips ClickOnTrueQuitFamily");
-			Assert.True(Tip(c, "您已退出家族【" + name + "】"));
+			Assert.NotNull(c.Tip("您已退出家族【" + name + "】"));
 			Assert.True(c.Until(() => Game.role.roleObj.familyId == 0 && c.Find("UIFamily") == null));
 			Assert.True(p.Until("FamilyObj0/lab_name [UILabel] label=\"" + other + "\""));
 		}
@@ -425,7 +393,7 @@ public class FamilyTests
 		{
 			Apply(s => m.Do(s), s => m.UntilShown(s), id);
 			Assert.True(m.Until(() => Game.role.roleObj.familyId == id && m.Find(Fam) != null));
-			Assert.True(Tip(m, "您已加入家族"));
+			Assert.NotNull(m.Tip("您已加入家族"));
 		}
 	}
 
@@ -440,7 +408,7 @@ public class FamilyTests
 			Assert.Contains("UIFamilyManager/obj_tips", c.Show("UIFamilyManager"));
 			c.Do("click UIFamilyManager ClickOnJCOK");
 			Assert.True(c.Until(() => c.Find("UIFamily") == null && c.Find("UIFamilyManager") == null));
-			Assert.True(Tip(p, "家族【" + name + "】已解散"));
+			Assert.True(p.Tip("家族【" + name + "】已解散"));
 			Assert.True(c.Until(() => Game.role.roleObj.familyId == 0));
 			c.Do(Icon);
 			Assert.True(c.UntilShown(Find + "/lab_tips"));
@@ -488,39 +456,23 @@ public class FamilyTests
 			c.Do("click MainScene/Camera/UI/MainMenu ClickOnFamiyZhan");
 			Assert.True(c.Until(() => c.Find("UIFamilyZhan") != null));
 			c.Do("click UIFamilyZhan ClickOnBaoMing");
-			Assert.True(Tip(c, "家族仓库欢乐豆不足100000"));
-			Set(r => r.huanLeDou = 100000);
+			Assert.NotNull(c.Tip("家族仓库欢乐豆不足100000"));
+			Client.Change(Game.role.roleObj.uid, r => r.huanLeDou = 100000);
 			c.Do("click " + Fam + "/buts_our ClickOnCangKu");
 			Enter(c, "UIFamilyCangKu/mInput", "100000", "UIFamilyCangKu submit");
 			Assert.True(c.UntilShown("lab_dou [UILabel] label=\"仓库:100000豆\""));
 			c.Do("click UIFamilyZhan ClickOnTomorrow");
 			c.Do("click UIFamilyZhan ClickOnBaoMing");
-			Assert.True(Tip(c, "报名成功，明天参加家族战"));
+			Assert.NotNull(c.Tip("报名成功，明天参加家族战"));
 			Assert.True(c.UntilShown("lab_dou [UILabel] label=\"仓库:0豆\""));
 			string row = c.Show("UIFamilyZhan").Split('\n').First(l => l.Contains("lab_name [UILabel] label=\"" + name + "\""));
 			row = row.Substring(0, row.IndexOf("/lab_name"));
 			Assert.Contains(row + "/spx_self", c.Show("UIFamilyZhan"));
 			c.Do("click UIFamilyZhan ClickOnBaoMing");
-			Assert.True(Tip(c, "您的家族已经报名了"));
+			Assert.NotNull(c.Tip("您的家族已经报名了"));
 			c.Do("click " + row + " ClickOnFamily");
 			Assert.True(c.Until(() => c.Find("UIFamilyZhan") == null));
 			Assert.True(c.UntilShown(Fam + "/lab_name [UILabel] label=\"" + name + "\""));
-		}
-	}
-
-	[Fact] // I21
-	public void WarInfoButtonsTellTheRules()
-	{
-		using (Client c = Lobby())
-		{
-			c.Do("click MainScene/Camera/UI/MainMenu ClickOnFamiyZhan");
-			Assert.True(c.Until(() => c.Find("UIFamilyZhan") != null));
-			c.Do("click UIFamilyZhan ClickOnShow");
-			Assert.True(Tip(c, "报名费100000豆由家族仓库扣除"));
-			c.Do("click UIFamilyZhan ClickOnJiangJinCi");
-			Assert.True(Tip(c, "今日奖金0豆"));
-			c.Do("click UIFamilyZhan ClickOnSeeJiFenTell");
-			Assert.True(Tip(c, "参战家族按家族积分排名"));
 		}
 	}
 

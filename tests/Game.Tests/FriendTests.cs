@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using game;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -11,65 +10,12 @@ public class FriendTests
 {
 	const string Friend = "MainScene/Camera/UI/UIFriend";
 
-	/// <summary>A peer guest in the lobby; its name as its lobby shows it.</summary>
-	internal static string PeerGuest(Peer p)
-	{
-		p.Guest();
-		string name = "";
-		for (DateTime end = DateTime.Now.AddSeconds(15); name == "" && DateTime.Now < end; )
-			if (p.Until("label=", 2, "MainScene/Camera/UI/MainMenu/RoleInfoTop/lab_name")) name = Regex.Match(p.Output, "label=\"([^\"]+)\"").Groups[1].Value;
-		return name;
-	}
-
-	/// <summary>Waits for a tip (clicking away the ones before it) and closes it.</summary>
-	internal static bool Tip(Client c, string text)
-	{
-		return c.Until(() =>
-		{
-			string s = c.Show("Tips");
-			if (s.Contains("lab_tell")) c.Do("click Tips ClickOnButton");
-			return s.Contains(text);
-		});
-	}
-
-	internal static bool PeerTip(Peer p, string text)
-	{
-		for (DateTime end = DateTime.Now.AddSeconds(15); DateTime.Now < end; p.Do("click Tips ClickOnButton"))
-			if (p.Until(text, 1, "Tips")) { p.Do("click Tips ClickOnButton"); return true; }
-		return false;
-	}
-
 	/// <summary>Waits until what the peer shows at path no longer holds the text.</summary>
 	internal static bool Gone(Peer p, string text, string path)
 	{
 		for (DateTime end = DateTime.Now.AddSeconds(15); DateTime.Now < end; )
 			if (p.Until(path + " [", 2, path) && !p.Output.Contains(text)) return true;
 		return false;
-	}
-
-	/// <summary>The client finds the player by name (20/6) and opens the profile.</summary>
-	internal static void Search(Client c, string name)
-	{
-		c.Do("type " + Friend + "/mInput " + name);
-		c.Do("click " + Friend + " ClickOnAddFriend");
-		Assert.True(c.UntilShown("UISeeOther/lab_name [UILabel] label=\"昵称:" + name + "\""));
-	}
-
-	/// <summary>The client asks the peer by name, the peer accepts in its private chat, the client's friends tab shows it.</summary>
-	internal static void Befriend(Client c, Peer p, string name)
-	{
-		Search(c, name);
-		Assert.Contains("UISeeOther/but_NoFriend []", c.Show("UISeeOther"));
-		c.Do("click UISeeOther ClickOnAddFriend");
-		Assert.True(Tip(c, "好友请求已发送，等待对方同意"));
-		Assert.True(p.Until("【" + Game.role.roleObj.name + "】请求添加您为好友", 15, "MainScene/Camera/UI/SiLiaoObj/lab_tips"));
-		p.Do("click MainScene/Camera/UI/SiLiaoObj ClickOnSiLiao");
-		Assert.True(p.Until("but_but2 [UILabel] label=\"同意\"", 15, "UISiLiao"));
-		p.Do("click UISiLiao/listTransform/MessageObj ClickOnBut2");
-		p.Do("click UISiLiao ClickOnClose");
-		Assert.True(Tip(c, "【" + name + "】同意了您的好友请求"));
-		c.Do("click " + Friend + " ClickOnMyFriend");
-		Assert.True(c.UntilShown(Friend + "/listTransfrom/FriendObj0/lab_name [UILabel] label=\"" + name + "\""));
 	}
 
 	[Fact]
@@ -103,7 +49,7 @@ public class FriendTests
 			c.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(c.Until(() => c.Find(Friend + "/listTransfrom").transform.childCount == 0 && c.Find(Friend + "/obj_my") != null));
 			c.Do("click " + Friend + " ClickOnAddFriendTips");
-			Assert.True(Tip(c, "也可以在推荐好友栏下面搜索在线玩家昵称查找玩家"));
+			Assert.NotNull(c.Tip("也可以在推荐好友栏下面搜索在线玩家昵称查找玩家"));
 		}
 	}
 
@@ -113,17 +59,17 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
 			c.Do("click " + Friend + " ClickOnAddFriend");
-			Assert.True(Tip(c, "请输入想查找玩家的昵称"));
+			Assert.NotNull(c.Tip("请输入想查找玩家的昵称"));
 			c.Do("type " + Friend + "/mInput 没有这个人");
 			c.Do("click " + Friend + " OnSubmit");
-			Assert.True(Tip(c, "没有找到昵称为【没有这个人】的玩家"));
-			Befriend(c, p, name);
-			Search(c, name);
+			Assert.NotNull(c.Tip("没有找到昵称为【没有这个人】的玩家"));
+			c.Befriend(p, name);
+			c.Search(name);
 			Assert.Contains("UISeeOther/but_isFriend []", c.Show("UISeeOther"));
-			Assert.True(PeerTip(p, "你和【" + Game.role.roleObj.name + "】已成为好友"));
+			Assert.True(p.Tip("你和【" + Game.role.roleObj.name + "】已成为好友"));
 			p.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(p.Until("lab_name [UILabel] label=\"" + Game.role.roleObj.name + "\"", 15, Friend + "/listTransfrom"));
 		}
@@ -135,9 +81,9 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
-			Befriend(c, p, name);
+			c.Befriend(p, name);
 			c.Do("click " + Friend + " ClickOnEddFriend");
 			Assert.True(c.UntilShown("UIDelFriend/lab_num [UILabel] label=\"1/30\""));
 			Assert.Contains("delObjPrefab(Clone)/lab_name [UILabel] label=\"" + name + "\"", c.Show("UIDelFriend"));
@@ -164,9 +110,9 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
-			Befriend(c, p, name);
+			c.Befriend(p, name);
 			p.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(p.Until("label=\"" + Game.role.roleObj.name + "\"", 15, Friend + "/listTransfrom"));
 			c.Do("click " + Friend + " ClickOnEddFriend");
@@ -192,34 +138,34 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p), me = null;
+			string name = p.Guest(), me = null;
 			c.Guest();
 			me = Game.role.roleObj.name;
-			Search(c, name);
+			c.Search(name);
 			c.Do("click UISeeOther ClickOnZan");
 			c.Do("click UISongZan ClickOnXin99");
 			c.Do("click UISongZan ClickOnPay2");
 			Assert.Matches("lab_tell \\[UILabel\\] label=\"使用900欢乐币给.点99个赞（9折）\"", c.Show("UISongZan"));
 			c.Do("click UISongZan ClickOnOK");
-			Assert.True(Tip(c, "您的欢乐币不足"));
+			Assert.NotNull(c.Tip("您的欢乐币不足"));
 			c.Do("click UISongZan ClickOnXin9");
 			c.Do("click UISongZan ClickOnPay1");
 			Assert.Matches("使用9000欢乐豆给.点9个赞\"", c.Show("UISongZan"));
 			c.Do("click UISongZan ClickOnOK");
-			Assert.True(Tip(c, "您给【" + name + "】点了9个赞"));
-			Assert.True(PeerTip(p, "【" + me + "】给您点了9个赞"));
+			Assert.NotNull(c.Tip("您给【" + name + "】点了9个赞"));
+			Assert.True(p.Tip("【" + me + "】给您点了9个赞"));
 			c.Do("click UISongZan ClickOnClose");
-			Search(c, name);
+			c.Search(name);
 			Assert.Contains("UISeeOther/lab_zhan [UILabel] label=\"9\"", c.Show("UISeeOther"));
 			c.Do("click UISeeOther ClickOnDan");
 			c.Do("click UISongDan ClickOnXin99");
 			Assert.Matches("使用10000欢乐豆扔.5个臭蛋\"", c.Show("UISongDan"));
 			c.Do("click UISongDan ClickOnOK");
-			Assert.True(Tip(c, "您的欢乐豆不足"));
+			Assert.NotNull(c.Tip("您的欢乐豆不足"));
 			c.Do("click UISongDan ClickOnXin1");
 			c.Do("click UISongDan ClickOnOK");
-			Assert.True(Tip(c, "您扔了【" + name + "】1个臭蛋"));
-			Assert.True(PeerTip(p, "【" + me + "】扔了您1个臭蛋"));
+			Assert.NotNull(c.Tip("您扔了【" + name + "】1个臭蛋"));
+			Assert.True(p.Tip("【" + me + "】扔了您1个臭蛋"));
 			Assert.True(c.Until(() => Game.role.roleObj.huanLeDou == Server.NewBeans + Server.LoginAwards[0] - 9000 - 2000));
 		}
 	}
@@ -230,20 +176,20 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
-			Search(c, name);
+			c.Search(name);
 			c.Do("click UISeeOther ClickOnSong");
 			Assert.True(c.UntilShown("UISongGold/lab_gold [UILabel] label=\"欢乐币:" + Server.NewGold + "\""));
 			foreach (string[] t in new[] { new[] { "abc", "请您输入赠送欢乐币数额" }, new[] { "0", "请您输入大于0的数字" }, new[] { "" + (Server.NewGold + 1), "您的欢乐币不足" + (Server.NewGold + 1) + "，不能赠送！" } })
 			{
 				c.Do("type UISongGold/mInput " + t[0]);
 				c.Do("click UISongGold ClickOnOK");
-				Assert.True(Tip(c, t[1]));
+				Assert.NotNull(c.Tip(t[1]));
 			}
 			c.Do("type UISongGold/mInput 30");
 			c.Do("click UISongGold submit");
-			Assert.True(Tip(c, "成功赠送【" + name + "】30欢乐币"));
+			Assert.NotNull(c.Tip("成功赠送【" + name + "】30欢乐币"));
 			Assert.True(c.Until(() => Game.role.roleObj.gold == Server.NewGold - 30));
 			Assert.True(p.Until("【" + Game.role.roleObj.name + "】赠送给您30欢乐币", 15, "MainScene/Camera/UI/SiLiaoObj"));
 		}
@@ -255,18 +201,18 @@ public class FriendTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			string name = PeerGuest(p);
+			string name = p.Guest();
 			c.Guest();
-			Search(c, name);
+			c.Search(name);
 			c.Do("click UISeeOther ClickOnQianShou");
-			Assert.True(Tip(c, "签收请求已发送"));
+			Assert.NotNull(c.Tip("签收请求已发送"));
 			Assert.True(p.Until("想与您签收", 15, "MainScene/Camera/UI/SiLiaoObj"));
 			p.Do("click MainScene/Camera/UI/SiLiaoObj ClickOnSiLiao");
 			Assert.True(p.Until("but_but2 [UILabel] label=\"拒绝\"", 15, "UISiLiao"));
 			p.Do("click UISiLiao/listTransform/MessageObj ClickOnBut1");
-			Assert.True(PeerTip(p, "您与【" + Game.role.roleObj.name + "】签收成功"));
-			Assert.True(Tip(c, "【" + name + "】同意了您的签收请求"));
-			Search(c, name);
+			Assert.True(p.Tip("您与【" + Game.role.roleObj.name + "】签收成功"));
+			Assert.NotNull(c.Tip("【" + name + "】同意了您的签收请求"));
+			c.Search(name);
 			Assert.Contains("UISeeOther/spx_qianshou [UISprite]", c.Show("UISeeOther"));
 			c.Do("click UISeeOther ClickOnSeeQianShou");
 			Assert.True(c.UntilShown("UISeeOther/lab_name [UILabel] label=\"昵称:" + Game.role.roleObj.name + "\""));

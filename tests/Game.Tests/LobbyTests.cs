@@ -11,18 +11,8 @@ public class LobbyTests
 
 	internal static long Uid { get { return Game.role.roleObj.uid; } }
 
-	/// <summary>The server's copy of a role (its state), changed under the server's lock.</summary>
-	internal static void Change(long uid, System.Action<MRoleObj> change) { lock (Server.Gate) change(Server.Roles[uid]); }
-
 	/// <summary>A message the server pushes to the player's lobby connection.</summary>
 	static void Push(int evt, IExtensible body) { lock (Server.Gate) Server.Lobby(Uid).Send(evt, body); }
-
-	/// <summary>The tip (its start) on the screen, then its OK.</summary>
-	internal static void Tip(Client c, string text)
-	{
-		Assert.True(c.UntilShown("Tips/lab_tell [UILabel] label=\"" + text), "no tip " + text);
-		c.Do("click Tips ClickOnButton");
-	}
 
 	internal static bool Shown(Client c, string path, string what) { return c.Until(() => c.Find(path) != null && c.Show(path).Contains(what)); }
 
@@ -49,7 +39,7 @@ public class LobbyTests
 			Assert.NotNull(c.Find(Menu + "/obj_xiaoHuaTips"));
 			Assert.Null(c.Find(UI + "/particleSys"));
 
-			Change(Uid, r => { r.huanLeDou = 23456; r.winNum = 5; Server.SendMoney(r.uid); });
+			Client.Change(Uid, r => { r.huanLeDou = 23456; r.winNum = 5; Server.SendMoney(r.uid); });
 			Assert.True(c.UntilShown("lab_roleLevel [UILabel] label=\"Lv.2\""));
 			Assert.True(c.UntilShown("Dou/lab_dou [UILabel] label=\"23456\""));
 			Msg_10_52_ onlines = new Msg_10_52_();
@@ -70,7 +60,7 @@ public class LobbyTests
 		{
 			c.Guest();
 			c.Do("click " + UI + " ClickOnLevel");
-			Tip(c, "您当前等级Lv.1,经验0/100。每局胜利+20经验,失败+10经验。");
+			Assert.StartsWith("您当前等级Lv.1,经验0/100。每局胜利+20经验,失败+10经验。", c.Tip());
 		}
 	}
 
@@ -82,7 +72,7 @@ public class LobbyTests
 			c.Guest();
 			Assert.Contains("sprite=\"icon_server3\"", c.Show(Menu + "/spx_servername"));
 			c.Do("click " + Tiles + " ClickOnServerName");
-			Tip(c, "您已进入1区");
+			Assert.StartsWith("您已进入1区", c.Tip());
 			Assert.Contains("sprite=\"icon_server1\"", c.Show(Menu + "/spx_servername"));
 			Assert.Equal(1, PlayerPrefs.GetInt("set_serverid"));
 			c.Do("wait 0.1");
@@ -131,9 +121,9 @@ public class LobbyTests
 			Assert.True(c.Until(() => c.Find("UIQianShou") != null));
 			Assert.Null(c.Find("UIQianShou/tran_myTop/myTop"));
 			c.Do("click UIQianShou ClickOnFenShou");
-			Tip(c, "您还没有牵手对象！");
+			Assert.StartsWith("您还没有牵手对象！", c.Tip());
 			long me = Uid;
-			Change(me, r => { r.sex = 1; r.qianshouUid = other.uid; other.sex = 0; other.qianshouUid = me; });
+			Client.Change(me, r => { r.sex = 1; r.qianshouUid = other.uid; other.sex = 0; other.qianshouUid = me; });
 			c.Do("click UIQianShou ClickOnClose");
 			c.Boot();
 			c.Guest();
@@ -141,7 +131,7 @@ public class LobbyTests
 			Assert.True(Shown(c, "UIQianShou/tran_myTop/myTop/lab_name2", "label=\"" + other.name + "\""));
 			Assert.Contains("label=\"" + Game.role.roleObj.name + "\"", c.Show("UIQianShou/tran_myTop/myTop/lab_name1"));
 			c.Do("click UIQianShou/tran_myTop/myTop/tranStarList/start0 ClickOnStar");
-			Tip(c, "您与" + other.name + "的牵手星级为1星,积分合计0,再获得1000积分升到2星。");
+			Assert.StartsWith("您与" + other.name + "的牵手星级为1星,积分合计0,再获得1000积分升到2星。", c.Tip());
 			c.Do("click UIQianShou ClickOnFenShou");
 			Assert.Contains("label=\"您确定要解除牵手关系吗？\"", c.Show("TipsTwoButs"));
 			c.Do("click TipsTwoButs ClickOnOk");
@@ -161,7 +151,7 @@ public class LobbyTests
 			Assert.Contains("obj_finish/prefab_jindu(Clone)/lab_tell [UILabel] label=\"0/10\"", s);
 			Assert.Contains("lab_award [UILabel] label=\"送会员啦！\"", s);
 			c.Do("click UITask ClickOnClose");
-			Change(Uid, r => r.winNum = 3);
+			Client.Change(Uid, r => r.winNum = 3);
 			c.Do("wait 0.1");
 			c.Do("click " + Menu + " ClickOnTask");
 			Assert.True(c.UntilShown("lab_tell [UILabel] label=\"3/20\""));
@@ -200,11 +190,11 @@ public class LobbyTests
 			c.Guest();
 			Jokes(c);
 			const string zan = "click UIXiaoHua/tran_list/xiaohua_prefab(Clone) ClickOnZan";
-			Change(Uid, r => { r.huanLeDou = 999; Server.SendMoney(r.uid); });
+			Client.Change(Uid, r => { r.huanLeDou = 999; Server.SendMoney(r.uid); });
 			Assert.True(c.Until(() => Game.role.roleObj.huanLeDou == 999));
 			c.Do(zan);
-			Tip(c, "您的欢乐豆不足1000，不能点赞！");
-			Change(Uid, r => { r.huanLeDou = 1000; Server.SendMoney(r.uid); });
+			Assert.StartsWith("您的欢乐豆不足1000，不能点赞！", c.Tip());
+			Client.Change(Uid, r => { r.huanLeDou = 1000; Server.SendMoney(r.uid); });
 			Assert.True(c.Until(() => Game.role.roleObj.huanLeDou == 1000));
 			int likes = Likes(c);
 			c.Do(zan);
@@ -225,10 +215,10 @@ public class LobbyTests
 			c.Guest();
 			Jokes(c);
 			c.Do("click UIXiaoHua ClickOnAddTiJiao");
-			Tip(c, "请输入您要分享给大家的内容！");
+			Assert.StartsWith("请输入您要分享给大家的内容！", c.Tip());
 			c.Do("type UIXiaoHua/mInput 同桌问我:你怎么总是出对子?我说:因为我不想一个人。");
 			c.Do("click UIXiaoHua OnSubmit");
-			Tip(c, "分享成功,您的笑话已发布到开心一刻!");
+			Assert.StartsWith("分享成功,您的笑话已发布到开心一刻!", c.Tip());
 			Assert.Contains("input=\"\"", c.Show("UIXiaoHua/mInput"));
 		}
 	}
@@ -257,7 +247,7 @@ public class LobbyTests
 			Server.Command("dialog " + Uid + " 系统维护通知");
 			Assert.True(Shown(c, "TipsTwoButs/lab_tell", "label=\"系统维护通知\""));
 			c.Do("click TipsTwoButs ClickOnOk");
-			Tip(c, "已确认");
+			Assert.StartsWith("已确认", c.Tip());
 			Push(10_17, new Msg_10_17_ { type = 4, tell = "新版本", url = "http://www.portal.example/download/" });
 			Assert.True(Shown(c, "TipsTwoButs/lab_tell", "label=\"新版本\""));
 			Assert.Contains("OpenURL http://www.portal.example/download/", c.Do("click TipsTwoButs ClickOnOk"));
@@ -265,7 +255,7 @@ public class LobbyTests
 			Push(10_76, new Msg_10_76_ { tell = "是否切换到1区?" });
 			Assert.True(Shown(c, "TipsTwoButs/lab_tell", "label=\"是否切换到1区?\""));
 			c.Do("click TipsTwoButs ClickOnOk");
-			Tip(c, "您已进入1区");
+			Assert.StartsWith("您已进入1区", c.Tip());
 			Push(10_46, new Msg_10_46_ { url = "http://www.portal.example/news" });
 			string printed = "";
 			for (int i = 0; i < 50 && !printed.Contains("OpenURL http://www.portal.example/news"); i++) printed += c.Do("wait 0.1");

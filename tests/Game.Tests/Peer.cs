@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -33,11 +34,28 @@ public class Peer : IDisposable
 		process.BeginErrorReadLine();
 	}
 
-	/// <summary>Logs a new guest in, as the player would, and waits for its lobby.</summary>
-	public void Guest()
+	/// <summary>Logs a new guest in, as the player would, and waits for its lobby; its name as the lobby shows it.</summary>
+	public string Guest()
 	{
 		Do("click LoadScene/Camera/UI/login ClickOnYouKe");
 		Assert.True(Until("MainScene/Camera/UI/MainMenu/RoleInfoTop/lab_name", 20), "the peer reached no lobby");
+		string name = "";
+		for (DateTime end = DateTime.Now.AddSeconds(15); name == "" && DateTime.Now < end; )
+			if (Until("label=", 2, "MainScene/Camera/UI/MainMenu/RoleInfoTop/lab_name")) name = Regex.Match(Output, "label=\"([^\"]+)\"").Groups[1].Value;
+		return name;
+	}
+
+	/// <summary>Waits for a tip that holds text, closing the tips shown before it; closes it too; false when none came.</summary>
+	public bool Tip(string text)
+	{
+		for (DateTime end = DateTime.Now.AddSeconds(15); DateTime.Now < end; )
+		{
+			if (!Until("Tips/lab_tell [", 1, "Tips/lab_tell")) continue;
+			bool found = Output.Contains(text);
+			Do("click Tips ClickOnButton");
+			if (found) return true;
+		}
+		return false;
 	}
 
 	public void Do(string command)

@@ -68,7 +68,7 @@ public class ProfileTests
 			string sex = Game.role.roleObj.sex == 1 ? "icon_nan" : "icon_nv";
 			Assert.True(Shown(c, Info + "/infoHead/listTran/head" + head, "sprite=\"" + sex + head + "\""));
 			c.Do("click " + Info + "/infoHead/listTran/head" + head + " ClickOnHead");
-			Tip(c, "修改成功!");
+			Assert.StartsWith("修改成功!", c.Tip());
 			Assert.NotNull(c.Find(Info + "/infoHead/listTran/head" + head + "/obj_choise"));
 			Assert.Contains("sprite=\"" + sex + head + "\"", c.Show(Menu + "/RoleInfoTop/spx_head"));
 			lock (Server.Gate) Assert.Equal(head, Server.Roles[Uid].head);
@@ -87,7 +87,7 @@ public class ProfileTests
 			NoTip(c);
 			c.Do("click " + Info + "/infoSex " + (sex == 1 ? "ClickOnNan" : "ClickOnNv"));
 			c.Do("click " + Info + "/infoSex ClickOnSubmit");
-			Tip(c, "修改成功!");
+			Assert.StartsWith("修改成功!", c.Tip());
 			Assert.Equal("您已修改过1次性别", Label(c, Info + "/infoSex/lab_num"));
 			Assert.StartsWith(sex == 1 ? "icon_nan" : "icon_nv", c.Find(Menu + "/RoleInfoTop/spx_head").GetComponent<UISprite>().spriteName);
 			c.Do("click " + Info + " ClickOnBack");
@@ -103,10 +103,10 @@ public class ProfileTests
 			string name = "名" + DateTime.Now.Ticks % 1000000;
 			c.Do("click " + Info + " ClickOnChangeName");
 			c.Do("click " + Info + "/infoName ClickOnSubmit");
-			Tip(c, "请您输入新名字不能为空!");
+			Assert.StartsWith("请您输入新名字不能为空!", c.Tip());
 			c.Do("type " + Info + "/infoName/mInput " + name);
 			c.Do("click " + Info + "/infoName submit");
-			Tip(c, "修改成功!");
+			Assert.StartsWith("修改成功!", c.Tip());
 			Assert.Equal(name, Label(c, Info + "/infoName/lab_name"));
 			Assert.Equal("您已修改过1次昵称", Label(c, Info + "/infoName/lab_num"));
 			Assert.Equal(name, Label(c, Menu + "/RoleInfoTop/lab_name"));
@@ -123,10 +123,10 @@ public class ProfileTests
 			NoTip(c);
 			c.Do("type " + Info + "/mInput 2a");
 			c.Do("click " + Info + " submit");
-			Tip(c, "请您输入0-99的数字年龄");
+			Assert.StartsWith("请您输入0-99的数字年龄", c.Tip());
 			c.Do("type " + Info + "/mInput 25");
 			c.Do("click " + Info + " submit");
-			Tip(c, "修改年龄成功!");
+			Assert.StartsWith("修改年龄成功!", c.Tip());
 			Assert.True(c.Until(() => { lock (Server.Gate) return Server.Roles[Uid].age == 25; }));
 			c.Do("click " + Info + " submit");
 			NoTip(c);
@@ -142,7 +142,7 @@ public class ProfileTests
 			c.Do("click " + Info + " ClickOnPhone");
 			c.Do("type " + Phone + "/input_phone 1390000");
 			c.Do("click " + Phone + " ClickOnGetRand");
-			Tip(c, "请您输入正确的11位手机号码.");
+			Assert.StartsWith("请您输入正确的11位手机号码.", c.Tip());
 			string phone = Client.NewPhone();
 			c.Do("type " + Phone + "/input_phone " + phone);
 			StringWriter console = new StringWriter();
@@ -150,14 +150,14 @@ public class ProfileTests
 			Console.SetOut(console);
 			try { c.Do("click " + Phone + " ClickOnGetRand"); }
 			finally { Console.SetOut(saved); }
-			Tip(c, "验证码已通过手机短信发送至您手机");
+			Assert.StartsWith("验证码已通过手机短信发送至您手机", c.Tip());
 			string code = Regex.Match(console.ToString(), "SMS " + phone + ": (\\d+)").Groups[1].Value;
 			c.Do("type " + Phone + "/input_rand " + (int.Parse(code) + 1) % 1000000);
 			c.Do("click " + Phone + " ClickOnSubmit");
-			Tip(c, "验证码错误,请重新获取");
+			Assert.StartsWith("验证码错误,请重新获取", c.Tip());
 			c.Do("type " + Phone + "/input_rand " + code);
 			c.Do("click " + Phone + " submit");
-			Tip(c, "手机绑定成功");
+			Assert.StartsWith("手机绑定成功", c.Tip());
 			Assert.Equal(long.Parse(phone), Game.role.roleObj.phone);
 		}
 	}
@@ -167,21 +167,21 @@ public class ProfileTests
 	{
 		MRoleObj other = OtherGuest();
 		string phone = Client.NewPhone();
-		Change(other.uid, r => r.phone = long.Parse(phone));
+		Client.Change(other.uid, r => r.phone = long.Parse(phone));
 		using (Client c = Profile())
 		{
 			foreach (string wrong in new[] { "1380000", "1380000000a" })
 			{
 				c.Do("type " + Info + "/input_yaoqing " + wrong);
 				c.Do("click " + Info + " submityaoqing");
-				Tip(c, "请您输入11位手机号码");
+				Assert.StartsWith("请您输入11位手机号码", c.Tip());
 			}
 			c.Do("type " + Info + "/input_yaoqing " + Client.NewPhone());
 			c.Do("click " + Info + " submityaoqing");
-			Tip(c, "该手机号还没有注册游戏");
+			Assert.StartsWith("该手机号还没有注册游戏", c.Tip());
 			c.Do("type " + Info + "/input_yaoqing " + phone);
 			c.Do("click " + Info + " submityaoqing");
-			Tip(c, "填写成功,您和邀请人【" + other.name + "】各获得2000欢乐豆");
+			Assert.StartsWith("填写成功,您和邀请人【" + other.name + "】各获得2000欢乐豆", c.Tip());
 			Assert.Equal(1, Game.role.roleObj.taoNum);
 		}
 	}
@@ -192,7 +192,7 @@ public class ProfileTests
 		using (Client c = Profile())
 		{
 			c.Do("click " + Info + " ClickOnYaoPenYou");
-			Tip(c, "邀请好友：好友在个人信息中填写您的手机号作为邀请人,双方各得2000欢乐豆。请先绑定手机号。已邀请0人。");
+			Assert.StartsWith("邀请好友：好友在个人信息中填写您的手机号作为邀请人,双方各得2000欢乐豆。请先绑定手机号。已邀请0人。", c.Tip());
 		}
 	}
 
@@ -202,7 +202,7 @@ public class ProfileTests
 		using (Client c = Profile())
 		{
 			c.Do("click " + Info + " ClickOnVIP");
-			Tip(c, "您还不是VIP会员。");
+			Assert.StartsWith("您还不是VIP会员。", c.Tip());
 			c.Do("click " + Info + " ClickOnChouDan");
 			Assert.Contains("【臭蛋清洗卡】", c.Show("TipsTwoButs/lab_tell"));
 			c.Do("click TipsTwoButs ClickOnOk");
@@ -245,11 +245,11 @@ public class ProfileTests
 			OnRole(c, 1, "ClickOnChoise");
 			Assert.True(c.Until(() => Game.role.roleObj.name != first));
 			string second = Game.role.roleObj.name;
-			Tip(c, "您已切换到角色【" + second + "】");
+			Assert.StartsWith("您已切换到角色【" + second + "】", c.Tip());
 			Assert.Null(c.Find("UIInfo"));
 			Assert.Equal(second, Label(c, Menu + "/RoleInfoTop/lab_name"));
 			OnRole(c, 0, "ClickOnChoise");
-			Tip(c, "您已切换到角色【" + first + "】");
+			Assert.StartsWith("您已切换到角色【" + first + "】", c.Tip());
 			Assert.Equal(first, Label(c, Menu + "/RoleInfoTop/lab_name"));
 		}
 	}
@@ -260,17 +260,17 @@ public class ProfileTests
 		using (Client c = Profile())
 		{
 			OnRole(c, 1, "ClickOnChoise");
-			Tip(c, "您已切换到角色");
+			Assert.StartsWith("您已切换到角色", c.Tip());
 			OnRole(c, 1, "ClickOnDel");
 			c.Do("click " + Roles + " ClickOnDelOk");
-			Tip(c, "不能删除该角色");
+			Assert.StartsWith("不能删除该角色", c.Tip());
 			c.Do("click " + Roles + "/tranList/changeRole0 ClickOnDel");
 			Assert.Contains("删除后将无法恢复", Label(c, Roles + "/lab_Del_tips"));
 			c.Do("click " + Roles + " ClickOnDelCancel");
 			Assert.Null(c.Find(Roles + "/obj_delTips"));
 			c.Do("click " + Roles + "/tranList/changeRole0 ClickOnDel");
 			c.Do("click " + Roles + " ClickOnDelOk");
-			Tip(c, "角色已删除");
+			Assert.StartsWith("角色已删除", c.Tip());
 			Assert.Equal("（您当前拥有1个角色,还可以创建一个角色）", Label(c, Roles + "/lab_tips"));
 			Assert.Equal(Game.role.roleObj.name, Label(c, Roles + "/tranList/changeRole0/lab_name"));
 		}
@@ -280,7 +280,7 @@ public class ProfileTests
 	public void AnotherPlayersProfileShowsTheirStateAndMedal()
 	{
 		MRoleObj other = OtherGuest();
-		Change(other.uid, r => { r.winNum = 10; r.cj1 = 1; r.sign = "牌友你好"; });
+		Client.Change(other.uid, r => { r.winNum = 10; r.cj1 = 1; r.sign = "牌友你好"; });
 		using (Client c = new Client())
 		{
 			c.Guest();
@@ -289,9 +289,9 @@ public class ProfileTests
 			Assert.Null(c.Find("UISeeOther/obj_nameChange"));
 			Assert.Null(c.Find("UISeeOther/but_seeJiLu"));
 			c.Do("click UISeeOther ClickOnOnline");
-			Tip(c, "该玩家当前不在线或隐身！");
+			Assert.StartsWith("该玩家当前不在线或隐身！", c.Tip());
 			c.Do("click UISeeOther/xzListTran/prefab_xz(Clone) ClickOnXZ");
-			Tip(c, "【" + other.name + "】的胜利勋章:1级");
+			Assert.StartsWith("【" + other.name + "】的胜利勋章:1级", c.Tip());
 		}
 	}
 
@@ -315,7 +315,7 @@ public class ProfileTests
 			NoTip(c);
 			c.Do("type UISeeOther/mInput 今天手气不错");
 			c.Do("click UISeeOther submit");
-			Tip(c, "修改成功!");
+			Assert.StartsWith("修改成功!", c.Tip());
 			Assert.True(c.Until(() => { lock (Server.Gate) return Server.Roles[Uid].sign == "今天手气不错"; }));
 			c.Do("click UISeeOther submit");
 			NoTip(c);
@@ -328,11 +328,11 @@ public class ProfileTests
 		using (Client c = Mine())
 		{
 			c.Do("click UISeeOther ClickOnOnline");
-			Tip(c, "该玩家当前在线！");
+			Assert.StartsWith("该玩家当前在线！", c.Tip());
 			c.Do("click UISeeOther ClickOnSeeJifenName");
-			Tip(c, "【" + Game.role.roleObj.name + "】积分0,称号:新手。");
+			Assert.StartsWith("【" + Game.role.roleObj.name + "】积分0,称号:新手。", c.Tip());
 			c.Do("click UISeeOther ClickOnVip");
-			Tip(c, "您还不是VIP会员。");
+			Assert.StartsWith("您还不是VIP会员。", c.Tip());
 		}
 	}
 
@@ -356,8 +356,8 @@ public class ProfileTests
 			c.Do("click UISeeOther ClickOnMyChenJiu");
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/sysTran/CJObj") != null));
 			c.Do("click UIMyChengJiu/sysTran/CJObj ClickOnXZ");
-			Tip(c, "您还没有获得该勋章");
-			Change(Uid, r => r.winNum = 10);
+			Assert.StartsWith("您还没有获得该勋章", c.Tip());
+			Client.Change(Uid, r => r.winNum = 10);
 			c.Do("click UIMyChengJiu/sysTran/CJObj ClickOnXZ");
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj1/CJObj") != null));
 			Assert.Contains("sprite=\"icon_xuzhang1\"", c.Show("UIMyChengJiu/tran_cj1"));

@@ -61,10 +61,10 @@ public class RankingHelpTests
 			c.Guest();
 			Top(c);
 			c.Do("click " + Mine + " ClickOnAwradTell");
-			Assert.StartsWith("日积分榜:每天0点按当天积分排名发放奖励,第1名100000欢乐豆", StoreTests.Tip(c));
+			Assert.StartsWith("日积分榜:每天0点按当天积分排名发放奖励,第1名100000欢乐豆", c.Tip());
 			Tab(c, "UITop", 2);
 			c.Do("click " + Mine + " ClickOnAwradTell");
-			Assert.StartsWith("月人气榜:每月1日0点按本月获赞排名发放会员,第1名30天", StoreTests.Tip(c));
+			Assert.StartsWith("月人气榜:每月1日0点按本月获赞排名发放会员,第1名30天", c.Tip());
 			string name = Row(c, First).Split(' ')[0];
 			c.Do("click " + First + " ClickOnTop");
 			Assert.True(c.UntilShown("UISeeOther/lab_name [UILabel] label=\"昵称:" + name + "\""));
@@ -118,14 +118,14 @@ public class RankingHelpTests
 			Help(c);
 			Tab(c, "UIHelp", 1);
 			c.Do("click UIHelp ClickOnTiJiao");
-			Assert.Equal("请点击上方输入框输入您想对我们反馈的内容", StoreTests.Tip(c));
+			Assert.Equal("请点击上方输入框输入您想对我们反馈的内容", c.Tip());
 			c.Do("type UIHelp/input_give " + new string('好', 101));
 			c.Do("click UIHelp ClickOnTiJiao");
-			Assert.Equal("您的内容太长!", StoreTests.Tip(c));
+			Assert.Equal("您的内容太长!", c.Tip());
 			c.Do("type UIHelp/input_give " + new string('好', 100));
 			c.Do("click UIHelp ClickOnTiJiao");
 			Assert.Contains("UIHelp/input_give [UIInput] input=\"\"", c.Show("UIHelp"));
-			Assert.Equal("感谢您的反馈,我们会尽快处理!", StoreTests.Tip(c));
+			Assert.Equal("感谢您的反馈,我们会尽快处理!", c.Tip());
 		}
 	}
 
@@ -140,9 +140,9 @@ public class RankingHelpTests
 			Assert.Contains("OpenURL " + Server.DownloadUrl, c.Do("click UIHelp ClickOnDownload"));
 			Assert.Contains("OpenURL http://www.portal.example/Ucenter/login.jsp?phone=" + phone + "&gameid=1&pw=" + CommonUtils.Md5("abc123"), c.Do("click UIHelp ClickOnUrl"));
 			c.Do("click UIHelp ClickOnPinJia");
-			Assert.Equal("感谢您的评价!", StoreTests.Tip(c));
+			Assert.Equal("感谢您的评价!", c.Tip());
 			c.Do("click UIHelp ClickOnSeeNewClient");
-			Assert.Equal("您当前已是最新版本", StoreTests.Tip(c));
+			Assert.Equal("您当前已是最新版本", c.Tip());
 			Server.Command("version " + (Game.version + 1));
 			try { Assert.Contains("OpenURL " + Server.DownloadUrl, c.Do("click UIHelp ClickOnSeeNewClient") + c.Do("wait 1")); }
 			finally { Server.Version = version; }

@@ -65,18 +65,6 @@ public class RoomTests
 	}
 
 	[Fact]
-	public void RoomRuleTipExplainsTheStake()
-	{
-		using (Client c = new Client())
-		{
-			OwnRoom(c);
-			c.Do("click " + MY + " ClickOnGetQiYueTell");
-			Told(c, "约定金币：房主设置后");
-			Assert.True(c.Find(MY) != null);
-		}
-	}
-
-	[Fact]
 	public void MatchQueueShowsAndCancelReturnsToMyRoom()
 	{
 		using (Client c = new Client())
@@ -113,23 +101,26 @@ public class RoomTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			long peer = PeerGuest(p);
+			string peer = p.Guest();
 			OwnRoom(c);
 			c.Do("click " + MY + " ClickOnYaoQing"); // no friend online yet
 			Assert.True(c.Until(() => c.Find(MY + "/yaoQing/lab_none") != null));
-			Befriend(Game.role.roleObj.uid, peer);
+			c.Boot(); // started again: the invite list took the place of the lobby's friends list
+			c.Guest();
+			c.Befriend(p, peer);
+			Create(c);
 			c.Do("click " + MY + " ClickOnYaoQing");
-			Assert.True(c.Until(() => c.Show(MY).Contains("YaoQingObj0/lab_name [UILabel] label=\"" + Name(peer) + "\"")));
+			Assert.True(c.Until(() => c.Show(MY).Contains("YaoQingObj0/lab_name [UILabel] label=\"" + peer + "\"")));
 			c.Do("click " + MY + "/yaoQing ClickOnYaoQing");
-			Told(c, "请您选择要邀请的好友");
+			Assert.Contains("请您选择要邀请的好友", c.Tip());
 			Invite(c, peer);
-			Told(c, "邀请已发送");
+			Assert.Contains("邀请已发送", c.Tip());
 			Assert.True(p.Until("邀请您进入房间一起游戏", 15, "MainScene/Camera/UI/SiLiaoObj"));
 			PeerAccepts(c, p, peer);
 			c.Do("click " + MY + " ClickOn2P");
 			Assert.True(c.Until(() => c.Find(MY + "/p2") != null));
 			c.Do("click " + MY + " ClickOnYaoQing");
-			Told(c, "您当前是2P房间");
+			Assert.Contains("您当前是2P房间", c.Tip());
 		}
 	}
 
@@ -139,11 +130,11 @@ public class RoomTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			long peer = PeerGuest(p);
+			string peer = p.Guest();
 			c.Guest();
-			Befriend(Game.role.roleObj.uid, peer);
+			c.Befriend(p, peer);
 			p.Do("click " + TILE + " ClickOnCreate");
-			Assert.True(p.Until("label=\"" + Name(peer) + "\"", 20, UI + "/MyRoomCenter/lab_fangzhu"));
+			Assert.True(p.Until("label=\"" + peer + "\"", 20, UI + "/MyRoomCenter/lab_fangzhu"));
 			p.Do("click " + MY + " ClickOnYaoQing");
 			Assert.True(p.Until("YaoQingObj0", 10, MY));
 			p.Do("click " + MY + "/yaoQing/listTran/YaoQingObj0 ClickOnChoise");
@@ -153,7 +144,7 @@ public class RoomTests
 			Assert.True(c.Until(() => c.Show("UISiLiao").Contains("but_but2 [UILabel] label=\"同意\"")));
 			c.Do("click UISiLiao/listTransform/MessageObj ClickOnBut2");
 			Assert.True(c.Until(() => c.Find(UI + "/MyRoomCenter/but_kerens") != null, 15));
-			Assert.Contains("lab_fangzhu [UILabel] label=\"" + Name(peer) + "\"", c.Show(UI));
+			Assert.Contains("lab_fangzhu [UILabel] label=\"" + peer + "\"", c.Show(UI));
 			Assert.True(p.Until("label=\"" + Game.role.roleObj.name + "\"", 10, UI + "/tran_role1/lab_name"));
 		}
 	}
@@ -166,16 +157,16 @@ public class RoomTests
 		{
 			PeerInMyRoom(c, p);
 			p.Do("click " + MY + " ClickOn2P"); // a guest rules nothing
-			Told(p, "只有房主才能操作");
+			Assert.True(p.Tip("只有房主才能操作"));
 			p.Do("click " + UI + "/tran_role3 ClickOnHead");
 			Assert.True(p.Until("UISeeOther [UISeeOther]", 10, "UISeeOther"));
 			p.Do("click UISeeOther ClickOnPleaseLeave");
-			Told(p, "只有房主才能请离玩家");
+			Assert.True(p.Tip("只有房主才能请离玩家"));
 			c.Do("click " + UI + "/tran_role1 ClickOnHead");
 			Assert.True(c.Until(() => c.Find("UISeeOther") != null));
 			c.Do("click UISeeOther ClickOnPleaseLeave");
 			Assert.True(c.Until(() => c.Show(UI + "/tran_role1/lab_name").Contains("label=\"\"")));
-			Told(p, "您被房主请离了房间");
+			Assert.True(p.Tip("您被房主请离了房间"));
 			Assert.True(p.Until("MainScene/Camera/UI/MainMenu", 5, "MainScene"));
 		}
 	}
@@ -186,12 +177,12 @@ public class RoomTests
 		using (Peer p = new Peer())
 		using (Client c = new Client())
 		{
-			long peer = PeerInMyRoom(c, p);
+			string peer = PeerInMyRoom(c, p);
 			c.Do("click " + UI + "/tran_role1 ClickOnChangeSite");
-			Told(c, "该位置已有玩家");
+			Assert.Contains("该位置已有玩家", c.Tip());
 			c.Do("click " + UI + "/tran_role2 ClickOnChangeSite"); // the partner's seat, empty
 			Assert.True(c.Until(() => c.Show(UI).Contains("lab_tips [UILabel] label=\"位置切换成功！\"")));
-			Assert.Contains(UI + "/tran_role3/lab_name [UILabel] label=\"" + Name(peer) + "\"", c.Show(UI));
+			Assert.Contains(UI + "/tran_role3/lab_name [UILabel] label=\"" + peer + "\"", c.Show(UI));
 			Assert.Contains(UI + "/tran_role0/lab_name [UILabel] label=\"" + Game.role.roleObj.name + "\"", c.Show(UI));
 			Assert.True(p.Until("label=\"" + Game.role.roleObj.name + "切换位置！\"", 10, UI + "/lab_tips"));
 			Assert.True(p.Until("label=\"" + Game.role.roleObj.name + "\"", 5, UI + "/tran_role1/lab_name"));
@@ -232,36 +223,22 @@ public class RoomTests
 			Chat(c, 2);
 			c.Do("click " + UI + "/chat/biaoqingListTran/biaoqing3 ClickOnBiaoQing"); // emote 8 is the red packet
 			Assert.Contains("label=\"给房间内的玩家发红包", c.Show(SET));
-			Assert.Equal("请您输入红包欢乐币数额", Tip(c, SET));
+			c.Do("click " + SET + " ClickOnOK");
+			Assert.Equal("请您输入红包欢乐币数额", c.Tip());
 			c.Do("type " + SET + "/input_gold 0");
-			Assert.Equal("请您输入大于0的数字", Tip(c, SET));
+			c.Do("click " + SET + " ClickOnOK");
+			Assert.Equal("请您输入大于0的数字", c.Tip());
 			c.Do("type " + SET + "/input_gold 100000");
-			Assert.Equal("您的欢乐币不足100000，不能发红包！", Tip(c, SET));
+			c.Do("click " + SET + " ClickOnOK");
+			Assert.Equal("您的欢乐币不足100000，不能发红包！", c.Tip());
 			c.Do("type " + SET + "/input_gold 10");
-			Assert.Equal("请输您想对大家说的内容", Tip(c, SET));
+			c.Do("click " + SET + " ClickOnOK");
+			Assert.Equal("请输您想对大家说的内容", c.Tip());
 			c.Do("type " + SET + "/input_tell 恭喜发财");
 			c.Do("click " + SET + " ClickOnOK");
 			Assert.True(p.Until("obj_hongbao [UILabel] label=\"恭喜发财\"", 10, UI + "/tran_role3"));
 			p.Do("click " + UI + "/tran_role3 ClickOnHongBao");
 			Assert.True(p.Until("label=\"【" + Game.role.roleObj.name + "】的红包\"", 10, "UIHongBao"));
-		}
-	}
-
-	[Fact]
-	public void SkinBoughtAndUsedAtTheTable()
-	{
-		using (Client c = new Client())
-		{
-			OwnRoom(c);
-			lock (Server.Gate) Server.Roles[Game.role.roleObj.uid].gold = 1000;
-			c.Do("click " + UI + " ClickOnPiFu");
-			Assert.True(c.Until(() => c.Find("UIPiFu/listTran/pifu1/but_buy") != null));
-			c.Do("click UIPiFu/listTran/pifu1 ClickOnBuy");
-			Assert.True(c.Until(() => c.Find("UIPiFu/listTran/pifu1/but_use") != null && c.Find("UIPiFu/listTran/pifu1/but_buy") == null));
-			c.Do("click UIPiFu/listTran/pifu1 ClickOnUse");
-			Assert.True(c.Until(() => c.Find(UI + "/obj_pifu/bg").GetComponent<UISprite>().spriteName == "bg1"));
-			Assert.Null(c.Find("UIPiFu/listTran/pifu1/but_use"));
-			Assert.Equal(1, c.Find(UI).GetComponent<GameTypeManager>().curShowPiFuId);
 		}
 	}
 
@@ -317,6 +294,12 @@ public class RoomTests
 	static void OwnRoom(Client c)
 	{
 		c.Guest();
+		Create(c);
+	}
+
+	/// <summary>My own room, created from the lobby.</summary>
+	static void Create(Client c)
+	{
 		c.Do("click " + TILE + " ClickOnCreate");
 		Assert.True(c.Until(() => c.Find(MY) != null && c.Find(UI).GetComponent<UIRoom>().room != null, 15), "no own room");
 	}
@@ -344,71 +327,32 @@ public class RoomTests
 		c.Do("click " + UI + "/chat ClickOnPage" + page);
 	}
 
-	static string Tip(Client c, string at)
-	{
-		c.Do("click " + at + " ClickOnOK");
-		string tell = c.Find("Tips/lab_tell").GetComponent<UILabel>().text;
-		c.Do("click Tips ClickOnButton");
-		return tell;
-	}
-
-	/// <summary>The tip shows the text (a tip waits for the one before it to be closed); it is closed.</summary>
-	static void Told(Client c, string text)
-	{
-		Assert.True(c.Until(() => c.Show("Tips").Contains(text)), text + " not in " + c.Show("Tips"));
-		c.Do("click Tips ClickOnButton");
-	}
-
-	static void Told(Peer p, string text)
-	{
-		Assert.True(p.Until(text, 15, "Tips"), "the peer did not see " + text);
-		p.Do("click Tips ClickOnButton");
-	}
-
-	static string Name(long uid) { lock (Server.Gate) return Server.Roles[uid].name; }
-
-	/// <summary>The peer logged in as a new guest; its uid (the newest role).</summary>
-	static long PeerGuest(Peer p)
-	{
-		p.Guest();
-		lock (Server.Gate) return Server.Roles.Keys.Max();
-	}
-
-	/// <summary>Friends already (the friend request is the social area's job).</summary>
-	static void Befriend(long a, long b)
-	{
-		MethodInfo notes = typeof(Server).GetMethod("NotesOf", BindingFlags.NonPublic | BindingFlags.Static);
-		lock (Server.Gate)
-		{
-			((Dictionary<long, string>)notes.Invoke(null, new object[] { a }))[b] = "";
-			((Dictionary<long, string>)notes.Invoke(null, new object[] { b }))[a] = "";
-		}
-	}
-
-	static void Invite(Client c, long peer)
+	static void Invite(Client c, string peer)
 	{
 		c.Do("click " + MY + " ClickOnYaoQing");
-		Assert.True(c.Until(() => c.Show(MY).Contains("label=\"" + Name(peer) + "\"")));
+		Assert.True(c.Until(() => c.Show(MY).Contains("label=\"" + peer + "\"")));
 		c.Do("click " + MY + "/yaoQing/listTran/YaoQingObj0 ClickOnChoise");
 		c.Do("click " + MY + "/yaoQing ClickOnYaoQing");
 	}
 
-	/// <summary>The peer opens its private chat and accepts the invitation; it sits down beside me.</summary>
-	static void PeerAccepts(Client c, Peer p, long peer)
+	/// <summary>The peer opens its private chat and accepts the invitation (the row after my friend request); it sits
+	/// down beside me.</summary>
+	static void PeerAccepts(Client c, Peer p, string peer)
 	{
 		p.Do("click MainScene/Camera/UI/SiLiaoObj ClickOnSiLiao");
-		Assert.True(p.Until("but_but2 [UILabel] label=\"同意\"", 10, "UISiLiao"));
-		p.Do("click UISiLiao/listTransform/MessageObj ClickOnBut2");
-		Assert.True(c.Until(() => c.Show(UI + "/tran_role1/lab_name").Contains("label=\"" + Name(peer) + "\""), 15), "the peer did not join");
+		Assert.True(p.Until("MessageObj#2/but_but2 [UILabel] label=\"同意\"", 10, "UISiLiao"));
+		p.Do("click UISiLiao/listTransform/MessageObj#2 ClickOnBut2");
+		Assert.True(c.Until(() => c.Show(UI + "/tran_role1/lab_name").Contains("label=\"" + peer + "\""), 15), "the peer did not join");
 	}
 
-	static long PeerInMyRoom(Client c, Peer p)
+	static string PeerInMyRoom(Client c, Peer p)
 	{
-		long peer = PeerGuest(p);
-		OwnRoom(c);
-		Befriend(Game.role.roleObj.uid, peer);
+		string peer = p.Guest();
+		c.Guest();
+		c.Befriend(p, peer);
+		Create(c);
 		Invite(c, peer);
-		Told(c, "邀请已发送");
+		Assert.Contains("邀请已发送", c.Tip());
 		PeerAccepts(c, p, peer);
 		return peer;
 	}

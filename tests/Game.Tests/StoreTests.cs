@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -43,7 +42,7 @@ public class StoreTests
 			Tab(c, 1);
 			int dou = Game.role.roleObj.huanLeDou, gold = Game.role.roleObj.gold;
 			c.Do("click UIStore/listTran/StoreObj0 ClickOnBuy");
-			Assert.Equal("购买成功,您获得了【1万欢乐豆】", Tip(c));
+			Assert.Equal("购买成功,您获得了【1万欢乐豆】", c.Tip());
 			Assert.True(c.UntilShown("Dou/lab_dou [UILabel] label=\"" + (dou + 10000) + "\""));
 			Assert.Equal(gold - 10, Game.role.roleObj.gold);
 			string prompt = "UIGoStore/lab_tips [UILabel] label=\"购买【20万欢乐豆】需要160欢乐币,您的欢乐币不足,是否前往充值?\"";
@@ -129,14 +128,14 @@ public class StoreTests
 			Assert.Contains("UIStore/goodInfo/lab_gold [UILabel] label=\"20\"", c.Show("UIStore/goodInfo"));
 			c.Do("click UIStore/goodInfo ClickOnBuy");
 			Assert.Null(c.Find("UIStore/goodInfo"));
-			Assert.Equal("购买成功,您获得了【喇叭】x10", Tip(c));
+			Assert.Equal("购买成功,您获得了【喇叭】x10", c.Tip());
 			Assert.Equal(laba + 10, Game.role.roleObj.labaNum);
 			Tab(c, 3);
 			lock (Server.Gate) Server.Roles[uid].gold += 300;
 			c.Do("click UIStore/listTran/StoreObj0 ClickOnBuy");
 			Assert.Contains("UIStore/goodInfo/lab_name [UILabel] label=\"VIP会员30天\"", c.Show("UIStore/goodInfo"));
 			c.Do("click UIStore/goodInfo ClickOnBuy");
-			Assert.Equal("购买成功,您获得了【VIP会员30天】", Tip(c));
+			Assert.Equal("购买成功,您获得了【VIP会员30天】", c.Tip());
 			Assert.Equal(30, Game.role.roleObj.vipLenTime);
 		}
 	}
@@ -157,12 +156,12 @@ public class StoreTests
 			{
 				lock (Server.Gate) Sale("saleLeft", 1);
 				c.Do("click UIStore ClickOnMiaoSha");
-				Assert.Equal("秒杀成功,您获得100000欢乐豆", Tip(c));
+				Assert.Equal("秒杀成功,您获得100000欢乐豆", c.Tip());
 				Assert.Equal(dou + 100000, Game.role.roleObj.huanLeDou);
 				Assert.True(c.Until(() => Regex.IsMatch(c.Show("UIStore"), "lab_miaoShaLenTime \\[UILabel\\] label=\"00:(10:00|09:5\\d)\"")));
 				Assert.False(c.Find("UIStore/but_miaosha").GetComponent<BoxCollider>().enabled);
 				c.Do("click UIStore ClickOnMiaoSha");
-				Assert.Equal("秒杀还没有开始", Tip(c));
+				Assert.Equal("秒杀还没有开始", c.Tip());
 			}
 			finally { lock (Server.Gate) Sale("saleOpens", DateTime.Now); }
 		}
@@ -186,7 +185,7 @@ public class StoreTests
 			Assert.Contains("UIPiFu/listTran/pifu1/but_buy", list);
 			Assert.DoesNotContain("pifu0/but_", list);
 			c.Do("click UIPiFu/listTran/pifu1 ClickOnBuy");
-			Assert.Equal("购买成功,您获得了皮肤【海洋蓝】", Tip(c));
+			Assert.Equal("购买成功,您获得了皮肤【海洋蓝】", c.Tip());
 			Assert.True(c.UntilShown("UIPiFu/listTran/pifu1/but_use"));
 			c.Do("click UIPiFu/listTran/pifu1 ClickOnUse");
 			Assert.True(c.UntilShown("GameScene/Camera/UI/obj_pifu/bg [UISprite] sprite=\"bg1\""));
@@ -221,15 +220,6 @@ public class StoreTests
 			Regex.Match(show, "StoreObj" + m.Groups[1].Value + "/lab_name \\[UILabel\\] label=\"([^\"]*)\"").Groups[1].Value + " " + m.Groups[2].Value));
 	}
 
-	/// <summary>The next tip shown; it is then closed.</summary>
-	internal static string Tip(Client c)
-	{
-		Assert.True(c.Until(() => c.Find("Tips/lab_tell") != null));
-		string text = c.Find("Tips/lab_tell").GetComponent<UILabel>().text;
-		c.Do("click Tips ClickOnButton");
-		return text;
-	}
-
 	static void Sale(string field, object value)
 	{
 		typeof(Server).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
@@ -246,7 +236,7 @@ public class StoreTests
 		c.Do("click " + R + " ClickOnGetRand");
 		c.Do("type " + R + "/input_pw " + pw);
 		lock (Server.Gate)
-			c.Do("type " + R + "/input_rand " + ((Dictionary<long, string>)typeof(Server).GetField("smsCodes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[long.Parse(phone)]);
+			c.Do("type " + R + "/input_rand " + AccountTests.Sms(phone));
 		c.Do("click " + R + " ClickOnRegister");
 		Assert.True(c.Until(() => Application.loadedLevelName == "MainScene" && c.Find("MainScene") != null && Game.role.roleObj != null, 15));
 		while (c.Find("Tips/lab_tell") != null) c.Do("click Tips ClickOnButton");

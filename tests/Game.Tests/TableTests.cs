@@ -190,20 +190,22 @@ public class TableTests
 		using (Client c = new Client())
 		{
 			c.Guest();
-			Enter(c);
-			Ready(c);
-			UIRoom r = R(c);
-			Assert.True(c.Until(() => r.list.Count >= 3));
-			Assert.True(r.list.Count < 25 && r.xianMenu.activeSelf);
-			Assert.True(c.UntilShown(UI + "/pokerList/poker2/spx_"));
-			Assert.True(c.Until(() => r.list.Count == 25));
-			int[] counts = Enumerable.Range(1, 6).Select(h => r.list.Count(x => GameUtils.getHuaByCard(x) == h)).ToArray();
-			for (int h = 1; h <= 6; h++)
-				Assert.Equal(counts[h - 1].ToString(), c.Find(UI + "/xianMenu/but_xian" + h + "/Label").GetComponent<UILabel>().text);
-			int level = r.room.curZhu;
-			for (int h = 1; h <= 4; h++)
-				if (!r.list.Contains(h * 100 + level)) Assert.False(On(c.Find(UI + "/xianMenu/but_xian" + h)), "a call without the level card");
-			if (!Call(c)) return; // a hand with no level card and no pair of jokers can not call
+			UIRoom r = null;
+			Until(c, () => // a hand with no level card and no pair of jokers can not call: another table
+			{
+				r = R(c);
+				Assert.True(c.Until(() => r.list.Count >= 3));
+				Assert.True(r.list.Count < 25 && r.xianMenu.activeSelf);
+				Assert.True(c.UntilShown(UI + "/pokerList/poker2/spx_"));
+				Assert.True(c.Until(() => r.list.Count == 25));
+				int[] counts = Enumerable.Range(1, 6).Select(h => r.list.Count(x => GameUtils.getHuaByCard(x) == h)).ToArray();
+				for (int h = 1; h <= 6; h++)
+					Assert.Equal(counts[h - 1].ToString(), c.Find(UI + "/xianMenu/but_xian" + h + "/Label").GetComponent<UILabel>().text);
+				int level = r.room.curZhu;
+				for (int h = 1; h <= 4; h++)
+					if (!r.list.Contains(h * 100 + level)) Assert.False(On(c.Find(UI + "/xianMenu/but_xian" + h)), "a call without the level card");
+				return Call(c);
+			});
 			Assert.True(Seat(c, 0).xian.activeSelf);
 			if (r.room.curXian <= 4)
 			{
