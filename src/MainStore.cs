@@ -209,6 +209,7 @@ public class MainStore : MonoBehaviour
         for (int i = 0; i < goods.Count; i++)
         {
             string name = "StoreObj" + i;
+            Transform tran = listTran.FindChild(name);
 
             GameObject gameObj = GameObject.Instantiate<GameObject>(this.StoreObjPrefab);
             gameObj.name = name;

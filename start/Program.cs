@@ -8,6 +8,9 @@ public static class Program
 {
 	public static void Main()
 	{
+		// The player's platform is a setting (env PLATFORM, a RuntimePlatform name such as IPhonePlayer).
+		string platform = Environment.GetEnvironmentVariable("PLATFORM");
+		if (!string.IsNullOrEmpty(platform)) Application.platform = Enum.Parse<RuntimePlatform>(platform);
 		Boot();
 		Player.RunConsole(Console.In, Console.Out);
 	}
@@ -32,7 +35,10 @@ public static class Program
 	/// <summary>What prefabs hold that no code fetches before they are shown (a placeholder supplies a script only
 	/// when asked): the task window's script and its rows' progress bar (bar and label are parts of it, the code
 	/// sizes its root sprite); the profile's root, its panels' scripts, the panels hidden until chosen;
-	/// the settings window's script; the help window's second and third tabs hidden until chosen.</summary>
+	/// the settings window's script; the help window's second and third tabs and its rating line hidden until chosen;
+	/// what another player's profile, a login award row and the store show only when their code turns it on; the
+	/// store's flash-sale widgets as parts of its flash-sale view, its rows in a plain holder from a row asset; the
+	/// skins' rows in a plain holder, a skin's price as a part of its buy button.</summary>
 	static void Prefabs()
 	{
 		UITask task = Resources.Load<GameObject>("Prefabs/UITask").AddComponent<UITask>();
@@ -52,6 +58,27 @@ public static class Program
 		GameObject help = Resources.Load<GameObject>("Prefabs/UIHelp");
 		Child(help, "obj_panel2").SetActive(false);
 		Child(help, "obj_panel3").SetActive(false);
+		Child(help, "lab_pinjia").SetActive(false);
+		UISeeOther see = Resources.Load<GameObject>("Prefabs/UISeeOther").AddComponent<UISeeOther>();
+		foreach (GameObject hidden in new GameObject[] { see.but_isFriend, see.but_isReady, see.but_NoFriend, see.but_yaoqing, see.lab_myCJ.gameObject, see.obj_mysign })
+		{
+			hidden.SetActive(false);
+		}
+		Resources.Load<GameObject>("Prefabs/UILoginAward").AddComponent<UILoginAward>().awardPrefab.AddComponent<LoginAwradObj>().obj_gou.SetActive(false);
+		MainStore store = Resources.Load<GameObject>("Prefabs/UIStore").AddComponent<MainStore>();
+		foreach (Component part in new Component[] { store.lab_miaoShaTell, store.lab_miaoShaLenTime, store.but_miaosha.transform, store.spx_miaoShaGood })
+		{
+			part.transform.parent = store.obj_miaosha.transform;
+		}
+		store.listTran = Holder(store.listTran.gameObject).transform;
+		store.StoreObjPrefab.transform.parent = null;
+		UnityEngine.Object.Destroy(store.StoreObjPrefab);
+		store.StoreObjPrefab = Resources.Load<GameObject>("Prefabs/StoreObj");
+		UIPiFu skins = Resources.Load<GameObject>("Prefabs/UIPiFu").AddComponent<UIPiFu>();
+		skins.listTran = Holder(skins.listTran.gameObject).transform;
+		skins.listTran.gameObject.AddComponent<UIGrid>();
+		PiFuObj skin = skins.pifuPrefab.AddComponent<PiFuObj>();
+		skin.lab_gold.transform.parent = skin.but_buy.transform;
 		// The family window: Family at Camera/UI/Family (where HandleMessage looks for it) and its parts' scripts.
 		UIFamily family = Resources.Load<GameObject>("Prefabs/UIFamily").AddComponent<UIFamily>();
 		family.obj_family.name = "Family";

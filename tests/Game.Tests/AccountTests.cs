@@ -302,6 +302,8 @@ public class AccountTests
 			Assert.True(c.UntilShown("UILoginAward/listTran/award6/lab_num [UILabel] label=\"+" + Server.LoginAwards[6] + "\""));
 			Assert.Contains("award0/spx_bg [UISprite] sprite=\"icon_login1\"", c.Show("UILoginAward"));
 			Assert.Contains("award1/spx_bg [UISprite] sprite=\"icon_login0\"", c.Show("UILoginAward"));
+			Assert.Contains("award0/obj_gou", c.Show("UILoginAward")); // today's tick
+			Assert.DoesNotContain("award1/obj_gou", c.Show("UILoginAward"));
 			Assert.True(c.UntilShown("Dou/lab_dou [UILabel] label=\"" + (Server.NewBeans + Server.LoginAwards[0]) + "\""));
 			c.Do("click UILoginAward ClickOnClose");
 			Assert.True(c.Until(() => c.Find("UILoginAward") == null, 1));

@@ -131,6 +131,7 @@ public class Client : IDisposable
 	{
 		Search(name);
 		Assert.Contains("UISeeOther/but_NoFriend []", Show("UISeeOther"));
+		Assert.DoesNotContain("but_isFriend", Show("UISeeOther"));
 		Do("click UISeeOther ClickOnAddFriend");
 		Assert.NotNull(Tip("好友请求已发送，等待对方同意"));
 		Assert.True(p.Until("【" + Game.role.roleObj.name + "】请求添加您为好友", 15, "MainScene/Camera/UI/SiLiaoObj/lab_tips"));

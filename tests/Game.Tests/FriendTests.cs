@@ -69,6 +69,7 @@ public class FriendTests
 			c.Befriend(p, name);
 			c.Search(name);
 			Assert.Contains("UISeeOther/but_isFriend []", c.Show("UISeeOther"));
+			Assert.DoesNotContain("but_NoFriend", c.Show("UISeeOther"));
 			Assert.True(p.Tip("你和【" + Game.role.roleObj.name + "】已成为好友"));
 			p.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(p.Until("lab_name [UILabel] label=\"" + Game.role.roleObj.name + "\"", 15, Friend + "/listTransfrom"));

@@ -166,7 +166,7 @@ public class LobbyTests
 		Assert.True(c.Until(() => c.Find("UIXiaoHua/tran_list/xiaohua_prefab(Clone)/lab_zanNum") != null));
 	}
 
-	static int Likes(Client c) { return int.Parse(c.Find("UIXiaoHua/tran_list/xiaohua_prefab(Clone)/lab_zanNum").GetComponent<UILabel>().text); }
+	static int Likes(Client c, string row = "xiaohua_prefab(Clone)") { return int.Parse(c.Find("UIXiaoHua/tran_list/" + row + "/lab_zanNum").GetComponent<UILabel>().text); }
 
 	[Fact]
 	public void JokesBoardShowsTheJokesAndClearsTheBadge()
@@ -200,6 +200,9 @@ public class LobbyTests
 			c.Do(zan);
 			Assert.Equal(likes + 1, Likes(c));
 			Assert.False(c.Find("UIXiaoHua/tran_list/xiaohua_prefab(Clone)/spx_zan").GetComponent<BoxCollider>().enabled);
+			int second = Likes(c, "xiaohua_prefab(Clone)#2"); // the second joke's row, as the console names it
+			c.Do("click UIXiaoHua/tran_list/xiaohua_prefab(Clone)#2 ClickOnZan");
+			Assert.Equal(second + 1, Likes(c, "xiaohua_prefab(Clone)#2"));
 			c.Do("click UIXiaoHua ClickOnClose");
 			c.Do("wait 0.1");
 			Jokes(c);

@@ -357,7 +357,7 @@ public class ProfileTests
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/sysTran/CJObj") != null));
 			c.Do("click UIMyChengJiu/sysTran/CJObj ClickOnXZ");
 			Assert.StartsWith("您还没有获得该勋章", c.Tip());
-			Client.Change(Uid, r => r.winNum = 10);
+			Client.Change(Uid, r => { r.winNum = 10; r.zhanNum = 10; });
 			c.Do("click UIMyChengJiu/sysTran/CJObj ClickOnXZ");
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj1/CJObj") != null));
 			Assert.Contains("sprite=\"icon_xuzhang1\"", c.Show("UIMyChengJiu/tran_cj1"));
@@ -365,6 +365,9 @@ public class ProfileTests
 			c.Do("click UIMyChengJiu ClickOnDel1");
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj1/CJObj") == null && c.Find("UIMyChengJiu/obj_del1") == null));
 			lock (Server.Gate) Assert.Equal(0, Server.Roles[Uid].cj1);
+			c.Do("click UIMyChengJiu/sysTran/CJObj#2 ClickOnXZ"); // the second medal's row, as the console names it
+			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj1/CJObj") != null));
+			Assert.Contains("sprite=\"icon_xuzhang2\"", c.Show("UIMyChengJiu/tran_cj1"));
 		}
 	}
 

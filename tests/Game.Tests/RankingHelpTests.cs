@@ -104,6 +104,7 @@ public class RankingHelpTests
 				Help(c);
 				Assert.Contains("UIHelp/obj_NewsetVersion [UILabel] label=\"最新版本:1.60\"", c.Show("UIHelp"));
 				Assert.DoesNotContain("obj_isNewVersion", c.Show("UIHelp"));
+				Assert.DoesNotContain("lab_pinjia", c.Show("UIHelp")); // only an up-to-date client shows it
 			}
 			finally { Server.Version = version; }
 		}

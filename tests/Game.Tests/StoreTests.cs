@@ -20,6 +20,7 @@ public class StoreTests
 			Assert.Contains(Tabs + "0/spx_bg1", c.Show("UIStore"));
 			Tab(c, 1);
 			Assert.Equal("1万欢乐豆 10, 5万欢乐豆 45, 20万欢乐豆 160", Rows(c));
+			Assert.DoesNotContain("miaoSha", c.Show("UIStore")); // the flash sale's widgets are its tab's
 			Assert.Contains(Tabs + "1/spx_bg1", c.Show("UIStore"));
 			Tab(c, 2);
 			Assert.Equal("喇叭 20, 双倍积分卡 30, 负场清洗卡 50, 臭蛋清洗卡 50", Rows(c));
@@ -149,9 +150,9 @@ public class StoreTests
 			Store(c, "ClickOnStore");
 			Tab(c, 4);
 			int dou = Game.role.roleObj.huanLeDou;
-			Assert.True(c.UntilShown("UIStore/lab_miaoShaTell [UILabel] label=\"每10分钟开抢:1欢乐币抢10万欢乐豆"));
-			Assert.True(c.UntilShown("UIStore/lab_miaoShaLenTime [UILabel] label=\"00:00:00\""));
-			Assert.True(c.Find("UIStore/but_miaosha").GetComponent<BoxCollider>().enabled);
+			Assert.True(c.UntilShown("UIStore/obj_miaosha/lab_miaoShaTell [UILabel] label=\"每10分钟开抢:1欢乐币抢10万欢乐豆"));
+			Assert.True(c.UntilShown("UIStore/obj_miaosha/lab_miaoShaLenTime [UILabel] label=\"00:00:00\""));
+			Assert.True(c.Find("UIStore/obj_miaosha/but_miaosha").GetComponent<BoxCollider>().enabled);
 			try
 			{
 				lock (Server.Gate) Sale("saleLeft", 1);
@@ -159,7 +160,7 @@ public class StoreTests
 				Assert.Equal("秒杀成功,您获得100000欢乐豆", c.Tip());
 				Assert.Equal(dou + 100000, Game.role.roleObj.huanLeDou);
 				Assert.True(c.Until(() => Regex.IsMatch(c.Show("UIStore"), "lab_miaoShaLenTime \\[UILabel\\] label=\"00:(10:00|09:5\\d)\"")));
-				Assert.False(c.Find("UIStore/but_miaosha").GetComponent<BoxCollider>().enabled);
+				Assert.False(c.Find("UIStore/obj_miaosha/but_miaosha").GetComponent<BoxCollider>().enabled);
 				c.Do("click UIStore ClickOnMiaoSha");
 				Assert.Equal("秒杀还没有开始", c.Tip());
 			}
@@ -181,7 +182,7 @@ public class StoreTests
 			c.Do("click GameScene/Camera/UI ClickOnPiFu");
 			Assert.True(c.UntilShown("UIPiFu/listTran/pifu1/lab_name [UILabel] label=\"海洋蓝\""));
 			string list = c.Show("UIPiFu");
-			Assert.Contains("UIPiFu/listTran/pifu1/lab_gold [UILabel] label=\"200\"", list);
+			Assert.Contains("UIPiFu/listTran/pifu1/but_buy/lab_gold [UILabel] label=\"200\"", list);
 			Assert.Contains("UIPiFu/listTran/pifu1/but_buy", list);
 			Assert.DoesNotContain("pifu0/but_", list);
 			c.Do("click UIPiFu/listTran/pifu1 ClickOnBuy");
