@@ -528,6 +528,13 @@ public static partial class Server
 			string tell = string.Join(" ", w.Skip(1));
 			Dialog(uid, tell, null, s => { Console.WriteLine("dialog ok from " + s.uid + ": " + tell); s.Tell(10_17, "已确认"); });
 		});
+		// the guide (10_45): guide <uid> <type> <text>
+		OnCommand("guide", w =>
+		{
+			Session s = Lobby(long.Parse(w[0]));
+			if (s == null) Console.WriteLine("not online");
+			else s.Send(10_45, new Msg_10_45_ { type = int.Parse(w[1]), tell = string.Join(" ", w.Skip(2)) });
+		});
 	}
 
 	static Msg_10_87_ SkinList(MRoleObj r)

@@ -101,6 +101,13 @@ public static partial class Server
 		else Leave(uid, "您被房主请离了房间");
 	}
 
+	/// <summary>The cards uid holds at its table (none when not seated).</summary>
+	public static List<int> HandOf(long uid)
+	{
+		Table t = TableOf(uid);
+		return t == null ? new List<int>() : new List<int>(t.seats[t.Index(uid)].hand);
+	}
+
 	/// <summary>The zone type (gameType) of the hand uid is playing in, or -1: for the reconnect offer of 10_2.</summary>
 	public static int TableGameType(long uid)
 	{
@@ -220,12 +227,15 @@ public static partial class Server
 		Msg_50_1 b = Body<Msg_50_1>(m);
 		MRoleObj role;
 		if (!Roles.TryGetValue(b.uid, out role) || role.loginRandom != b.loginRand) { s.Tell(5001, "进入房间失败,请重新登录"); return; }
-		TakeOver(s, b.uid);
+		// into a running hand the seat goes over with its catch-up (50_15): nothing of the table reaches this connection first
+		Table running = TableOf(b.uid);
+		if (running == null || running.state != 1) TakeOver(s, b.uid);
 		s.Send(5001, null);
 		// the client loads GameScene first and drops room messages until it is there
 		Later(2, () =>
 		{
 			if (!Sessions.Contains(s)) return;
+			TakeOver(s, b.uid);
 			Table t = TableOf(s.uid);
 			if (t != null && t.state == 1) { Reseat(s, t); return; }
 			if (t != null) Leave(s.uid, null, false);

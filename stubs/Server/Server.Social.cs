@@ -343,7 +343,8 @@ public static partial class Server
 		{
 			Msg_20_14 req = Body<Msg_20_14>(m);
 			MRoleObj me = SocialRole(s.uid);
-			List<long> uids = req.uids.Where(u => !GameUtils.isMachine(u) && Room(u) != null).Distinct().ToList();
+			Table table = TableOf(s.uid);
+			List<long> uids = req.uids.Where(u => !GameUtils.isMachine(u) && Room(u) != null && table != null && TableOf(u) == table).Distinct().ToList();
 			if (me == null || Room(me.uid) == null || uids.Count == 0) { s.Tell(20_14, "没有可以领取红包的玩家"); return; }
 			RedPacket p = NewRedPacket(s, me, req.hongbao, uids.Count, uids);
 			if (p == null) return;

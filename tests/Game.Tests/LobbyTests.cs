@@ -263,7 +263,7 @@ public class LobbyTests
 			string printed = "";
 			for (int i = 0; i < 50 && !printed.Contains("OpenURL http://www.portal.example/news"); i++) printed += c.Do("wait 0.1");
 			Assert.Contains("OpenURL http://www.portal.example/news", printed);
-			Push(10_45, new Msg_10_45_ { type = 1, tell = "点击这里开始游戏" });
+			Server.Command("guide " + Uid + " 1 点击这里开始游戏");
 			Assert.True(Shown(c, "UIShowYinDao/lab_tell", "label=\"点击这里开始游戏\""));
 		}
 	}

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The room jobs besides the round: my own room, the queue, invitations, kick, seats, chat, skins,
-/// leaving, resuming and reconnecting. Another player is the Peer process.</summary>
+/// leaving and reconnecting (resuming a hand after a new login is with the round's tests). Another player is the Peer process.</summary>
 public class RoomTests
 {
 	const string UI = "GameScene/Camera/UI", MY = UI + "/MyRoomObjs", TILE = "MainScene/Camera/UI/MainMenu/UIXuanQu/xuanqu1";
@@ -239,6 +239,23 @@ public class RoomTests
 			Assert.True(p.Until("obj_hongbao [UILabel] label=\"恭喜发财\"", 10, UI + "/tran_role3"));
 			p.Do("click " + UI + "/tran_role3 ClickOnHongBao");
 			Assert.True(p.Until("label=\"【" + Game.role.roleObj.name + "】的红包\"", 10, "UIHongBao"));
+			// set up while the peer sits here, sent once it sits at another table: the packet is for my table alone
+			Chat(c, 2);
+			c.Do("click " + UI + "/chat/biaoqingListTran/biaoqing3 ClickOnBiaoQing");
+			c.Do("type " + SET + "/input_gold 10");
+			c.Do("type " + SET + "/input_tell 再来一个");
+			p.Do("click " + UI + " ClickOnLeave");
+			Assert.True(p.Until("MainScene/Camera/UI/MainMenu [", 10, "MainScene/Camera/UI/MainMenu"));
+			p.Do("click " + TILE + " ClickOnXuanQu");
+			Assert.True(p.Until(UI + "/but_ready [", 20, UI + "/but_ready"));
+			c.Do("click " + SET + " ClickOnOK");
+			Assert.True(c.UntilShown("tran_role0/obj_hongbao [UILabel] label=\"再来一个\""));
+			c.Do("click " + UI + "/tran_role0 ClickOnHongBao");
+			Assert.True(c.UntilShown("UIHongBao/lab_tell [UILabel] label=\"【" + Game.role.roleObj.name + "】的红包\""));
+			c.Do("click UIHongBao ClickOnChaiKai");
+			Assert.True(c.UntilShown("UIHongBao/lab_getGold"));
+			c.Do("click UIHongBao ClickOnSeeMore");
+			Assert.True(c.UntilShown("UIHongBaoMore/lab_moreTell [UILabel] label=\"共1个名额已被抢光\""));
 		}
 	}
 
@@ -252,20 +269,6 @@ public class RoomTests
 			c.Do("click " + UI + " ClickOnLeave");
 			Assert.True(c.Until(() => Application.loadedLevelName == "MainScene" && c.Find(TILE) != null));
 			Assert.Null(c.Find("GameScene"));
-		}
-	}
-
-	[Fact]
-	public void UnfinishedGameResumesAfterLogin()
-	{
-		using (Client c = new Client())
-		{
-			Dealt(c);
-			c.Boot();
-			c.Guest();
-			Assert.True(c.Until(() => c.Show("Loading").Contains("正在为您重连房间..")));
-			Assert.True(c.Until(() => c.Find(UI + "/pokerList/poker24") != null, 15));
-			Assert.Equal(25, c.Find(UI).GetComponent<UIRoom>().list.Count);
 		}
 	}
 

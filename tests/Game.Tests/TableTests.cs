@@ -386,6 +386,31 @@ public class TableTests
 	}
 
 	[Fact]
+	public void HandResumesAfterANewLoginDuringTheTricks()
+	{
+		using (Client c = new Client())
+		{
+			c.Guest();
+			Enter(c);
+			Ready(c);
+			AutoOn(c);
+			Assert.True(c.Until(() => R(c).but_befor.activeSelf, 120), "no trick played");
+			c.Boot();
+			c.Guest();
+			Assert.True(c.Until(() => c.Show("Loading").Contains("正在为您重连房间..")));
+			Assert.True(c.Until(() => c.Find(UI) != null && R(c).room != null && R(c).list.Count > 0, 20), "the hand is not back");
+			UIRoom r = R(c);
+			lock (Server.Gate) Assert.Equal(Server.HandOf(Me).Count, r.list.Count); // 25 less the cards played
+			Assert.True(r.list.Count < 25);
+			Assert.True(c.Until(() => On(r.but_tishi) && r.but_chupai.activeSelf && Seat(c, 0).clock.activeSelf && !r.getChuMap().ContainsKey(Me), 30), "no turn");
+			int before = r.list.Count;
+			Click(c, "ClickOnTiShi");
+			Click(c, "ClickOnChuPai");
+			Assert.True(c.Until(() => r.list.Count < before, 3), "the play was refused: " + r.lab_tips.text);
+		}
+	}
+
+	[Fact]
 	public void RoundEndsWithTheResultAndTheNextGameIsDealt()
 	{
 		using (Client c = new Client())
