@@ -228,8 +228,7 @@ public static partial class Server
 		MRoleObj role;
 		if (!Roles.TryGetValue(b.uid, out role) || role.loginRandom != b.loginRand) { s.Tell(5001, "进入房间失败,请重新登录"); return; }
 		// into a running hand the seat goes over with its catch-up (50_15): nothing of the table reaches this connection first
-		Table running = TableOf(b.uid);
-		if (running == null || running.state != 1) TakeOver(s, b.uid);
+		if (TableGameType(b.uid) < 0) TakeOver(s, b.uid);
 		s.Send(5001, null);
 		// the client loads GameScene first and drops room messages until it is there
 		Later(2, () =>

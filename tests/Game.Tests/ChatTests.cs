@@ -55,7 +55,7 @@ public class ChatTests
 			Assert.True(FriendTests.Gone(p, SiLiao + "/num", SiLiao));
 			p.Do("click UISiLiao ClickOnBiaoQing");
 			p.Do("click UIBiaoQing/listTran/biaoqing12 ClickOnBiaoQing");
-			Assert.True(c.UntilShown("UISiLiao/listTransform/MessageObj/spx_biaoqing [UISprite] sprite=\"12\""));
+			Assert.True(c.UntilShown("UISiLiao/listTransform/MessageObj#2/spx_biaoqing [UISprite] sprite=\"12\""));
 			Assert.Equal(0, Game.role.siLiaoNoSeeNum);
 		}
 	}

@@ -209,7 +209,7 @@ public class FamilyTests
 			Assert.True(p.Until(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hello all\""));
 			p.Do("type " + Fam + "/panel1/input hi leader");
 			p.Do("click " + Fam + "/panel1 ClickOnSend");
-			Assert.True(c.UntilShown(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hi leader\""));
+			Assert.True(c.UntilShown(Fam + "/panel1/listTran/MessageObj#2/lab_tell [UILabel] label=\"hi leader\""));
 			Assert.Contains("lab_name [UILabel] label=\"" + Other() + "\"", c.Show(Fam + "/panel1"));
 		}
 	}
