@@ -71,9 +71,7 @@ public static class Program
 			part.transform.parent = store.obj_miaosha.transform;
 		}
 		store.listTran = Holder(store.listTran.gameObject).transform;
-		store.StoreObjPrefab.transform.parent = null;
-		UnityEngine.Object.Destroy(store.StoreObjPrefab);
-		store.StoreObjPrefab = Resources.Load<GameObject>("Prefabs/StoreObj");
+		store.StoreObjPrefab = Asset(store.StoreObjPrefab, "Prefabs/StoreObj");
 		UIPiFu skins = Resources.Load<GameObject>("Prefabs/UIPiFu").AddComponent<UIPiFu>();
 		skins.listTran = Holder(skins.listTran.gameObject).transform;
 		skins.listTran.gameObject.AddComponent<UIGrid>();
@@ -88,6 +86,15 @@ public static class Program
 		own.panel2.AddComponent<FamilyPanel3>();
 		own.panelTop.AddComponent<FamilyTopPanel>();
 		own.familyMsgTips.AddComponent<FamilyMsgTips>();
+	}
+
+	/// <summary>The prefab asset at path in place of a placeholder child (out of its parent at once: Destroy waits for
+	/// the frame's end).</summary>
+	static GameObject Asset(GameObject old, string path)
+	{
+		old.transform.parent = null;
+		UnityEngine.Object.Destroy(old);
+		return Resources.Load<GameObject>(path);
 	}
 
 	/// <summary>An empty holder in place of a placeholder child: like a scene's holder it makes no children on demand.</summary>
@@ -131,11 +138,9 @@ public static class Program
 		XuanQuManager grid = tiles.AddComponent<XuanQuManager>();
 		// The grid's children are its tiles: the tile prefab is an asset and the server's name lies beside the grid.
 		// (out of the grid at once: Destroy waits for the frame's end, and MainMenu.Start looks through the tiles before)
-		grid.xuanquPrefab.transform.parent = null;
+		grid.xuanquPrefab = Asset(grid.xuanquPrefab, "Prefabs/xuanqu");
 		grid.spx_servername.transform.parent = null;
-		UnityEngine.Object.Destroy(grid.xuanquPrefab);
 		UnityEngine.Object.Destroy(grid.spx_servername.gameObject);
-		grid.xuanquPrefab = Resources.Load<GameObject>("Prefabs/xuanqu");
 		grid.spx_servername = Child(menuObj, "spx_servername").GetComponent<UISprite>();
 		menu.xuanQuGrid = tiles.transform;
 		Child(ui, "UIFriend").AddComponent<UIFriend>();
