@@ -252,7 +252,7 @@ public class UIGameAI
 					List<int> huaDui = GameUtils.getDuiListByList (huaCardList);
 					if (huaDui != null) {
 						foreach (int card in huaDui) {
-							if (returnList.Count < firstChuList.Count && !returnList.Contains (card)) {
+							if (returnList.Count < firstChuList.Count && (aiSameHua == null || !aiSameHua.Contains (card))) {
 								returnList.Add (card);
 							}
 							if (returnList.Count >= firstChuList.Count) {

@@ -330,6 +330,26 @@ public class TableTests
 		}
 	}
 
+	/// <summary>The hint follows a led pair, or a tractor, of a suit with whole pairs of that suit (the rest of the hand in other suits).</summary>
+	[Fact]
+	public void HintFollowsALedPairOrTractorWithWholePairs()
+	{
+		using (Client c = new Client())
+		{
+			c.Guest();
+			Enter(c);
+			UIRoom r = R(c);
+			foreach (int[][] trick in new[] {
+				new[] { new[] { 109, 109 }, new[] { 103, 103, 105, 105, 107 } },
+				new[] { new[] { 110, 110, 109, 109 }, new[] { 103, 103, 105, 105, 107, 107, 108 } } })
+			{
+				r.list = trick[1].Concat(Enumerable.Range(202, 13)).Concat(Enumerable.Range(302, 12 - trick[1].Length)).ToList();
+				List<int> hint = UIGameAI.getTiShi(r, trick[0].ToList());
+				Assert.True(hint.Count == trick[0].Length && hint.All(x => x / 100 == 1) && hint.GroupBy(x => x).All(g => g.Count() == 2), "pairs broken: " + string.Join(",", hint));
+			}
+		}
+	}
+
 	[Fact]
 	public void PreviousTrickIsShownAndPutAway()
 	{
