@@ -57,8 +57,6 @@ public class DontDestroy : MonoBehaviour {
         float m_Value = 0.81f;
         l_AudioSource.PlayOneShot(bgMusic, m_Value);
 
-        NGUITools.PlaySound(bgMusic);
-
         }
     }
     void Start()

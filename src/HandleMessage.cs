@@ -798,8 +798,8 @@ public class HandleMessage : MonoBehaviour {
 			// GSocket's reader threads add under this same lock.
 			lock(listMsg){
 				CMsg msg = listMsg[0];
-				doMsg (msg);
 				listMsg.Remove (msg);
+				doMsg (msg);
 			}
 		} 
 	}

@@ -215,6 +215,11 @@ public class LoadLogin : MonoBehaviour
                     Debug.Log("_______________" + code);
                 }
             }
+            else
+            {
+                setButsState(true);
+                LoadingManager.StopLoading();
+            }
         }
     }
 

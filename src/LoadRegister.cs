@@ -74,7 +74,7 @@ public class LoadRegister : MonoBehaviour
         }
 
         string ipass = CommonUtils.Md5(password);
-        string json = net.GHttp.getStrByUrl(Game.plamUrl + "&handler=register&sid=1&username=" + userName + "&password=" + ipass + "&randcode=" + input_rand.value);
+        string json = net.GHttp.getStrByUrl(Game.plamUrl + "&handler=register&sid=1&username=" + userName + "&password=" + ipass + "&randcode=" + code);
         if (json != null)
         {
             Dictionary<string, object> dict = MiniJSON.Json.Deserialize(json) as Dictionary<string, object>;
@@ -146,12 +146,12 @@ public class LoadRegister : MonoBehaviour
         but_back.SetActive(false);
         but_getRand.GetComponent<BoxCollider>().enabled = false;
         string json = net.GHttp.getStrByUrl(Game.plamUrl + "&handler=requestCode&username=" + userName);
+        but_getRand.GetComponent<BoxCollider>().enabled = true;
+        but_back.SetActive(true);
         if (json != null)
         {
             Dictionary<string, object> dict = MiniJSON.Json.Deserialize(json) as Dictionary<string, object>;
             string code = dict["code"].ToString();
-            but_getRand.GetComponent<BoxCollider>().enabled = true;
-            but_back.SetActive(true);
             if (code.Equals("1001"))
             {
                 DontDestroy.ShowTips("请您输入正确的11位手机号码.");

@@ -136,7 +136,7 @@ public class MainHelp : MonoBehaviour {
 		if(Game.version>Game.role.curSevVersion && Application.platform==RuntimePlatform.IPhonePlayer){
 			return;
 		}
-		Application.OpenURL("http://www.portal.example/Ucenter/login.jsp?phone="+Game.role.saveObj.phone+"&gameid=1&pw="+Game.role.saveObj.pw);
+		Application.OpenURL("https://www.portal.example/Ucenter/login.jsp?phone="+Game.role.saveObj.phone+"&gameid=1&pw="+Game.role.saveObj.pw);
 	}
 
 	public void ClickOnPinJia(){

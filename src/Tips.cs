@@ -18,16 +18,14 @@ public class Tips : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Keeps at most 5 queued messages, dropping the oldest; only the first one added to an empty
-	/// queue is shown immediately.
+	/// Keeps at most 5 queued messages, dropping the oldest one still waiting (the shown one
+	/// stays); only the first one added to an empty queue is shown immediately.
 	/// </summary>
 	public void ShowWordTips(string tips){
 
 		list.Add (tips);
 		if (list.Count > 5) {
-			// If the shown message is dropped here, the label keeps its text while list[0] is now
-			// a different message.
-			list.RemoveAt(0);
+			list.RemoveAt(1);
 		}
 
 		if (list.Count == 1) {

@@ -105,7 +105,7 @@ public class Role {
 			}
 		}
 		PlayerPrefs.SetInt ("openVoice", saveObj.openVoice);
-		PlayerPrefs.SetInt ("openVoice", saveObj.openMusic);
+		PlayerPrefs.SetInt ("openMusic", saveObj.openMusic);
 	}
 }
 
@@ -195,9 +195,8 @@ namespace net
 				newStream.Write(byteArray, 0, byteArray.Length); //写入参数
 				newStream.Close();
 				System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)webReq.GetResponse();            
-				// The reply is read with the platform default encoding, not the one passed in for
-				// the request.
-				System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);            
+				// The reply is read with the encoding passed in for the request.
+				System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream(), dataEncode);            
 				ret = sr.ReadToEnd();
 				sr.Close();
 				response.Close();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -26,7 +27,7 @@ public class AccountTests
 	public void BootRestoresTheSettingsConnectsAndPlaysMusic()
 	{
 		Client c = null;
-		Assert.Contains("play bgMusic", Client.Log(() => c = new Client()));
+		Assert.Single(Regex.Matches(Client.Log(() => c = new Client()), "play bgMusic")); // on one source, the one turning it off stops
 		using (c)
 		{
 			Assert.True(c.Until(() => DontDestroy.game.socket.isConnected));
@@ -78,6 +79,10 @@ public class AccountTests
 		using (Client c = new Client())
 		{
 			c.Do("click " + L + " ClickOnRegister");
+			c.Do("type " + R + "/input_phone " + Client.NewPhone());
+			PortalDown(() => c.Do("click " + R + " ClickOnGetRand"));
+			Assert.Equal("网络连接失败,请您检查您的网络", c.Tip());
+			Assert.True(c.Find(R + "/but_getRand").GetComponent<BoxCollider>().enabled && c.Find(R + "/but_back").activeSelf);
 			foreach (string bad in new[] { "", "1390000000a", "1390000000" })
 			{
 				c.Do("type " + R + "/input_phone " + bad);
@@ -178,6 +183,10 @@ public class AccountTests
 			c.Boot();
 			Assert.True(InLobby(c));
 			Assert.Equal(uid, Game.role.roleObj.uid);
+			PortalDown(c.Boot);
+			Assert.Equal("网络连接失败,请您检查您的网络", c.Tip());
+			Assert.True(c.Find(L + "/but_login").GetComponent<BoxCollider>().enabled);
+			Assert.Null(c.Find("Loading"));
 		}
 	}
 
@@ -342,6 +351,15 @@ public class AccountTests
 		c.Do("type " + L + "/input_phone " + phone);
 		c.Do("type " + L + "/input_pw " + pw);
 		c.Do("click " + L + " ClickOnLogin");
+	}
+
+	/// <summary>Runs a with the portal out of reach (a closed port), as on a phone without network.</summary>
+	static void PortalDown(Action a)
+	{
+		string url = Game.plamUrl;
+		Game.plamUrl = url.Replace("www.portal.example/", "www.portal.example:1/");
+		try { a(); }
+		finally { Game.plamUrl = url; }
 	}
 
 	static bool InLobby(Client c)

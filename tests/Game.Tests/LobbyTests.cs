@@ -47,6 +47,7 @@ public class LobbyTests
 			Push(10_52, onlines);
 			Assert.True(c.UntilShown(Tiles + "/xuanqu2/lab_online [UILabel] label=\"7\""));
 			Assert.Contains(Tiles + "/xuanqu1/lab_online [UILabel] label=\"热闹\"", c.Show(Tiles));
+			Push(10_42, new Msg_10_42_ { state = 1, sex = 1 }); // its handler fails with the profile closed; the next push still comes
 			Push(10_14, new Msg_10_14_ { particleColor = 0xFF0000 });
 			Assert.True(c.Until(() => c.Find(UI + "/particleSys") != null));
 			Assert.Equal(new Color(1, 0, 0), c.Find(UI + "/particleSys").GetComponent<UIParticleSys>().spx_particle.color);

@@ -139,7 +139,7 @@ public class RankingHelpTests
 			string phone = StoreTests.PhoneAccount(c, "abc123");
 			Help(c);
 			Assert.Contains("OpenURL " + Server.DownloadUrl, c.Do("click UIHelp ClickOnDownload"));
-			Assert.Contains("OpenURL http://www.portal.example/Ucenter/login.jsp?phone=" + phone + "&gameid=1&pw=" + CommonUtils.Md5("abc123"), c.Do("click UIHelp ClickOnUrl"));
+			Assert.Contains("OpenURL https://www.portal.example/Ucenter/login.jsp?phone=" + phone + "&gameid=1&pw=" + CommonUtils.Md5("abc123"), c.Do("click UIHelp ClickOnUrl"));
 			c.Do("click UIHelp ClickOnPinJia");
 			Assert.Equal("感谢您的评价!", c.Tip());
 			c.Do("click UIHelp ClickOnSeeNewClient");
