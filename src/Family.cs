@@ -692,9 +692,12 @@ public class FamilyPanel2 : MonoBehaviour
     public GameObject FamilyChatObjPrefab;
     public Transform listTran;
     public UIInput input;
+    // Start builds every chat, so ClickOnPanel2 appends the unseen ones only after it has run.
+    bool bStarted = false;
     // Use this for initialization
     void Start()
     {
+        bStarted = true;
         //添加聊天
         for (int i = 0; i < Game.role.family.chats.Count; i++)
         {
@@ -705,11 +708,12 @@ public class FamilyPanel2 : MonoBehaviour
 
     /// <summary>
     /// Appends only the last familyChatNoSeeNum chats, since the rest were built in Start. Nothing
-    /// is appended if the count exceeds the list. The count is reset either way.
+    /// is appended if the count exceeds the list, or before Start has built them all. The count is
+    /// reset either way.
     /// </summary>
     public void ClickOnPanel2()
     {
-        if (Game.role.familyChatNoSeeNum <= Game.role.family.chats.Count)
+        if (bStarted && Game.role.familyChatNoSeeNum <= Game.role.family.chats.Count)
         {
             int ss = Game.role.family.chats.Count - Game.role.familyChatNoSeeNum;
             for (int i = ss; i < Game.role.family.chats.Count; i++)
@@ -815,9 +819,12 @@ public class FamilyPanel4 : MonoBehaviour
     public GameObject FamilyAddObjPrefab;
     public Transform listTran;
     public GameObject lab_hasNo;
+    // Start builds every request, so ClickOnPanel4 appends the unseen ones only after it has run.
+    bool bStarted = false;
     // Use this for initialization
     void Start()
     {
+        bStarted = true;
         init();
     }
 
@@ -844,7 +851,7 @@ public class FamilyPanel4 : MonoBehaviour
 
     public void ClickOnPanel4()
     {
-        if (Game.role.familyAskNoSeeNum <= Game.role.family.adds.Count)
+        if (bStarted && Game.role.familyAskNoSeeNum <= Game.role.family.adds.Count)
         {
             int ss = Game.role.family.adds.Count - Game.role.familyAskNoSeeNum;
             for (int i = ss; i < Game.role.family.adds.Count; i++)

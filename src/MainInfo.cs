@@ -152,8 +152,7 @@ public class MainInfo : MonoBehaviour
     {
         if (infoMain.activeSelf)
         {
-            GameObject.Find("MainScene/Camera/UI/MainMenu").GetComponent<MainMenu>().updateMainInfo();
-            Destroy(UIInfo);
+            ClickOnClose();
         }
         else
         {

@@ -20,7 +20,7 @@ public class MainMenu : MonoBehaviour {
 		colorList.Add(color);
 		color=new Color(22/255f, 202/255f, 246/255f);
 		colorList.Add(color);
-		color=new Color(218/255f, 19/255f, 240/230f);
+		color=new Color(218/255f, 19/255f, 240/255f);
 		colorList.Add(color);
 		color=new Color(255/255f, 140/255f, 0);
 		colorList.Add(color);

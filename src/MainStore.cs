@@ -43,7 +43,7 @@ public class MainStore : MonoBehaviour
 
     void Update()
     {
-        if (this.type != 4)
+        if (this.type != 4 || Game.role.miaosha == null)
         {
             return;
         }

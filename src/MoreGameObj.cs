@@ -60,9 +60,8 @@ public class MoreGameObj : MonoBehaviour {
 			Texture tex = www.texture;
 			if(tex != null){
 				tex_icon.mainTexture = tex;
-				// Add throws on a duplicate key, so two entries that start downloading the same
-				// url before either finishes would fail here on the second add.
-				UIMoreGame.imgMap.Add(url,tex);
+				// Two entries may download the same url at once; the later one replaces the first.
+				UIMoreGame.imgMap[url] = tex;
 			}
 		}
 	}

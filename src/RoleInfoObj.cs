@@ -11,7 +11,7 @@ public class RoleInfoObj : MonoBehaviour {
 		Transform tran = transform.Find ("RoleInfo/xiugaiinfo");
 		
 		// The edit-info entry is hidden once a phone number is bound (nonzero).
-		if (tran != null && Game.role.roleObj.phone != 0) {
+		if (tran != null && Game.role.roleObj != null && Game.role.roleObj.phone != 0) {
 			
 			tran.gameObject.SetActive(false);
 			

@@ -75,10 +75,11 @@ public class TopObj : MonoBehaviour {
 			}			
 		}
 		
-		if (type == 1) {
+		// A rank of 0 (unranked) gets no reward text.
+		if (type == 1 && top.index > 0) {
 			
 			// Ranks 1 to 20 index their own reward; 21 to 30, 31 to 40 and 41 to 50 share entries
-			// 20, 21 and 22, so the lists need at least 23 items. A rank of 0 would index -1.
+			// 20, 21 and 22, so the lists need at least 23 items.
 			if (top.index <= 20) {
 				
 				lab_awrad.text = getDouStr( Game.role.topData.zhougives[top.index - 1]) + "豆";
@@ -101,7 +102,7 @@ public class TopObj : MonoBehaviour {
 				
 			}
 			
-		} else if (type == 0) {
+		} else if (type == 0 && top.index > 0) {
 			
 			if (top.index <= 20) {
 				
@@ -125,7 +126,7 @@ public class TopObj : MonoBehaviour {
 				
 			}
 			
-		} else if (type == 2) {
+		} else if (type == 2 && top.index > 0) {
 			
 			// Monthly rewards are days: ranks 1 to 3 each, then bands up to 50 use entries 3 to 7.
 			if (top.index <= 3) {

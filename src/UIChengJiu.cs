@@ -69,8 +69,6 @@ public class UIChengJiu : MonoBehaviour {
             {
                 obj_del1.SetActive(true);
             }
-            // A new badge is added each refresh without removing the previous "CJObj", so repeated
-            // refreshes stack instances in the slot.
             setXunZhangObj(0, 20, obj, tran_cj1,0);
         }
         else
@@ -132,10 +130,15 @@ public class UIChengJiu : MonoBehaviour {
 
     /// <summary>
     /// Every badge is named "CJObj" so the slot code above can find it by name; the final argument
-    /// is 1 for the list and 0 for worn slots.
+    /// is 1 for the list and 0 for worn slots, where the badge shown before is removed.
     /// </summary>
     private void setXunZhangObj(float x, float y, MCJObj cj, Transform parent,int type)
     {
+        Transform old = type == 0 ? parent.FindChild("CJObj") : null;
+        if (old != null)
+        {
+            Destroy(old.gameObject);
+        }
         GameObject cjObj = Instantiate(prefab_cj) as GameObject;
         cjObj.transform.parent = parent;
         cjObj.transform.localScale = new Vector3(1, 1, 1);

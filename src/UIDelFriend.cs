@@ -42,10 +42,15 @@ public class UIDelFriend : MonoBehaviour {
             ojb_tips.SetActive(false);
         }
         List<MFriendObj> allFriends = Game.role.allFriends;
+        int max = 30;
+        // The base cap is 30, plus 20 per VIP level while VIP time remains: level 2 gives 70.
+        if (Game.role.roleObj.vipLenTime > 0)
+        {
+            max += Game.role.roleObj.vipLev * 20;
+        } 
         if(allFriends == null || allFriends.Count == 0)
         {
-            // With no friends the cap always shows 30, even for VIP players.
-            lab_num.text = "0/" + 30;
+            lab_num.text = "0/" + max;
             lab_none.SetActive(true);
             return;
         }
@@ -53,12 +58,6 @@ public class UIDelFriend : MonoBehaviour {
         {
             lab_none.SetActive(false);
         }
-        int max = 30;
-        // The base cap is 30, plus 20 per VIP level while VIP time remains: level 2 gives 70.
-        if (Game.role.roleObj.vipLenTime > 0)
-        {
-            max += Game.role.roleObj.vipLev * 20;
-        } 
         lab_num.text = allFriends.Count + "/" + max;
 
 

@@ -156,13 +156,13 @@ public class UIFriend : MonoBehaviour {
     //增删好友回调
     public void updateUIFriend()
     {
-        if (type == 1)
+        if (type == -1)
         {
-            ClickOnMyFriend();
+            ClickOnTuiFriend();
         }
         else
         {
-            ClickOnTuiFriend();
+            buildList(type);
         }
     }
 

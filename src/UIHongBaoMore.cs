@@ -67,6 +67,10 @@ public class UIHongBaoMore : MonoBehaviour {
                 lessV = v;
             }
         }
+        for (int i = 0; i < tran_list.childCount; i++)
+        {
+            Destroy(tran_list.GetChild(i).gameObject);
+        }
         for (int i = 0; i < hb.gets.Count; i++)
         {
             MTopObj g = hb.gets[i];

@@ -187,7 +187,10 @@ public class ChatTests
 			c.Do("click UIHongBao ClickOnChaiKai");
 			Assert.True(c.UntilShown("UIHongBao/lab_getGold [UILabel] label=\"获得"));
 			c.Do("click UIHongBao ClickOnSeeMore");
+			c.Do("click UIHongBao ClickOnSeeMore"); // a double tap: the second list replaces the first
 			Assert.True(c.UntilShown("UIHongBaoMore/lab_moreTell [UILabel] label=\"（共10个名额还剩8个）\""));
+			c.Do("wait 1");
+			Assert.Equal(2, c.Find("UIHongBaoMore").GetComponent<UIHongBaoMore>().tran_list.childCount);
 			string more = c.Show("UIHongBaoMore");
 			Assert.Contains("lab_name [UILabel] label=\"" + name + "\"", more);
 			Assert.Contains("lab_name [UILabel] label=\"" + me + "\"", more);

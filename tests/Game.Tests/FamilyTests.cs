@@ -143,6 +143,7 @@ public class FamilyTests
 			Assert.True(c.UntilShown(Fam + "/familyMsgTips/askNoSeeObj [UILabel] label=\"1\""));
 			c.Do("click " + Fam + " ClickOnBut3");
 			Assert.True(c.UntilShown(Fam + "/panel3/listTran/MessageObj/lab_name [UILabel] label=\"" + Game.role.family.adds[0].name + "\""));
+			Assert.DoesNotContain("MessageObj#2", c.Show(Fam + "/panel3"));
 			c.Do("click " + Fam + "/panel3/listTran/MessageObj ClickOnJuJue");
 			Assert.True(p.Tip("家族【" + name + "】拒绝了您的申请"));
 			Assert.True(c.UntilShown(Fam + "/panel3/lab_hasNo"));
@@ -200,13 +201,15 @@ public class FamilyTests
 		using (Client c = Lobby())
 		using (Peer p = Joined(c, out string name))
 		{
-			p.Do("click " + Fam + " ClickOnBut1");
 			c.Do("click " + Fam + " ClickOnBut1");
 			c.Do("click " + Fam + "/panel1 ClickOnSend");
 			Assert.NotNull(c.Tip("请输您想对大家说的内容"));
 			Enter(c, Fam + "/panel1/input", "hello all", Fam + "/panel1 ClickOnSend");
 			Assert.True(c.UntilShown(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hello all\""));
+			Assert.True(p.Until(Fam + "/familyMsgTips/chatNoSeeObj [UILabel] label=\"1\""));
+			p.Do("click " + Fam + " ClickOnBut1"); // its chat tab opened for the first time: the unseen chat once
 			Assert.True(p.Until(Fam + "/panel1/listTran/MessageObj/lab_tell [UILabel] label=\"hello all\""));
+			Assert.False(p.Until(Fam + "/panel1/listTran/MessageObj#2", 2));
 			p.Do("type " + Fam + "/panel1/input hi leader");
 			p.Do("click " + Fam + "/panel1 ClickOnSend");
 			Assert.True(c.UntilShown(Fam + "/panel1/listTran/MessageObj#2/lab_tell [UILabel] label=\"hi leader\""));

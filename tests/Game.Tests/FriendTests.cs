@@ -46,6 +46,12 @@ public class FriendTests
 			Assert.Equal(4, c.Find(Friend + "/listTransfrom").transform.childCount);
 			Assert.Contains("/lab_name [UILabel] label=\"" + other + "\"", c.Show(Friend + "/listTransfrom"));
 			Assert.DoesNotContain("lab_onlineNum", c.Show(Friend));
+			c.Do("click MainScene/Camera/UI/SiLiaoObj ClickOnSiLiao");
+			Assert.True(c.Until(() => c.Find("UISiLiao") != null));
+			c.Do("click UISiLiao ClickOnOnlines"); // the friends list comes back: the tab shown stays
+			Assert.True(c.Until(() => c.Find("UISiLiaoOnline") != null));
+			Assert.True(c.Find(Friend + "/obj_tui") != null && c.Find(Friend + "/obj_my") == null);
+			c.Do("click UISiLiao ClickOnClose");
 			c.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(c.Until(() => c.Find(Friend + "/listTransfrom").transform.childCount == 0 && c.Find(Friend + "/obj_my") != null));
 			c.Do("click " + Friend + " ClickOnAddFriendTips");

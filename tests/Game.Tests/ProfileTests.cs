@@ -55,6 +55,14 @@ public class ProfileTests
 			c.Do("click " + Menu + " ClickOnInfo");
 			c.Do("click " + Info + " ClickOnClose");
 			Assert.True(c.Until(() => c.Find("UIInfo") == null));
+			c.Do("click " + Menu + "/UIXuanQu/xuanqu1 ClickOnXuanQu"); // at the table: my profile from my seat, then my info
+			Assert.True(c.Until(() => c.Find("GameScene/Camera/UI") != null && c.Find("GameScene/Camera/UI").GetComponent<UIRoom>().room != null, 15));
+			c.Do("click GameScene/Camera/UI/tran_role0 ClickOnHead");
+			Assert.True(c.Until(() => c.Find("UISeeOther") != null));
+			c.Do("click UISeeOther ClickOnChangeName");
+			Assert.True(c.Until(() => c.Find(Info + "/infoMain") != null));
+			c.Do("click " + Info + " ClickOnBack");
+			Assert.True(c.Until(() => c.Find("UIInfo") == null));
 		}
 	}
 
@@ -368,6 +376,9 @@ public class ProfileTests
 			c.Do("click UIMyChengJiu/sysTran/CJObj#2 ClickOnXZ"); // the second medal's row, as the console names it
 			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj1/CJObj") != null));
 			Assert.Contains("sprite=\"icon_xuzhang2\"", c.Show("UIMyChengJiu/tran_cj1"));
+			c.Do("click UIMyChengJiu/sysTran/CJObj ClickOnXZ"); // into slot 2: slot 1 still shows one badge
+			Assert.True(c.Until(() => c.Find("UIMyChengJiu/tran_cj2/CJObj") != null));
+			Assert.Null(c.Find("UIMyChengJiu/tran_cj1/CJObj#2"));
 		}
 	}
 

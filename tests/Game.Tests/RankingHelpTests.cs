@@ -50,6 +50,9 @@ public class RankingHelpTests
 			Tab(c, "UITop", 4);
 			Assert.Equal(name + " 3000000积分 icon_top_1", Row(c, First));
 			Assert.Equal(name + " 3000000积分 icon_top_1", Row(c, Mine));
+			Game.role.topData.myList[4].index = 0; // unranked today, as a server sends it
+			Tab(c, "UITop", 0);
+			Assert.EndsWith(" 奖励豆豆 0", Row(c, Mine));
 		}
 	}
 

@@ -165,6 +165,8 @@ public class StoreTests
 				Assert.Equal("秒杀还没有开始", c.Tip());
 			}
 			finally { lock (Server.Gate) Sale("saleOpens", DateTime.Now); }
+			Game.role.miaosha = null; // a round with no deal, as a server sends it
+			Assert.DoesNotContain("NullReferenceException", Client.Log(() => { Tab(c, 4); c.Do("wait 1.5"); }));
 		}
 	}
 
