@@ -24,7 +24,7 @@ public class GameChatObj : MonoBehaviour
         string chat = lab_tell.text;
         // Only the part after the first '.' is sent. A label with no '.' throws IndexOutOfRange
         // here, after the chat panel is already hidden.
-        chat = chat.Split(new char[] { '.' })[1];  
+        chat = chat.Split(new char[] { '.' }, 2)[1];  
         uiChat.SendTell(chat);
     
     }

@@ -60,7 +60,7 @@ public class GameTypeManager : MonoBehaviour
 
             // curShowPiFuId changes only when the texture exists, so it keeps the last skin that
             // actually loaded.
-            uiRoom.tex_bg.mainTexture = Instantiate(rs) as Texture;
+            uiRoom.tex_bg.mainTexture = rs as Texture;
 
             curShowPiFuId = piFuId;
         }

@@ -258,8 +258,7 @@ public class PlayObj : MonoBehaviour {
 			// The previous-trick view gives way to new cards only after more than 10 seconds have
 			// passed. Otherwise the cards are drawn later by setDelBeforCards.
 			if(sss>10) {
-				doChuPai(cards);
-				bSeeBefor = false;
+				setDelBeforCards();
 			}
 		}
 	}

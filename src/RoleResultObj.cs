@@ -80,8 +80,10 @@ public class RoleResultObj : MonoBehaviour {
 		}
 		
 		// Gains are shown with a leading "+". Losses keep the minus sign the number already has.
-		if(result.addJiFen>=0) {
+		if(result.addDou>=0) {
 			lab_addDou.text = "+"+result.addDou+"";
+		}
+		if(result.addJiFen>=0) {
 			lab_addJiFen.text = "+"+result.addJiFen+"";
 		}
 		

@@ -34,6 +34,7 @@ public class UIBiaoQing : MonoBehaviour {
         {
             GameObject obj = Instantiate(biaoQingPrefab) as GameObject;
             obj.name = "biaoqing" + i;
+            obj.transform.parent = listPTTran;
             obj.transform.localScale = new Vector3(1, 1, 1);
             if (addYckQipao && i == numPT - 1)
             {
@@ -46,7 +47,6 @@ public class UIBiaoQing : MonoBehaviour {
             {
                 obj.transform.localPosition = new Vector3(-420 + i * 120, 240, 0);
             }
-            obj.transform.parent = listPTTran;
             obj.GetComponent<BiaoQingObj>().init(type,i,this);
         }
         // Grid of 8 per row, 120 apart: id 10 is at (-420,90), id 17 at (420,90), id 18 at
@@ -55,9 +55,9 @@ public class UIBiaoQing : MonoBehaviour {
         {
             GameObject obj = Instantiate(biaoQingPrefab) as GameObject;
             obj.name = "biaoqing" + i;
+            obj.transform.parent = listTran;
             obj.transform.localScale = new Vector3(1, 1, 1);
             obj.transform.localPosition = new Vector3(-420 + (i - 10) % 8 * 120, 90 - (i - 10) / 8 * 120, 0);
-            obj.transform.parent = listTran;
             obj.GetComponent<BiaoQingObj>().init(type,i,this);
         }
     }

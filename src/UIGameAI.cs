@@ -273,6 +273,9 @@ public class UIGameAI
 						if (!returnList.Contains (card)) {
 							if (GameUtils.getFenByCard (card) > 0) {
 								returnList.Add (card);
+								if (returnList.Count >= firstChuList.Count) {
+									return returnList;
+								}
 							}
 						}
 					}
@@ -375,7 +378,7 @@ public class UIGameAI
 						}
 						//找出这些牌中最大的加在最好。
 						for (int j = huaCardList.Count - 1; j > 0; j--) {
-							card = huaCardList [i];
+							card = huaCardList [j];
 							if (!returnList.Contains (card)) {
 								returnList.Add (card);
 								if (returnList.Count >= firstChuList.Count) {

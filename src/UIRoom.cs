@@ -180,8 +180,8 @@ public class UIRoom : MonoBehaviour
         if (body.room != null)
         {
             init(3, body.room);
-            setVSPlay();
             curFen = body.room.curFen;
+            lab_score.text = curFen.ToString();
             setQiYueGoldNum();
         }
         myRole.GetComponent<PlayObj>().setMyPlaySee(false);
@@ -288,6 +288,7 @@ public class UIRoom : MonoBehaviour
                 friendUid = ob.getUid();
             }
         }
+        setVSPlay();
     }
 
     //
@@ -855,9 +856,9 @@ public class UIRoom : MonoBehaviour
         //有分了，则把前面的分牌保存下来
         if (score > curFen)
         {
-            // The added amount is measured against the displayed score, which can lag curFen while
-            // an earlier +N animation is still running.
-            int willAddScore = score - int.Parse(lab_score.text);
+            // The added amount is measured against curFen, which already counts a +N animation
+            // that is still running.
+            int willAddScore = score - curFen;
             if (willAddScore > 0)
             {
                 showAddFen(willAddScore);

@@ -290,6 +290,9 @@ public class TableTests
 			c.Guest();
 			Lead(c);
 			UIRoom r = R(c);
+			// two scoring tricks in quick succession, the second while the first +N still floats: the points count once
+			lock (Server.Gate) foreach (int score in new[] { 10, 25 }) Server.Room(Me).Send(60_08, new game.GGame.Msg_60_8_ { score = score });
+			Assert.True(c.Until(() => !r.lab_addFen.gameObject.activeSelf && r.lab_score.text == "25", 8), "score " + r.lab_score.text);
 			int card = r.list[0];
 			Press(c, 0);
 			Press(c, 24);
@@ -330,7 +333,8 @@ public class TableTests
 		}
 	}
 
-	/// <summary>The hint follows a led pair, or a tractor, of a suit with whole pairs of that suit (the rest of the hand in other suits).</summary>
+	/// <summary>The hint follows a led pair, or a tractor, of a suit with whole pairs of that suit (the rest of the hand in other suits);
+	/// with no pair and the partner winning, with as many point cards as were led.</summary>
 	[Fact]
 	public void HintFollowsALedPairOrTractorWithWholePairs()
 	{
@@ -347,6 +351,9 @@ public class TableTests
 				List<int> hint = UIGameAI.getTiShi(r, trick[0].ToList());
 				Assert.True(hint.Count == trick[0].Length && hint.All(x => x / 100 == 1) && hint.GroupBy(x => x).All(g => g.Count() == 2), "pairs broken: " + string.Join(",", hint));
 			}
+			r.friendUid = r.getCurBigerUid(); // the partner wins the trick so far
+			r.list = new[] { 103, 105, 110, 113 }.Concat(Enumerable.Range(202, 13)).Concat(Enumerable.Range(302, 8)).ToList();
+			Assert.Equal(new List<int> { 113, 110 }, UIGameAI.getTiShi(r, new List<int> { 104, 104 }));
 		}
 	}
 
