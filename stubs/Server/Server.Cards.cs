@@ -158,14 +158,15 @@ public static partial class Server
 
 		// ---- the stand-in players' choices ----
 
-		/// <summary>A lead: the strongest side-suit component (pair or tractor first), else the lowest trump.</summary>
+		/// <summary>A lead: the strongest side-suit component (pair or tractor first), else the lowest trump; its cards in
+		/// descending order, as the client sends its own (its pair finder reads equal cards side by side).</summary>
 		public static List<int> ChooseLead(List<int> hand, int trump, int level)
 		{
 			var best = hand.GroupBy(c => Group(c, trump))
 				.SelectMany(g => Split(g, trump, level).Select(c => new { g = g.Key, c, cards = g.ToList() }))
 				.OrderBy(x => x.g == 5 ? 1 : 0).ThenByDescending(x => x.g == 5 ? -x.c.top : x.c.pairs * 100 + x.c.top)
 				.First();
-			return CardsOf(best.c, best.cards, trump, level);
+			return CardsOf(best.c, best.cards.OrderByDescending(c => c), trump, level);
 		}
 
 		/// <summary>A follow that keeps the rules: all of the led suit that is needed, pairs for pairs, trying to win

@@ -129,13 +129,10 @@ public class FriendTests
 			c.Do("click UIDelFriend ClickOnTipsOk");
 			Assert.True(c.UntilShown("UIDelFriend/lab_num [UILabel] label=\"0/30\""));
 			Assert.Contains("UIDelFriend/lab_none []", c.Show("UIDelFriend"));
-			// the panel turns to the other tab (the recommended); my friends are none
-			Assert.True(c.Until(() => c.Find(Friend + "/obj_tui") != null));
-			c.Do("click " + Friend + " ClickOnMyFriend");
+			// each side keeps the tab it shows: my friends, without the other
 			Assert.True(c.Until(() => c.Find(Friend + "/listTransfrom").transform.childCount == 0 && c.Find(Friend + "/obj_my") != null));
-			Assert.True(p.Until(Friend + "/obj_tui [", 15, Friend + "/obj_tui"));
-			p.Do("click " + Friend + " ClickOnMyFriend");
 			Assert.True(Gone(p, Game.role.roleObj.name, Friend + "/listTransfrom"));
+			Assert.True(p.Until(Friend + "/obj_my [", 15, Friend + "/obj_my"));
 		}
 	}
 

@@ -81,12 +81,16 @@ public class TableTests
 		Click(c, "ClickOnMaiDi");
 	}
 
-	/// <summary>Banker, the preselected bottom buried, and the first lead mine.</summary>
+	/// <summary>Banker, the preselected bottom buried, and the first lead mine (a stand-in player who overcalls takes
+	/// the bottom and the lead: another table then).</summary>
 	static void Lead(Client c)
 	{
-		Banker(c);
-		Bury(c);
-		Assert.True(c.Until(() => On(R(c).but_tishi) && R(c).but_chupai.activeSelf && R(c).getChuMap().Count == 0, 15), "no lead");
+		Until(c, () =>
+		{
+			if (!Call(c) || !c.Until(() => R(c).list.Count == 33, 12)) return false;
+			Bury(c);
+			return c.Until(() => On(R(c).but_tishi) && R(c).but_chupai.activeSelf && R(c).getChuMap().Count == 0, 15);
+		});
 	}
 
 	static void AutoOn(Client c)
