@@ -70,8 +70,11 @@ public class TableTests
 		}
 	}
 
-	/// <summary>The banker holding the bottom: the first call of a first game makes the banker.</summary>
-	static void Banker(Client c) { Until(c, () => Call(c) && c.Until(() => R(c).list.Count == 33, 12)); }
+	/// <summary>My call, and the bottom in my hand: the first call of a first game makes the banker.</summary>
+	static bool TookBottom(Client c) { return Call(c) && c.Until(() => R(c).list.Count == 33, 12); }
+
+	/// <summary>The banker holding the bottom.</summary>
+	static void Banker(Client c) { Until(c, () => TookBottom(c)); }
 
 	/// <summary>The preselected bottom buried: the button unlocks once the player chooses (a card pressed twice).</summary>
 	static void Bury(Client c)
@@ -87,7 +90,7 @@ public class TableTests
 	{
 		Until(c, () =>
 		{
-			if (!Call(c) || !c.Until(() => R(c).list.Count == 33, 12)) return false;
+			if (!TookBottom(c)) return false;
 			Bury(c);
 			return c.Until(() => On(R(c).but_tishi) && R(c).but_chupai.activeSelf && R(c).getChuMap().Count == 0, 15);
 		});
