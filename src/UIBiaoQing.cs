@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Emoticon picker; one instance is reused by name, and each open adds a fresh row of bubble slots
-/// plus the 48-face grid under the given chat target.
+/// Emoticon picker; one instance is reused by name, and each open replaces its row of bubble slots
+/// and the 48-face grid with ones for the given chat target.
 /// </summary>
 public class UIBiaoQing : MonoBehaviour {
 
@@ -23,6 +23,14 @@ public class UIBiaoQing : MonoBehaviour {
     private void init(int type, long curSiLiaoUid)
     {
         this.curSiLiaoUid = curSiLiaoUid;
+        for (int i = 0; i < listPTTran.childCount; i++)
+        {
+            Destroy(listPTTran.GetChild(i).gameObject);
+        }
+        for (int i = 0; i < listTran.childCount; i++)
+        {
+            Destroy(listTran.GetChild(i).gameObject);
+        }
         int numPT = 3;
         bool addYckQipao = false;
         if (type == 1 || type == 2 || type == 4)//泡泡(好友界面只有一种形态)
@@ -68,8 +76,7 @@ public class UIBiaoQing : MonoBehaviour {
     }
 
     /// <summary>
-    /// Reuses an existing "UIBiaoQing" object, so calling init again adds another set of slots on
-    /// top of the old ones.
+    /// Reuses an existing "UIBiaoQing" object; init then replaces the old slots.
     /// </summary>
     public static void ShowBiaoQing(int type,long curSiLiaoUid)
     {

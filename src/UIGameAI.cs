@@ -129,10 +129,10 @@ public class UIGameAI
 					if(i+1 < room.list.Count && card == room.list[i + 1]){
 						returnList.Add(room.list[i+1]);
 						//看有没有拖牌
-						if(i+2 < room.list.Count && room.list[i+2] +1 == card){
-							returnList.Add(room.list[i+2]);
-							if(i+3 < room.list.Count && room.list[i+2] == room.list[i+3]){
-								returnList.Add(room.list[i+3]);
+						if(i >= 1 && room.list[i-1] +1 == card){
+							returnList.Add(room.list[i-1]);
+							if(i >= 2 && room.list[i-1] == room.list[i-2]){
+								returnList.Add(room.list[i-2]);
 							}
 						}
 					}
@@ -146,7 +146,7 @@ public class UIGameAI
 					returnList.Add (card);
 					returnList.Add (card);
 					//看有没有拖牌
-					if(i + 3 < room.list.Count && ( card == room.list [i + 2] +1 && room.list [i + 2] == room.list [i + 3])){
+					if(i + 3 < room.list.Count && ( card + 1 == room.list [i + 2] && room.list [i + 2] == room.list [i + 3])){
 						returnList.Add(room.list[i + 3]);
 						returnList.Add(room.list[i + 3]);
 					}
@@ -163,7 +163,7 @@ public class UIGameAI
 						//看有没有拖牌
 						if(i + 1 < room.list.Count && (room.list [i+1]) == card ){
 							returnList.Add(card);
-							if(i + 3 < room.list.Count && ( card == room.list [i + 2] +1 && room.list [i + 2] == room.list [i + 3])){
+							if(i + 3 < room.list.Count && ( card + 1 == room.list [i + 2] && room.list [i + 2] == room.list [i + 3])){
 								returnList.Add(room.list[i + 3]);
 								returnList.Add(room.list[i + 3]);
 							}
