@@ -471,13 +471,14 @@ public class TableTests
 			lock (Server.Gate) Assert.Equal(add, Server.Records[Game.role.roleObj.uid].jilvs.Last().dou); // the hand in my game record
 			// F10: a player of the hand is rated once, and the rating reaches the server.
 			int row = Enumerable.Range(0, 4).First(i => c.Find(UI + "/result/listTran/RoleResultObj" + i).GetComponent<RoleResultObj>() != mine);
-			game.GRoom.MPlayObj rated = Seat(c, Enumerable.Range(0, 4).First(i => Seat(c, i).getPlay().name == c.Find(UI + "/result/listTran/RoleResultObj" + row).GetComponent<RoleResultObj>().lab_name.text)).getPlay();
-			int likes;
-			lock (Server.Gate) likes = Server.StandIns[rated.uid].zhanNum;
+			string ratedName = c.Find(UI + "/result/listTran/RoleResultObj" + row).GetComponent<RoleResultObj>().lab_name.text;
+			long[] rated = Enumerable.Range(0, 4).Select(i => Seat(c, i).getPlay()).Where(p => p.name == ratedName).Select(p => p.uid).ToArray(); // stand-ins may share a name
+			Func<int> zhan = () => { lock (Server.Gate) return rated.Sum(u => Server.StandIns[u].zhanNum); };
+			int likes = zhan();
 			c.Do("click " + UI + "/result/listTran/RoleResultObj" + row + " ClickOnZhan");
 			c.Do("click " + UI + "/result/listTran/RoleResultObj" + row + " ClickOnChou");
 			Assert.True(c.UntilShown("label=\"您已经对她评价过了!\"", 3));
-			Assert.True(c.Until(() => { lock (Server.Gate) return Server.StandIns[rated.uid].zhanNum == likes + 1; }, 3));
+			Assert.True(c.Until(() => zhan() == likes + 1, 3));
 			Assert.True(c.Until(() => !r.result.activeSelf, 15), "the result stays");
 			Assert.Contains(UI + "/dou/lab_add [UILabel] label=\"" + (add > 0 ? "+" : "") + add + "\"", c.Show(UI));
 			Assert.True(r.but_ready.activeSelf && r.room.state == 0 && r.list.Count == 0);
