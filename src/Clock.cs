@@ -39,7 +39,7 @@ public class Clock : MonoBehaviour
         long currTimer = System.DateTime.Now.Ticks;
         // A DateTime tick is 100 ns, so 10,000,000 ticks make one second. Only one second is taken
         // off per frame, even if more time has passed.
-        int timePassedSecs = (int)((currTimer - beforTime) / 10000000);
+        int timePassedSecs = (int)((currTimer - beforTime) / TimeSpan.TicksPerSecond);
         if (timePassedSecs >= 1)
         {
             beforTime = currTimer;

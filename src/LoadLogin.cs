@@ -261,7 +261,7 @@ public class LoadLogin : MonoBehaviour
             return;
         }
         long nowTime = System.DateTime.Now.Ticks;
-        int sec = (int)((nowTime - beforTime) / 10000000);
+        int sec = (int)((nowTime - beforTime) / System.TimeSpan.TicksPerSecond);
         if (sec < 1)
         {
             return;
@@ -275,7 +275,7 @@ public class LoadLogin : MonoBehaviour
                 ClickOnYouKe();
             }
         }
-        sec = (int)((nowTime - initTime) / 10000000);
+        sec = (int)((nowTime - initTime) / System.TimeSpan.TicksPerSecond);
         if (sec >= 8 && Game.role.loginRand != 0)
         {
             GameObject qiangQuit = GameObject.Find("UIQiangQuit");

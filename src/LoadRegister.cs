@@ -196,7 +196,7 @@ public class LoadRegister : MonoBehaviour
             return;
         }
         long nowTime = System.DateTime.Now.Ticks;
-        int sec = (int)((nowTime - oldTime) / 10000000);
+        int sec = (int)((nowTime - oldTime) / System.TimeSpan.TicksPerSecond);
         if (sec < 1)
         {
             return;

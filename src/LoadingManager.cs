@@ -50,9 +50,9 @@ public class LoadingManager : MonoBehaviour {
 		if(loading.gameObject.activeSelf)
 		{
 			long nowTime=DateTime.Now.Ticks;
-			int pass=(int)((nowTime-oldTime)/10000000L);
+			int pass=(int)((nowTime-oldTime)/TimeSpan.TicksPerSecond);
 			if(pass>=1){
-				pass=(int)((nowTime-startTime)/10000000L);
+				pass=(int)((nowTime-startTime)/TimeSpan.TicksPerSecond);
 				if(pass>loadTime){
 					StopLoading();
 				}

@@ -63,9 +63,9 @@ public class Tips : MonoBehaviour {
 		
 		// Ticks divided by 10,000,000 give whole seconds; the button enables once at least 1
 		// second has passed.
-		int num = (int)((nowTime - showTime) / 10000000);
+		int sec = (int)((nowTime - showTime) / System.TimeSpan.TicksPerSecond);
 
-		if (num < 1) {		
+		if (sec < 1) {		
 			return;		
 		}
 
