@@ -49,7 +49,7 @@ public class Game:MonoBehaviour{
 	private long beforReconnTime;//尝试重新连接的时间
 	
 	public String host = "www.portal.example";//服务器ip
-	public int port = 2060;//登陆服务器的端口
+	public int port = ServerPort;//登陆服务器的端口
 	
 	void Start(){
 
