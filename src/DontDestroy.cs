@@ -82,7 +82,7 @@ public class DontDestroy : MonoBehaviour {
     {
         if (Tips == null)
         {
-            Tips = Instantiate(Resources.Load<GameObject>("Prefabs/Tips")) as GameObject;
+            Tips = Instantiate(Resources.Load<GameObject>("Prefabs/Tips"));
 
             Tips.transform.localScale = new Vector3(1f, 1f, 1f);
             Tips.transform.localPosition = new Vector3(0, 0, 0);

@@ -21,7 +21,7 @@ public class UISecondBG : MonoBehaviour {
 		this.owner = owner;
 		spx_title.spriteName = titleSprite;
 		for (int i = 0; i < tabSprites.Count; i++) {
-			GameObject obj = Instantiate(titlePrefab) as GameObject;
+			GameObject obj = Instantiate(titlePrefab);
 			obj.name = "title" + i;
 			obj.transform.parent = titleList;
 			obj.transform.localScale = new Vector3(1,1,1);
