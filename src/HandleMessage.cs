@@ -1125,8 +1125,7 @@ public class HandleMessage : MonoBehaviour {
 		Msg_10_2 msg = new Msg_10_2 ();
 		msg.uid = Game.role.saveObj.uid;
 		msg.version = Game.version;
-		int plamId = Game.plamId;
-		msg.plamId = plamId;
+		msg.plamId = Game.plamId;
 		msg.bYinShen = Game.role.saveObj.bYinShen;
 		msg.serverId = Game.role.saveObj.sreverId;
 		sendMsg (game, 10, 2, msg);

@@ -209,10 +209,9 @@ namespace net
 		}
 
 		public static byte[] requestPost(string url, string handler , string content) {
-			object obj = postUrl;
 			// Locking on the shared static string makes these posts run one at a time across
 			// threads.
-			lock (obj) {
+			lock (postUrl) {
 				try {
 					// A null or empty url returns null without sending.
 					if (url == null || url.Equals (string.Empty)) {
