@@ -78,20 +78,20 @@ public class LoadRegister : MonoBehaviour
         if (json != null)
         {
             Dictionary<string, object> dict = MiniJSON.Json.Deserialize(json) as Dictionary<string, object>;
-            string code1 = dict["code"].ToString();
-            if (code1.Equals("1001"))
+            string replyCode = dict["code"].ToString();
+            if (replyCode.Equals("1001"))
             {
                 DontDestroy.ShowTips("您输入手机号码或密码不合法.");
             }
-            else if (code1.Equals("1002"))
+            else if (replyCode.Equals("1002"))
             {
                 DontDestroy.ShowTips("该手机号已经注册过了,您可以直接用该帐号登陆游戏,如果您忘记密码请去游戏官网找回.");
             }
-            else if (code1.Equals("1003"))
+            else if (replyCode.Equals("1003"))
             {
                 DontDestroy.ShowTips("验证码错了.");
             }
-            else if (code1.Equals("1000"))
+            else if (replyCode.Equals("1000"))
             {
                 DontDestroy.ShowTips("恭喜您,注册成功,请妥善保管您的帐号密码,祝您游戏愉快.");
                 GameObject load = GameObject.Find("LoadScene/Camera/UI");
@@ -112,7 +112,7 @@ public class LoadRegister : MonoBehaviour
             {
                 DontDestroy.ShowTips("系统出错,请您稍候重试.");
             }
-            Debug.Log("_______________" + code1);
+            Debug.Log("_______________" + replyCode);
         }
     }
     //点击获取验证码
