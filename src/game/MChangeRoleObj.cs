@@ -5,8 +5,7 @@ namespace game
 {
     /// <summary>
     /// One character slot of the account; uid 0 is an empty slot. The name, sex, head and level are
-    /// what a slot shows. Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// what a slot shows.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MChangeRoleObj")]
     public class MChangeRoleObj : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// A friend as the friend lists, the online list and friend requests carry it. Tag numbers
-    /// follow the client's first use of the fields; the server's are not known.
+    /// A friend as the friend lists, the online list and friend requests carry it.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MFriendObj")]
     public class MFriendObj : IExtensible

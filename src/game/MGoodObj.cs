@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// One store item; img is a sprite name. Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// One store item; img is a sprite name.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MGoodObj")]
     public class MGoodObj : IExtensible

@@ -6,8 +6,7 @@ namespace game
 {
     /// <summary>
     /// A red packet: uid is the packet id, num the amount, and each entry of gets packs a taker as
-    /// uid*10000+amount. Tag numbers follow the client's first use of the fields; the server's are
-    /// not known.
+    /// uid*10000+amount.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MHongBaoObj")]
     public class MHongBaoObj : IExtensible

@@ -5,8 +5,7 @@ namespace game
 {
     /// <summary>
     /// One room server (zone) of the zone list; url is its bare host name, img the number of its
-    /// icon_qu sprite, linitDou/limitJiFen the entry limits (0 = none). Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// icon_qu sprite, linitDou/limitJiFen the entry limits (0 = none).
     /// </summary>
     [Serializable, ProtoContract(Name=@"MLogicObj")]
     public class MLogicObj : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// The flash sale: seconds left, its text and the sprite of the goods. Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// The flash sale: seconds left, its text and the sprite of the goods.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MMiaoShaObj")]
     public class MMiaoShaObj : IExtensible

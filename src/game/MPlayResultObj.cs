@@ -6,7 +6,7 @@ namespace game
 {
     /// <summary>
     /// One player's row of a hand's result (Msg_60_20_.results); cards are that player's point
-    /// cards. Tag numbers follow the client's first use of the fields; the server's are not known.
+    /// cards.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MPlayResultObj")]
     public class MPlayResultObj : IExtensible

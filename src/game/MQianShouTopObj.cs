@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// One couple (qianshou) ranking row: both partners, the value ranked by and the stars. Tag
-    /// numbers follow the client's first use of the fields; the server's are not known.
+    /// One couple (qianshou) ranking row: both partners, the value ranked by and the stars.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MQianShouTopObj")]
     public class MQianShouTopObj : IExtensible

@@ -6,7 +6,7 @@ namespace game
     /// <summary>
     /// Another player's profile for the see-other panel; cj1..cj3 are whole medals here, not the
     /// int ids of MRoleObj. online: 1 online, 2 playing at a table, anything else offline or
-    /// hidden. Tag numbers follow the client's first use of the fields; the server's are not known.
+    /// hidden.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MSeeOtherObj")]
     public class MSeeOtherObj : IExtensible

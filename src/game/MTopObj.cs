@@ -5,8 +5,7 @@ namespace game
 {
     /// <summary>
     /// One ranking row (top lists, red-packet takers, family ranking, recent partners); the field
-    /// is viplevel with a lower-case l, unlike vipLevel elsewhere. Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// is viplevel with a lower-case l, unlike vipLevel elsewhere.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MTopObj")]
     public class MTopObj : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// One joke with its author and like count. Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// One joke with its author and like count.
     /// </summary>
     [Serializable, ProtoContract(Name=@"MXiaoHuaObj")]
     public class MXiaoHuaObj : IExtensible

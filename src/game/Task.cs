@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game
 {
     /// <summary>
-    /// One task of the task list; finishNum of reqNum done, award paid as awardType. Tag numbers
-    /// follow the client's first use of the fields; the server's are not known.
+    /// One task of the task list; finishNum of reqNum done, award paid as awardType.
     /// </summary>
     [Serializable, ProtoContract(Name=@"Task")]
     public class Task : IExtensible

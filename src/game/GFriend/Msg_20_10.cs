@@ -5,7 +5,6 @@ namespace game.GFriend
 {
     /// <summary>
     /// A server-defined button of a message was pressed (request 20/10); but is the button text.
-    /// Tag numbers follow the client's first use of the fields; the server's are not known.
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_10")]
     public class Msg_20_10 : IExtensible

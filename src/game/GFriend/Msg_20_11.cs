@@ -4,8 +4,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// Gives num coins to uid (request 20/11). Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// Gives num coins to uid (request 20/11).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_11")]
     public class Msg_20_11 : IExtensible

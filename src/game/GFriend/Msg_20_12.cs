@@ -4,8 +4,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// Gives num likes (type 0) or eggs (type 1) to uid, paid as paytype (request 20/12). Tag
-    /// numbers follow the client's first use of the fields; the server's are not known.
+    /// Gives num likes (type 0) or eggs (type 1) to uid, paid as paytype (request 20/12).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_12")]
     public class Msg_20_12 : IExtensible

@@ -5,8 +5,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// The room owner starts a staked game with the players uids (request 20/13). Tag numbers
-    /// follow the client's first use of the fields; the server's are not known.
+    /// The room owner starts a staked game with the players uids (request 20/13).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_13")]
     public class Msg_20_13 : IExtensible

@@ -5,8 +5,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// Sends a red packet of hongbao to uids with a message (request 20/14). Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// Sends a red packet of hongbao to uids with a message (request 20/14).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_14")]
     public class Msg_20_14 : IExtensible

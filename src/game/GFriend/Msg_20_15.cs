@@ -4,8 +4,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// Sets the note (beizhu) shown for friend uid (request 20/15). Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// Sets the note (beizhu) shown for friend uid (request 20/15).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_15")]
     public class Msg_20_15 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GFriend
 {
     /// <summary>
-    /// Private chat history (reply to 20/8). Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// Private chat history (reply to 20/8).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_8_")]
     public class Msg_20_8_ : IExtensible

@@ -5,8 +5,7 @@ using System.ComponentModel;
 namespace game.GFriend
 {
     /// <summary>
-    /// Invites friends into the room roomId (request 20/9). Tag numbers follow the client's first
-    /// use of the fields; the server's are not known.
+    /// Invites friends into the room roomId (request 20/9).
     /// </summary>
     [Serializable, ProtoContract(Name = @"Msg_20_9")]
     public class Msg_20_9 : IExtensible

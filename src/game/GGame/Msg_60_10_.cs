@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// A player switched auto-play on or off (reply 60/10). Tag numbers follow the client's first
-	/// use of the fields; the server's are not known.
+	/// A player switched auto-play on or off (reply 60/10).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_10_")]
 	public class Msg_60_10_ : IExtensible

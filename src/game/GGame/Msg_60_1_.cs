@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// A hand starts (reply 60/1): dealer, stakes, the level of each side and the dealt cards. Tag
-	/// numbers follow the client's first use of the fields; the server's are not known.
+	/// A hand starts (reply 60/1): dealer, stakes, the level of each side and the dealt cards.
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_1_")]
 	public class Msg_60_1_ : IExtensible

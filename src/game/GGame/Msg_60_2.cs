@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// Declares trump (request 60/2): zhu 1..4 a suit, 5/6 small/big joker. Tag numbers follow the
-	/// client's first use of the fields; the server's are not known.
+	/// Declares trump (request 60/2): zhu 1..4 a suit, 5/6 small/big joker.
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_2")]
 	public class Msg_60_2 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// A trump declaration was made (reply 60/2). Tag numbers follow the client's first use of the
-	/// fields; the server's are not known.
+	/// A trump declaration was made (reply 60/2).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_2_")]
 	public class Msg_60_2_ : IExtensible

@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// The bottom cards go to the player who buries them, with the time to do it (reply 60/3). Tag
-	/// numbers follow the client's first use of the fields; the server's are not known.
+	/// The bottom cards go to the player who buries them, with the time to do it (reply 60/3).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_3_")]
 	public class Msg_60_3_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// Buries cards into the bottom (request 60/4). Tag numbers follow the client's first use of
-	/// the fields; the server's are not known.
+	/// Buries cards into the bottom (request 60/4).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_4")]
 	public class Msg_60_4 : IExtensible

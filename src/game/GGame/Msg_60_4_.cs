@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// Replaces the hand (reply 60/4), with the game state it is now in. Tag numbers follow the
-	/// client's first use of the fields; the server's are not known.
+	/// Replaces the hand (reply 60/4), with the game state it is now in.
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_4_")]
 	public class Msg_60_4_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// Plays cards to the trick (request 60/8). Tag numbers follow the client's first use of the
-	/// fields; the server's are not known.
+	/// Plays cards to the trick (request 60/8).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_8")]
 	public class Msg_60_8 : IExtensible

@@ -6,8 +6,7 @@ namespace game.GGame
 {
 	/// <summary>
 	/// Cards were played (reply 60/8): who played, who is next, whether the trick is cleared, its
-	/// points and winner. Tag numbers follow the client's first use of the fields; the server's are
-	/// not known.
+	/// points and winner.
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_8_")]
 	public class Msg_60_8_ : IExtensible

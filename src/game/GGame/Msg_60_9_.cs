@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GGame
 {
 	/// <summary>
-	/// The next player may counter-declare (chao di) (reply 60/9). Tag numbers follow the client's
-	/// first use of the fields; the server's are not known.
+	/// The next player may counter-declare (chao di) (reply 60/9).
 	/// </summary>
 	[Serializable, ProtoContract(Name="Msg_60_9_")]
 	public class Msg_60_9_ : IExtensible

@@ -4,8 +4,7 @@ using System.ComponentModel;
 namespace game.GRoom
 {
     /// <summary>
-    /// A seated player of a room; index is the absolute seat, ready 1 when ready. Tag numbers
-    /// follow the client's first use of the fields; the server's are not known.
+    /// A seated player of a room; index is the absolute seat, ready 1 when ready.
     /// </summary>
     [Serializable, ProtoContract(Name = @"MPlayObj")]
     public class MPlayObj : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Shows the guide overlay of the given type with the server's text (reply 10/45). Tag numbers
-    /// follow the client's first use of the fields; the server's are not known.
+    /// Shows the guide overlay of the given type with the server's text (reply 10/45).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_45_")]
     public class Msg_10_45_ : IExtensible

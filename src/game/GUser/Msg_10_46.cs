@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Feedback text for the operators (request 10/46). Tag numbers follow the client's first use
-    /// of the fields; the server's are not known.
+    /// Feedback text for the operators (request 10/46).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_46")]
     public class Msg_10_46 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Opens a URL (reply 10/46). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// Opens a URL (reply 10/46).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_46_")]
     public class Msg_10_46_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the VIP text of uid (request 10/47). Tag numbers follow the client's first use of
-    /// the fields; the server's are not known.
+    /// Asks for the VIP text of uid (request 10/47).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_47")]
     public class Msg_10_47 : IExtensible

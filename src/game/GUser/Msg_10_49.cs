@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Changes the player's age (request 10/49). Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// Changes the player's age (request 10/49).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_49")]
     public class Msg_10_49 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// A private-chat notice from uid (reply 10/50). Tag numbers follow the client's first use of
-    /// the fields; the server's are not known.
+    /// A private-chat notice from uid (reply 10/50).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_50_")]
     public class Msg_10_50_ : IExtensible

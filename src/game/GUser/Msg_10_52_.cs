@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Online counts of the zones, index-matched to the zone list (reply 10/52). Tag numbers follow
-    /// the client's first use of the fields; the server's are not known.
+    /// Online counts of the zones, index-matched to the zone list (reply 10/52).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_52_")]
     public class Msg_10_52_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the text of medal id of player uid (request 10/53). Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// Asks for the text of medal id of player uid (request 10/53).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_53")]
     public class Msg_10_53 : IExtensible

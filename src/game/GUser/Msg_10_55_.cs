@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The player's medals (reply 10/55). Tag numbers follow the client's first use of the fields;
-    /// the server's are not known.
+    /// The player's medals (reply 10/55).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_55_")]
     public class Msg_10_55_ : IExtensible

@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Online friends (reply 10/56). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// Online friends (reply 10/56).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_56_")]
     public class Msg_10_56_ : IExtensible

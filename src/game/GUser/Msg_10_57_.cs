@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The full friend list with the player's friend notes (reply 10/57). Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// The full friend list with the player's friend notes (reply 10/57).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_57_")]
     public class Msg_10_57_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Takes off the medal in slot index 1..3 (request 10/58). Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// Takes off the medal in slot index 1..3 (request 10/58).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_58")]
     public class Msg_10_58 : IExtensible

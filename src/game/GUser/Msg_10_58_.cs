@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The medal in slot index was taken off (reply 10/58). Tag numbers follow the client's first
-    /// use of the fields; the server's are not known.
+    /// The medal in slot index was taken off (reply 10/58).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_58_")]
     public class Msg_10_58_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Wears medal xid (request 10/59). Tag numbers follow the client's first use of the fields;
-    /// the server's are not known.
+    /// Wears medal xid (request 10/59).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_59")]
     public class Msg_10_59 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The worn medal ids of the three slots (reply 10/59). Tag numbers follow the client's first
-    /// use of the fields; the server's are not known.
+    /// The worn medal ids of the three slots (reply 10/59).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_59_")]
     public class Msg_10_59_ : IExtensible

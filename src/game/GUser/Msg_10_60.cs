@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the game record of player uid (request 10/60). Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// Asks for the game record of player uid (request 10/60).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_60")]
     public class Msg_10_60 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// A game record (reply 10/60); uid 0 marks the player's own record, else it is uid's. Tag
-    /// numbers follow the client's first use of the fields; the server's are not known.
+    /// A game record (reply 10/60); uid 0 marks the player's own record, else it is uid's.
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_60_")]
     public class Msg_10_60_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Names the inviter by phone (request 10/62). Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// Names the inviter by phone (request 10/62).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_62")]
     public class Msg_10_62 : IExtensible

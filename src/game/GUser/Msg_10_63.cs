@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the text of a game type (request 10/63). Tag numbers follow the client's first use
-    /// of the fields; the server's are not known.
+    /// Asks for the text of a game type (request 10/63).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_63")]
     public class Msg_10_63 : IExtensible

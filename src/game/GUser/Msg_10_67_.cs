@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The character slots of the account (reply 10/67). Tag numbers follow the client's first use
-    /// of the fields; the server's are not known.
+    /// The character slots of the account (reply 10/67).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_67_")]
     public class Msg_10_67_ : IExtensible

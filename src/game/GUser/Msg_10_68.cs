@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Logs in as the character uid (request 10/68). Tag numbers follow the client's first use of
-    /// the fields; the server's are not known.
+    /// Logs in as the character uid (request 10/68).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_68")]
     public class Msg_10_68 : IExtensible

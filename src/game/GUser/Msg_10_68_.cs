@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Result text of a character change (reply 10/68). Tag numbers follow the client's first use
-    /// of the fields; the server's are not known.
+    /// Result text of a character change (reply 10/68).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_68_")]
     public class Msg_10_68_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Deletes the character uid (request 10/69). Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// Deletes the character uid (request 10/69).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_69")]
     public class Msg_10_69 : IExtensible

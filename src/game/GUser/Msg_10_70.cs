@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the jokes: type 0 first load, 1 jokes cached (request 10/70). Tag numbers follow
-    /// the client's first use of the fields; the server's are not known.
+    /// Asks for the jokes: type 0 first load, 1 jokes cached (request 10/70).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_70")]
     public class Msg_10_70 : IExtensible

@@ -6,7 +6,6 @@ namespace game.GUser
 {
     /// <summary>
     /// The jokes, the issue name, a text and like counts index-matched to the jokes (reply 10/70).
-    /// Tag numbers follow the client's first use of the fields; the server's are not known.
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_70_")]
     public class Msg_10_70_ : IExtensible

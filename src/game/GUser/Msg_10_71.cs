@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Likes joke id (request 10/71). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// Likes joke id (request 10/71).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_71")]
     public class Msg_10_71 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Submits a joke (request 10/72). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// Submits a joke (request 10/72).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_72")]
     public class Msg_10_72 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Rates the app on platform plamId (request 10/73). Tag numbers follow the client's first use
-    /// of the fields; the server's are not known.
+    /// Rates the app on platform plamId (request 10/73).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_73")]
     public class Msg_10_73 : IExtensible

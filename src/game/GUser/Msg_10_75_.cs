@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The events text (reply 10/75). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// The events text (reply 10/75).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_75_")]
     public class Msg_10_75_ : IExtensible

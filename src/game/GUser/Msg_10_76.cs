@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the server of inviter uid (request 10/76). Tag numbers follow the client's first
-    /// use of the fields; the server's are not known.
+    /// Asks for the server of inviter uid (request 10/76).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_76")]
     public class Msg_10_76 : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The inviter's server, as a text to confirm (reply 10/76). Tag numbers follow the client's
-    /// first use of the fields; the server's are not known.
+    /// The inviter's server, as a text to confirm (reply 10/76).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_76_")]
     public class Msg_10_76_ : IExtensible

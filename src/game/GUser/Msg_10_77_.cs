@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Go to a room server (reply 10/77): url is the bare host name. Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// Go to a room server (reply 10/77): url is the bare host name.
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_77_")]
     public class Msg_10_77_ : IExtensible

@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the couple star text of uid, 0 when not the player's couple (request 10/78). Tag
-    /// numbers follow the client's first use of the fields; the server's are not known.
+    /// Asks for the couple star text of uid, 0 when not the player's couple (request 10/78).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_78")]
     public class Msg_10_78 : IExtensible

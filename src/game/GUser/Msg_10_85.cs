@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Asks for the couple (qianshou) data; version is the cached one or 0 (request 10/85). Tag
-    /// numbers follow the client's first use of the fields; the server's are not known.
+    /// Asks for the couple (qianshou) data; version is the cached one or 0 (request 10/85).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_85")]
     public class Msg_10_85 : IExtensible

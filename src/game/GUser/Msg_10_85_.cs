@@ -6,8 +6,7 @@ namespace game.GUser
 {
     /// <summary>
     /// Couple (qianshou) data (reply 10/85), cached in Role.qianShouData; a reply that is not newer
-    /// than the cache only refreshes these fields. Tag numbers follow the client's first use of the
-    /// fields; the server's are not known.
+    /// than the cache only refreshes these fields.
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_85_")]
     public class Msg_10_85_ : IExtensible

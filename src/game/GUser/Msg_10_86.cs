@@ -4,8 +4,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// Buys (type 1) or uses (type 0) table skin pifu (request 10/86). Tag numbers follow the
-    /// client's first use of the fields; the server's are not known.
+    /// Buys (type 1) or uses (type 0) table skin pifu (request 10/86).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_86")]
     public class Msg_10_86 : IExtensible

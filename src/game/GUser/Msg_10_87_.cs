@@ -5,8 +5,7 @@ using ProtoBuf;
 namespace game.GUser
 {
     /// <summary>
-    /// The table skins (reply 10/87). Tag numbers follow the client's first use of the fields; the
-    /// server's are not known.
+    /// The table skins (reply 10/87).
     /// </summary>
     [Serializable, ProtoContract(Name=@"Msg_10_87_")]
     public class Msg_10_87_ : IExtensible
