@@ -1,6 +1,6 @@
 // Servers stand-in: the room server (TCP 2065). Entering a zone or one's own room (50_x), the table with
-// stand-in players (machine uids below 10000000, GameUtils.isMachine) and the round (60_x) as
-// shared/gaps/protocol.md section 4 describes it; the cards are played in Server.Cards.cs.
+// stand-in players (machine uids below 10000000, GameUtils.isMachine) and the round (60_x); the cards are
+// played in Server.Cards.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
