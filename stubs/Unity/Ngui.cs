@@ -47,7 +47,7 @@ public class UIPanel : UIRect
                            new Vector3(p.x + w, p.y + h, p.z), new Vector3(p.x + w, p.y - h, p.z) };
         }
     }
-    public Vector2 GetViewSize() { return new Vector3(Screen.width, Screen.height, 0); }
+    public Vector2 GetViewSize() { return new Vector2(Screen.width, Screen.height); }
 }
 
 public class UIButtonColor : MonoBehaviour
