@@ -163,7 +163,7 @@ public static partial class Server
 				case 4:
 					if (!friendAsks.Remove((other.uid, me.uid))) { s.Tell(20_01, "好友请求已失效"); return; }
 					if (AreFriends(me.uid, other.uid)) { s.Tell(20_01, "你们已经是好友了"); return; }
-					if (!FriendRoom(me) || !FriendRoom(other)) { s.Tell(20_01, "好友数量已达上限"); return; }
+					if (!HasRoomForFriend(me) || !HasRoomForFriend(other)) { s.Tell(20_01, "好友数量已达上限"); return; }
 					NotesOf(me.uid)[other.uid] = "";
 					NotesOf(other.uid)[me.uid] = "";
 					s.Send(20_04, new Msg_20_4_ { role = FriendObj(other) }, "你和【" + other.name + "】已成为好友");
@@ -178,7 +178,7 @@ public static partial class Server
 				case 6:
 					if (other.uid == me.uid || GameUtils.isMachine(other.uid)) { s.Tell(20_01, "不能添加该玩家为好友"); return; }
 					if (AreFriends(me.uid, other.uid)) { s.Tell(20_01, "对方已经是您的好友"); return; }
-					if (!FriendRoom(me)) { s.Tell(20_01, "您的好友数量已达上限"); return; }
+					if (!HasRoomForFriend(me)) { s.Tell(20_01, "您的好友数量已达上限"); return; }
 					friendAsks.Add((me.uid, other.uid));
 					ToPrivate(other.uid, ChatLine(me, "【" + me.name + "】请求添加您为好友", 1), true);
 					s.Tell(20_01, "好友请求已发送，等待对方同意");
@@ -423,5 +423,5 @@ public static partial class Server
 	}
 
 	/// <summary>Friend cap as UIDelFriend shows it: 30, plus 20 per VIP level while VIP lasts.</summary>
-	static bool FriendRoom(MRoleObj r) { return NotesOf(r.uid).Count < 30 + 20 * VipOf(r); }
+	static bool HasRoomForFriend(MRoleObj r) { return NotesOf(r.uid).Count < 30 + 20 * VipOf(r); }
 }
