@@ -1,5 +1,5 @@
 // Servers stand-in (not the real game server): friends, profiles, likes and eggs, gifts, private and world chat,
-// room invites and red packets (group 20, and 10_35/36/37/56/57/65). State in memory, built from Roles.
+// room invites and red packets (group 20, and 10_9/35/36/37/56/57/65). State in memory, built from Roles.
 using System;
 using System.Collections.Generic;
 using System.Linq;
