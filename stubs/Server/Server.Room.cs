@@ -735,8 +735,8 @@ public static partial class Server
 		t.zhuang = t.seats[nz].uid;
 		t.level = TeamLevel(t, nz);
 		int mult = Math.Max(1, steps), unit = t.qiyueGold > 0 ? t.qiyueGold : BeanBase;
-		Msg_60_20_ r = new Msg_60_20_ { fangBei = fangBei, score = t.score, next = new MNextGameInfo { zhuangUid = t.zhuang, site1Zhu = t.site1Zhu, site2Zhu = t.site2Zhu, curZhu = t.level, qiyueGold = t.qiyueGold } };
-		if (dug) r.diCards.AddRange(t.bottom);
+		Msg_60_20_ result = new Msg_60_20_ { fangBei = fangBei, score = t.score, next = new MNextGameInfo { zhuangUid = t.zhuang, site1Zhu = t.site1Zhu, site2Zhu = t.site2Zhu, curZhu = t.level, qiyueGold = t.qiyueGold } };
+		if (dug) result.diCards.AddRange(t.bottom);
 		for (int i = 0; i < 4; i++)
 		{
 			Seat x = t.seats[i];
@@ -749,13 +749,13 @@ public static partial class Server
 			if (win) role.winNum++; else role.falseNum++;
 			MPlayResultObj row = new MPlayResultObj { uid = x.uid, addDou = add, addJiFen = win ? mult : -mult, addType = t.qiyueGold > 0 ? 1 : 0, biger = i == t.winner ? 1 : 0 };
 			row.cards.AddRange(x.last);
-			r.results.Add(row);
+			result.results.Add(row);
 			// the player's game record (10_60), a bean hand as the client records it: time is hour*100+minute
 			if (!x.bot && t.qiyueGold == 0) AddRecord(x.uid, new MJiLuObj { win = win ? 1 : 0, dou = add, jifen = row.addJiFen, time = DateTime.Now.Hour * 100 + DateTime.Now.Minute });
 		}
 		t.state = 0;
 		t.phase = 0;
-		foreach (Seat x in t.Humans) { SendMoney(x.uid); To(t, t.Index(x.uid), 6020, r); }
+		foreach (Seat x in t.Humans) { SendMoney(x.uid); To(t, t.Index(x.uid), 6020, result); }
 		// who left or dropped during the hand leaves now; the stand-in players are ready again once the panel is up
 		for (int i = 0; i < 4; i++)
 			if (t.alive && !t.seats[i].bot && (t.seats[i].left || Room(t.seats[i].uid) == null)) Leave(t, i);
