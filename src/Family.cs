@@ -51,7 +51,7 @@ public class Family : MonoBehaviour
         for (int i = 0; i < family.familys.Count;i++ )
         {
             MFamilyObj mobj = family.familys[i];
-            GameObject obj = (GameObject)GameObject.Instantiate(FamilyObjPrefab);
+            GameObject obj = GameObject.Instantiate(FamilyObjPrefab);
             obj.name = "FamilyObj" + i;
             obj.transform.parent = listTran;
             // Rows are ranked from 1 in list order, so sortFamilys must run before this for the
@@ -478,7 +478,7 @@ public class FamilyObj : MonoBehaviour
         lab_index.text = index + "";
         // jfLevel is shown one-based, so a stored 0 displays as 1.
         lab_xj.text = (obj.jfLevel + 1) + "";
-        GameObject hobj = (GameObject)GameObject.Instantiate(prefab_head);
+        GameObject hobj = GameObject.Instantiate(prefab_head);
         hobj.transform.parent = tran_head;
         hobj.transform.localScale = new Vector3(0.7f, 0.7f, 1);
         hobj.transform.localPosition = new Vector3(0, 0, 0);
@@ -671,7 +671,7 @@ public class FamilyOurButs : MonoBehaviour
 
     public void ClickOnLingQu()
     {
-        HandleMessage.sendMsg(DontDestroy.game, (short)30, (short)8, null);
+        HandleMessage.sendMsg(DontDestroy.game, 30, 8, null);
         // The claim button is hidden right after sending, and it comes back only when the
         // countdown reads zero again.
         this.but_lingqu.SetActive(false);
@@ -682,7 +682,7 @@ public class FamilyOurButs : MonoBehaviour
         // The lookup by this fixed name keeps to a single quit dialog; the instance is renamed so
         // the next call can find it.
         if (GameObject.Find("FamilyQuitTips") != null) return;
-        GameObject open = (GameObject)GameObject.Instantiate(quitTipsPrefab);
+        GameObject open = GameObject.Instantiate(quitTipsPrefab);
         open.name = "FamilyQuitTips";
     }
 }
@@ -727,7 +727,7 @@ public class FamilyPanel2 : MonoBehaviour
 
     public void addChat(MFamilyChatObj chat)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(FamilyChatObjPrefab);
+        GameObject obj = GameObject.Instantiate(FamilyChatObjPrefab);
         obj.name = "MessageObj";
         obj.GetComponent<FamilyChatObj>().init(chat);
         obj.transform.parent = listTran;
@@ -785,7 +785,7 @@ public class FamilyPanel3 : MonoBehaviour
         {
             // Walks the activity list from the end, so the last stored entry is shown first.
             MFamilyDongTaiObj mobj = Game.role.family.dongtais[Game.role.family.dongtais.Count - 1 - i];
-            GameObject obj = (GameObject)GameObject.Instantiate(FamilyDongTaiObjPrefab);
+            GameObject obj = GameObject.Instantiate(FamilyDongTaiObjPrefab);
             obj.transform.parent = this.listTran.transform;
             obj.transform.localScale = new Vector3(1, 1, 1);
             obj.transform.localPosition = new Vector3(0, 0, 0);
@@ -887,7 +887,7 @@ public class FamilyPanel4 : MonoBehaviour
 
     public void addChat(MFamilyAddObj chat)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(FamilyAddObjPrefab);
+        GameObject obj = GameObject.Instantiate(FamilyAddObjPrefab);
         obj.name = "MessageObj";
         obj.GetComponent<FamilyAddObj>().init(chat, this);
         obj.transform.parent = listTran;
@@ -902,7 +902,7 @@ public class FamilyQuitTips : MonoBehaviour
     public void ClickOnTrueQuitFamily()
     {
         // Message 30/6 leaves the family; the dialog closes without waiting for a reply.
-        HandleMessage.sendMsg(DontDestroy.game, (short)30, (short)6, null);
+        HandleMessage.sendMsg(DontDestroy.game, 30, 6, null);
         ClickOnCloseTips();
     }
 
@@ -954,7 +954,7 @@ public class FamilyTopPanel : MonoBehaviour
     }
     private void setTopObj(MTopObj mobj, Transform parent, string spname)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(top_prefab);
+        GameObject obj = GameObject.Instantiate(top_prefab);
         obj.transform.parent = parent;
         obj.GetComponent<TopObj>().init(5, mobj, spname);
         obj.transform.localScale = new Vector3(1, 1, 1);
