@@ -392,13 +392,13 @@ public class FamilyIconNum : MonoBehaviour
     /// </summary>
     public void setTipsNum()
     {
-        int ss = Game.role.familyChatNoSeeNum + Game.role.familyAskNoSeeNum;
+        int total = Game.role.familyChatNoSeeNum + Game.role.familyAskNoSeeNum;
         if (!obj_num.activeSelf)
         {
             obj_num.SetActive(true);
         }
-        this.num = ss;
-        obj_num.GetComponentInChildren<UILabel>().text = ss + "";
+        this.num = total;
+        obj_num.GetComponentInChildren<UILabel>().text = total + "";
     }
 }
 
@@ -618,8 +618,8 @@ public class FamilyOurButs : MonoBehaviour
         // The remaining seconds are the server-given duration minus the time elapsed since
         // reveFuLiLenTime, both in seconds. At zero or below, the claim button appears and the
         // text clears.
-        int tt = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / 10000000);
-        if (tt <= 0)
+        int lenTime = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / 10000000);
+        if (lenTime <= 0)
         {
             lab_lenTime.text = string.Empty;
             but_lingqu.SetActive(true);
@@ -634,19 +634,19 @@ public class FamilyOurButs : MonoBehaviour
         }
         // Formats the time as mm:ss with zero padding. For example, 125 s becomes "02:05". Minutes
         // are not capped, so 6000 s gives "100:00".
-        string ss = string.Empty;
-        int s1 = tt / 60;
-        if (s1 < 10)
-            ss += "0" + s1;
+        string timeText = string.Empty;
+        int min = lenTime / 60;
+        if (min < 10)
+            timeText += "0" + min;
         else
-            ss += s1;
-        int s2 = tt % 60;
-        ss += ":";
-        if (s2 < 10)
-            ss += "0" + s2;
+            timeText += min;
+        int second = lenTime % 60;
+        timeText += ":";
+        if (second < 10)
+            timeText += "0" + second;
         else
-            ss += s2;
-        this.lab_lenTime.text = ss;
+            timeText += second;
+        this.lab_lenTime.text = timeText;
     }
 
     public void setDou()
@@ -715,8 +715,8 @@ public class FamilyPanel2 : MonoBehaviour
     {
         if (bStarted && Game.role.familyChatNoSeeNum <= Game.role.family.chats.Count)
         {
-            int ss = Game.role.family.chats.Count - Game.role.familyChatNoSeeNum;
-            for (int i = ss; i < Game.role.family.chats.Count; i++)
+            int first = Game.role.family.chats.Count - Game.role.familyChatNoSeeNum;
+            for (int i = first; i < Game.role.family.chats.Count; i++)
             {
                 MFamilyChatObj chat = Game.role.family.chats[i];
                 addChat(chat);
@@ -853,11 +853,11 @@ public class FamilyPanel4 : MonoBehaviour
     {
         if (bStarted && Game.role.familyAskNoSeeNum <= Game.role.family.adds.Count)
         {
-            int ss = Game.role.family.adds.Count - Game.role.familyAskNoSeeNum;
-            for (int i = ss; i < Game.role.family.adds.Count; i++)
+            int first = Game.role.family.adds.Count - Game.role.familyAskNoSeeNum;
+            for (int i = first; i < Game.role.family.adds.Count; i++)
             {
-                MFamilyAddObj chat = Game.role.family.adds[i];
-                addChat(chat);
+                MFamilyAddObj add = Game.role.family.adds[i];
+                addChat(add);
             }
         }
         Game.role.familyAskNoSeeNum = 0;
@@ -885,11 +885,11 @@ public class FamilyPanel4 : MonoBehaviour
         init();
     }
 
-    public void addChat(MFamilyAddObj chat)
+    public void addChat(MFamilyAddObj add)
     {
         GameObject obj = GameObject.Instantiate(FamilyAddObjPrefab);
         obj.name = "MessageObj";
-        obj.GetComponent<FamilyAddObj>().init(chat, this);
+        obj.GetComponent<FamilyAddObj>().init(add, this);
         obj.transform.parent = listTran;
         obj.transform.localPosition = new Vector3(0, 0, 0);
         obj.transform.localScale = new Vector3(1, 1, 1);
