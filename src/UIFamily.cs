@@ -34,9 +34,9 @@ public class UIFamily : MonoBehaviour {
         {
             UnityEngine.Object.Destroy(obj);
         }
-        GameObject shop = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamily")) as GameObject;
-        shop.name = "UIFamily";
-        UIFamily ui = shop.GetComponent<UIFamily>();
+        GameObject familyObj = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamily")) as GameObject;
+        familyObj.name = "UIFamily";
+        UIFamily ui = familyObj.GetComponent<UIFamily>();
         // A null family means the player has no clan yet, so the find/create panel is filled from
         // body.
         if (family == null)
@@ -51,8 +51,8 @@ public class UIFamily : MonoBehaviour {
             ui.obj_find.SetActive(false);
             ui.obj_family.GetComponent<Family>().init(family);
         }
-        shop.transform.localScale = new Vector3(1, 1, 1);
-        shop.transform.localPosition = new Vector3(0, 0, 0);
+        familyObj.transform.localScale = new Vector3(1, 1, 1);
+        familyObj.transform.localPosition = new Vector3(0, 0, 0);
     }
     public void ClickOnSeeGongXian()
     {

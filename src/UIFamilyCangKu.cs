@@ -22,8 +22,8 @@ public class UIFamilyCangKu : MonoBehaviour {
                     DontDestroy.ShowTips("请您输入大于0的数字");
                     return;
                 }
-                int num = int.Parse(mInput.value);
-                HandleMessage.SendFamilyJuanZeng(DontDestroy.game, num);
+                int dou = int.Parse(mInput.value);
+                HandleMessage.SendFamilyJuanZeng(DontDestroy.game, dou);
             }
             catch (Exception)
             {
@@ -51,13 +51,13 @@ public class UIFamilyCangKu : MonoBehaviour {
             // If the window is already open, it is left as it is and not refreshed.
             return;
         }
-        GameObject shop = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamilyCangKu")) as GameObject;
-        shop.name = "UIFamilyCangKu";
-        UIFamilyCangKu ui = shop.GetComponent<UIFamilyCangKu>();
+        GameObject cangKuObj = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamilyCangKu")) as GameObject;
+        cangKuObj.name = "UIFamilyCangKu";
+        UIFamilyCangKu ui = cangKuObj.GetComponent<UIFamilyCangKu>();
         ui.init();
 
-        shop.transform.localScale = new Vector3(1, 1, 1);
-        shop.transform.localPosition = new Vector3(0, 0, 0);
+        cangKuObj.transform.localScale = new Vector3(1, 1, 1);
+        cangKuObj.transform.localPosition = new Vector3(0, 0, 0);
     }
 
 }

@@ -102,11 +102,11 @@ public class UIFamilyManager : MonoBehaviour {
         {
             return;
         }
-        GameObject shop = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamilyManager")) as GameObject;
-        shop.name = "UIFamilyManager";
-        UIFamilyManager ui = shop.GetComponent<UIFamilyManager>();
+        GameObject managerObj = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UIFamilyManager")) as GameObject;
+        managerObj.name = "UIFamilyManager";
+        UIFamilyManager ui = managerObj.GetComponent<UIFamilyManager>();
         ui.init();
-        shop.transform.localScale = new Vector3(1, 1, 1);
-        shop.transform.localPosition = new Vector3(0, 0, 0);
+        managerObj.transform.localScale = new Vector3(1, 1, 1);
+        managerObj.transform.localPosition = new Vector3(0, 0, 0);
     }
 }
