@@ -27,13 +27,13 @@ public class UIFamilyZhan : MonoBehaviour
     public UILabel lab_tips;
     public void init()
     {
-        List<MFamilyZhanObj> today = null;
+        List<MFamilyZhanObj> list = null;
         string nullTell = string.Empty;
         if (btoday)
         {
             // Game.role.fZhan is read here before the null check below, so init needs fZhan to be
             // set.
-            today = Game.role.fZhan.todays;
+            list = Game.role.fZhan.todays;
 
             // The selected tab's label is grey and the other tab's label is blue.
             lab_today.color = new Color(0.47058824f, 0.4392157f, 0.4392157f);
@@ -46,7 +46,7 @@ public class UIFamilyZhan : MonoBehaviour
         {
             lab_tommorrow.color = new Color(0.47058824f, 0.4392157f, 0.4392157f);
             lab_today.color = new Color(0, 0.70980394f, 0.94509804f);
-            today = Game.role.fZhan.tomrrows;
+            list = Game.role.fZhan.tomrrows;
             lab_tell1.text = "报名顺序";
             nullTell = "目前还没有家族报名！";
         }
@@ -72,14 +72,14 @@ public class UIFamilyZhan : MonoBehaviour
 
         // A null or empty list is swapped for an empty one, so the build loop below adds no rows
         // and the "none" label is shown.
-        if (today == null || (today.Count == 0))
+        if (list == null || (list.Count == 0))
         {
-            today = new List<MFamilyZhanObj>() ;
+            list = new List<MFamilyZhanObj>() ;
             this.lab_none.gameObject.SetActive(true);
             lab_none.text = nullTell;
 
         }
-        else if(today.Count > 0)
+        else if(list.Count > 0)
         {
             lab_none.gameObject.SetActive(false);
         }
@@ -98,7 +98,7 @@ public class UIFamilyZhan : MonoBehaviour
         int top;
         GameObject pre;
         String objName;
-        for (i = 0; i < today.Count; i++)
+        for (i = 0; i < list.Count; i++)
         {
             // Rank is 1-based: the first entry gets top 1 and is named "zhanobj1".
             top = i + 1;
@@ -106,7 +106,7 @@ public class UIFamilyZhan : MonoBehaviour
             objName = "zhanobj" + (top);
             pre.transform.parent = tranList;
             pre.name = objName;
-            pre.GetComponent<FamilyZhanObj>().init(this, top, today[i]);
+            pre.GetComponent<FamilyZhanObj>().init(this, top, list[i]);
 
             pre.transform.localScale = new Vector3(1, 1, 1);
             pre.transform.localPosition = new Vector3(0, 0, 0);
