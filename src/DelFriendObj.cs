@@ -23,11 +23,11 @@ public class DelFriendObj : MonoBehaviour {
 		uid = friend.uid;
 		fname = friend.name;
 		lab_num.text = num + "";
-		GameObject HeadObj = Instantiate(head_prefab) as GameObject;
-		HeadObj.transform.parent = tran_head;
-		HeadObj.transform.localScale = new Vector3(1, 1, 1);
-		HeadObj.transform.localPosition = new Vector3(0,0,0);
-		HeadObj.transform.GetComponent<HeadObj>().init(friend.uid,friend.sex,friend.head,friend.vipLevel,string.Empty);
+		GameObject headObj = Instantiate(head_prefab) as GameObject;
+		headObj.transform.parent = tran_head;
+		headObj.transform.localScale = new Vector3(1, 1, 1);
+		headObj.transform.localPosition = new Vector3(0,0,0);
+		headObj.transform.GetComponent<HeadObj>().init(friend.uid,friend.sex,friend.head,friend.vipLevel,string.Empty);
 		lab_name.text = friend.name;
 		lab_level.text = "Lv." + friend.level;
 		lab_beizhu.text = getBeiZhu(friend.uid);

@@ -22,11 +22,11 @@ public class MainFriendObj : MonoBehaviour {
 		}else{
 			obj_chat.SetActive(true);
 		}
-        GameObject HeadObj = Instantiate(head_prefab) as GameObject;
-		HeadObj.transform.parent=transform;
-        HeadObj.transform.localScale = new Vector3(1, 1, 1);
-		HeadObj.transform.localPosition=new Vector3(-180,0,0);
-		HeadObj.transform.GetComponent<HeadObj>().init(friend.uid,friend.sex,friend.head,friend.vipLevel,string.Empty);
+        GameObject headObj = Instantiate(head_prefab) as GameObject;
+		headObj.transform.parent=transform;
+        headObj.transform.localScale = new Vector3(1, 1, 1);
+		headObj.transform.localPosition=new Vector3(-180,0,0);
+		headObj.transform.GetComponent<HeadObj>().init(friend.uid,friend.sex,friend.head,friend.vipLevel,string.Empty);
 		lab_name.text=friend.name;
 		uid = friend.uid;
 		lab_level.text = "Lv."+friend.level;

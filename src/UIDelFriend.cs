@@ -176,8 +176,8 @@ public class UIDelFriend : MonoBehaviour {
     /// </summary>
     public static void showDelFriend()
     {
-        GameObject disConnectObj = GameObject.Find("UIDelFriend");
-        if (disConnectObj != null)
+        GameObject obj = GameObject.Find("UIDelFriend");
+        if (obj != null)
         {
             return;
         }
