@@ -49,11 +49,8 @@ public class UIFriend : MonoBehaviour {
             return;
         }
 
-        int num = 0;
-
         List<MFriendObj> list = new List<MFriendObj>();
 
-        int childs = listTransfrom.childCount;
         if (type == 1)
         {
             for (int i = 0; i < 4;i++ )
@@ -101,7 +98,6 @@ public class UIFriend : MonoBehaviour {
             obj.transform.parent = listTransfrom;
             obj.transform.localScale = new Vector3(1, 1, 1);
             obj.GetComponent<MainFriendObj>().init(friend,type);
-            num++;
         }
         listTransfrom.GetComponent<UIGrid>().repositionNow = true;
     }
