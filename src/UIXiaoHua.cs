@@ -16,11 +16,11 @@ public class UIXiaoHua : MonoBehaviour {
 	public Transform tran_second;
 	
 	void Awake(){
-		List<string> testStr= new List<string> ();
-		testStr.Add ("icon_title_shouye");
-		testStr.Add ("icon_woyaofengxian");
+		List<string> strList= new List<string> ();
+		strList.Add ("icon_title_shouye");
+		strList.Add ("icon_woyaofengxian");
 		
-		UISecondBG.AddSecondBg (4,tran_second,this.gameObject,"title_kaixinyike",testStr);
+		UISecondBG.AddSecondBg (4,tran_second,this.gameObject,"title_kaixinyike",strList);
 	}
 
 	void init(int type){
@@ -44,19 +44,19 @@ public class UIXiaoHua : MonoBehaviour {
 			// text instead of a joke.
 			for (int i=0; i<Game.role.xiaoHuaList.Count+1; i++) {
 				MXiaoHuaObj xh = null;
-				int num = 0;
+				int zanNum = 0;
 				GameObject obj = UnityEngine.GameObject.Instantiate<GameObject> (xiaohua_prefab);
 				obj.transform.parent = tran_list;
 				if (i < Game.role.xiaoHuaList.Count) {
 					xh = Game.role.xiaoHuaList[i];
-					num = xh.zhan;
+					zanNum = xh.zhan;
 					// A like count from the separate count list overrides the joke's own count
 					// when one exists at the same index.
 					if(Game.role.xiaoHuaZhanList != null && i < Game.role.xiaoHuaZhanList.Count) {
-						num = Game.role.xiaoHuaZhanList[i];
+						zanNum = Game.role.xiaoHuaZhanList[i];
 					}
 				}
-				obj.GetComponent<XiaoHuaObj>().init(xh,num);
+				obj.GetComponent<XiaoHuaObj>().init(xh,zanNum);
 				obj.transform.localScale=new Vector3(1,1,1);
 				obj.transform.localPosition = new Vector3(0,0,0);
 			}

@@ -12,10 +12,10 @@ public class XiaoHuaObj : MonoBehaviour {
 	public GameObject xiaohua;
 	public UILabel lab_qi;
 	long uid = 0;
-	int num = 0;
+	int zanNum = 0;
 	int id = 0;
 
-	public void init(MXiaoHuaObj xh,int num){
+	public void init(MXiaoHuaObj xh,int zanNum){
 		if (xh == null) {
 			xiaohua.SetActive(false);
 			lab_qi.gameObject.SetActive(true);
@@ -27,7 +27,7 @@ public class XiaoHuaObj : MonoBehaviour {
 			lab_qi.gameObject.SetActive(false);
 			xiaohua.SetActive(true);
 			lab_name.text = xh.name;
-			lab_zanNum.text = num+string.Empty;
+			lab_zanNum.text = zanNum+string.Empty;
 			lab_content.text = xh.content;
 			uid = xh.uid;
 			id = xh.id;
@@ -35,7 +35,7 @@ public class XiaoHuaObj : MonoBehaviour {
 			if (Game.role.hasZanList != null && Game.role.hasZanList.Contains(xh.id)) {
 				setZanFalse ();
 			}
-			this.num = num;
+			this.zanNum = zanNum;
 		}
 	}
 
@@ -54,10 +54,10 @@ public class XiaoHuaObj : MonoBehaviour {
 			Game.role.hasZanList = new System.Collections.Generic.List<int>();
 		}
 		Game.role.hasZanList.Add (id);
-		num++;
+		zanNum++;
 		HandleMessage.SendSongXiaoHuaZan (DontDestroy.game, id);
 		setZanFalse ();
-		lab_zanNum.text = num + string.Empty;
+		lab_zanNum.text = zanNum + string.Empty;
 	}
 
 	void setZanFalse ()
