@@ -315,8 +315,8 @@ public class MainInfo : MonoBehaviour
                     DontDestroy.ShowTips("请您输入11位手机号码");
                     return;
                 }
-                long ttell = long.Parse(input_yaoqing.value);
-                HandleMessage.SendSetYaoQing(DontDestroy.game, ttell);
+                long phone = long.Parse(input_yaoqing.value);
+                HandleMessage.SendSetYaoQing(DontDestroy.game, phone);
             }
             catch (System.Exception)
             {

@@ -27,16 +27,16 @@ public class RoleInfoObj : MonoBehaviour {
 		}
 
 		lab_name.text = Game.role.roleObj.name;
-		string sex = "icon_nv";
+		string headStr = "icon_nv";
 		if (Game.role.roleObj.sex == 1) {
 			
-			sex = "icon_nan";
+			headStr = "icon_nan";
 			
 		}
 		
 		// Sprite name joins sex prefix and head id, e.g. sex 1 and head 2 give "icon_nan2"; any
 		// other sex value uses the female prefix.
-		spx_head.spriteName = sex + Game.role.roleObj.head;
+		spx_head.spriteName = headStr + Game.role.roleObj.head;
 	}
 
 }

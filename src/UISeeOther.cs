@@ -43,9 +43,9 @@ public class UISeeOther : MonoBehaviour {
 		// With zero games played this is 0/0, a float NaN whose int cast is not a usable
 		// percentage; the clamp below only catches negative results. Example: 3 wins, 1 loss gives
 		// 75.
-		int win1 = (int)(((float)other.winNum/(float)(other.winNum+other.falseNum))*100);
-		if(win1<0)win1 = 0;
-		lab_win.text = "胜率:"+win1+"%";
+		int winRate = (int)(((float)other.winNum/(float)(other.winNum+other.falseNum))*100);
+		if(winRate<0)winRate = 0;
+		lab_win.text = "胜率:"+winRate+"%";
 		lab_zhan.text = other.zhanNum.ToString();
 		lab_chou.text = other.chouNum.ToString();
 		lab_jifen.text = "积分:"+other.jifen;
@@ -95,7 +95,7 @@ public class UISeeOther : MonoBehaviour {
 		// the friend state decides which button shows.
 		if(Application.loadedLevelName.Equals("GameScene")&&uitop == null){
 			UIRoom uiroom = (GameObject.Find("GameScene")).GetComponentInChildren<UIRoom>();
-			GameObject obj = uiroom.GetComponent<GameTypeManager>().MyRoomCenter;
+			GameObject roomCenter = uiroom.GetComponent<GameTypeManager>().MyRoomCenter;
 
 			PlayObj po =   uiroom.getPlayObjByUid(other.uid);
 			// uiroom is dereferenced on the line above before this null check, so the check does
@@ -104,7 +104,7 @@ public class UISeeOther : MonoBehaviour {
 				//未开局
 				but_isReady.SetActive(true);
 			}
-			else if(obj.activeSelf && po!=null){
+			else if(roomCenter.activeSelf && po!=null){
 				//显示房主
 				if(uiroom.GetComponent<GameTypeManager>().lab_fangzhu.text.Equals(Game.role.roleObj.name))
 					but_isReady.SetActive(true);

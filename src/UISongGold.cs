@@ -39,23 +39,23 @@ public class UISongGold : MonoBehaviour {
 	public void ClickOnOK(){
 		// Like the clan donation: a number above 0 is needed, and it may not exceed the coins the
 		// player holds.
-		int num = 0;
+		int gold = 0;
 		try{
-			num = int.Parse(mInput.value);
+			gold = int.Parse(mInput.value);
 		}
 		catch(System.Exception){
 			DontDestroy.ShowTips("请您输入赠送欢乐币数额");
 			return;
 		}
-		if(num <= 0){
+		if(gold <= 0){
 			DontDestroy.ShowTips("请您输入大于0的数字");
 			return;
 		}
-		if(num > Game.role.roleObj.gold){
-			DontDestroy.ShowTips("您的欢乐币不足"+num+"，不能赠送！");
+		if(gold > Game.role.roleObj.gold){
+			DontDestroy.ShowTips("您的欢乐币不足"+gold+"，不能赠送！");
 			return;
 		}
-		HandleMessage.SendSongGold(DontDestroy.game,uid,num);
+		HandleMessage.SendSongGold(DontDestroy.game,uid,gold);
 		Destroy(gameObject);
 	}
 	public static void ShowSongGold(game.MSeeOtherObj other){
