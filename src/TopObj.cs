@@ -161,9 +161,9 @@ public class TopObj : MonoBehaviour {
 		}
 		
 		// Unit suffix by type 0 to 5; a type above 5 would throw.
-		string[] list = {"积分","积分","赞","赞","积分",string.Empty};
+		string[] units = {"积分","积分","赞","赞","积分",string.Empty};
 		
-		lab_value.text = top.value+list[type];
+		lab_value.text = top.value+units[type];
 		
 		// Type 5 rows are families, with no head and a click that opens the family.
 		if(type != 5){

@@ -43,16 +43,16 @@ public class TopQianShouObj : MonoBehaviour {
                 spx_self.gameObject.SetActive(false);
             }
         
-            GameObject tran_obj1 = Instantiate(prefab_head) as GameObject;
-            tran_obj1.transform.parent = tran_head1;
-            tran_obj1.GetComponent<HeadObj>().init(qianshou.uid1, qianshou.sex1, qianshou.head1, qianshou.vipLevel1, "mainheadbg");
-            tran_obj1.transform.localScale = new Vector3(1, 1, 1);
-            tran_obj1.transform.localPosition = new Vector3(0, 0, 0);
-            GameObject tran_obj2 = Instantiate(prefab_head) as GameObject;
-            tran_obj2.transform.parent = tran_head2;
-            tran_obj2.GetComponent<HeadObj>().init(qianshou.uid2, qianshou.sex2, qianshou.head2,qianshou.vipLevel2, "mainheadbg");
-            tran_obj2.transform.localScale = new Vector3(1, 1, 1);
-            tran_obj2.transform.localPosition = new Vector3(0, 0, 0);
+            GameObject headObj1 = Instantiate(prefab_head) as GameObject;
+            headObj1.transform.parent = tran_head1;
+            headObj1.GetComponent<HeadObj>().init(qianshou.uid1, qianshou.sex1, qianshou.head1, qianshou.vipLevel1, "mainheadbg");
+            headObj1.transform.localScale = new Vector3(1, 1, 1);
+            headObj1.transform.localPosition = new Vector3(0, 0, 0);
+            GameObject headObj2 = Instantiate(prefab_head) as GameObject;
+            headObj2.transform.parent = tran_head2;
+            headObj2.GetComponent<HeadObj>().init(qianshou.uid2, qianshou.sex2, qianshou.head2,qianshou.vipLevel2, "mainheadbg");
+            headObj2.transform.localScale = new Vector3(1, 1, 1);
+            headObj2.transform.localPosition = new Vector3(0, 0, 0);
             lab_value.text = qianshou.value.ToString();
             //小于3的排名是图片显示
             if (qianshou.index <= 3 && qianshou.index > 0)
