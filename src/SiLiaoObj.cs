@@ -72,9 +72,9 @@ public class SiLiaoObj : MonoBehaviour {
 			
 			// Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds; the popup closes
 			// after more than 5 seconds.
-			int num = (int)((nowTime - showTipsTime) / 10000000);
+			int lenTime = (int)((nowTime - showTipsTime) / 10000000);
 
-			if(num > 5){			
+			if(lenTime > 5){			
 				obj_tips.SetActive(false);			
 			}
 			
