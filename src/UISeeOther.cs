@@ -53,9 +53,9 @@ public class UISeeOther : MonoBehaviour {
 		lab_level.text = "等级:"+other.level;
 		// A heart level of 0 or less still shows the level-1 icon, so the sprite name never ends
 		// in 0.
-		int xinLevel1 = 1;
-		if(other.xinLevel>0)xinLevel1 = other.xinLevel;
-		spx_xinLevel.spriteName = "icon_xin"+xinLevel1;
+		int xinLevel = 1;
+		if(other.xinLevel>0)xinLevel = other.xinLevel;
+		spx_xinLevel.spriteName = "icon_xin"+xinLevel;
 		// Title display has three cases: no title hides both the title label and the special
 		// sprite, the title "神" uses the sprite instead of text, and any other title is written
 		// into the child label.
