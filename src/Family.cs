@@ -51,7 +51,7 @@ public class Family : MonoBehaviour
         for (int i = 0; i < family.familys.Count;i++ )
         {
             MFamilyObj mobj = family.familys[i];
-            GameObject obj = (GameObject)GameObject.Instantiate(FamilyObjPrefab);
+            GameObject obj = GameObject.Instantiate(FamilyObjPrefab);
             obj.name = "FamilyObj" + i;
             obj.transform.parent = listTran;
             // Rows are ranked from 1 in list order, so sortFamilys must run before this for the
@@ -392,13 +392,13 @@ public class FamilyIconNum : MonoBehaviour
     /// </summary>
     public void setTipsNum()
     {
-        int ss = Game.role.familyChatNoSeeNum + Game.role.familyAskNoSeeNum;
+        int total = Game.role.familyChatNoSeeNum + Game.role.familyAskNoSeeNum;
         if (!obj_num.activeSelf)
         {
             obj_num.SetActive(true);
         }
-        this.num = ss;
-        obj_num.GetComponentInChildren<UILabel>().text = ss + "";
+        this.num = total;
+        obj_num.GetComponentInChildren<UILabel>().text = total + "";
     }
 }
 
@@ -478,7 +478,7 @@ public class FamilyObj : MonoBehaviour
         lab_index.text = index + "";
         // jfLevel is shown one-based, so a stored 0 displays as 1.
         lab_xj.text = (obj.jfLevel + 1) + "";
-        GameObject hobj = (GameObject)GameObject.Instantiate(prefab_head);
+        GameObject hobj = GameObject.Instantiate(prefab_head);
         hobj.transform.parent = tran_head;
         hobj.transform.localScale = new Vector3(0.7f, 0.7f, 1);
         hobj.transform.localPosition = new Vector3(0, 0, 0);
@@ -618,8 +618,8 @@ public class FamilyOurButs : MonoBehaviour
         // The remaining seconds are the server-given duration minus the time elapsed since
         // reveFuLiLenTime, both in seconds. At zero or below, the claim button appears and the
         // text clears.
-        int tt = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / 10000000);
-        if (tt <= 0)
+        int lenTime = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / 10000000);
+        if (lenTime <= 0)
         {
             lab_lenTime.text = string.Empty;
             but_lingqu.SetActive(true);
@@ -634,19 +634,19 @@ public class FamilyOurButs : MonoBehaviour
         }
         // Formats the time as mm:ss with zero padding. For example, 125 s becomes "02:05". Minutes
         // are not capped, so 6000 s gives "100:00".
-        string ss = string.Empty;
-        int s1 = tt / 60;
-        if (s1 < 10)
-            ss += "0" + s1;
+        string timeText = string.Empty;
+        int min = lenTime / 60;
+        if (min < 10)
+            timeText += "0" + min;
         else
-            ss += s1;
-        int s2 = tt % 60;
-        ss += ":";
-        if (s2 < 10)
-            ss += "0" + s2;
+            timeText += min;
+        int second = lenTime % 60;
+        timeText += ":";
+        if (second < 10)
+            timeText += "0" + second;
         else
-            ss += s2;
-        this.lab_lenTime.text = ss;
+            timeText += second;
+        this.lab_lenTime.text = timeText;
     }
 
     public void setDou()
@@ -671,7 +671,7 @@ public class FamilyOurButs : MonoBehaviour
 
     public void ClickOnLingQu()
     {
-        HandleMessage.sendMsg(DontDestroy.game, (short)30, (short)8, null);
+        HandleMessage.sendMsg(DontDestroy.game, 30, 8, null);
         // The claim button is hidden right after sending, and it comes back only when the
         // countdown reads zero again.
         this.but_lingqu.SetActive(false);
@@ -682,7 +682,7 @@ public class FamilyOurButs : MonoBehaviour
         // The lookup by this fixed name keeps to a single quit dialog; the instance is renamed so
         // the next call can find it.
         if (GameObject.Find("FamilyQuitTips") != null) return;
-        GameObject open = (GameObject)GameObject.Instantiate(quitTipsPrefab);
+        GameObject open = GameObject.Instantiate(quitTipsPrefab);
         open.name = "FamilyQuitTips";
     }
 }
@@ -715,8 +715,8 @@ public class FamilyPanel2 : MonoBehaviour
     {
         if (bStarted && Game.role.familyChatNoSeeNum <= Game.role.family.chats.Count)
         {
-            int ss = Game.role.family.chats.Count - Game.role.familyChatNoSeeNum;
-            for (int i = ss; i < Game.role.family.chats.Count; i++)
+            int first = Game.role.family.chats.Count - Game.role.familyChatNoSeeNum;
+            for (int i = first; i < Game.role.family.chats.Count; i++)
             {
                 MFamilyChatObj chat = Game.role.family.chats[i];
                 addChat(chat);
@@ -727,7 +727,7 @@ public class FamilyPanel2 : MonoBehaviour
 
     public void addChat(MFamilyChatObj chat)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(FamilyChatObjPrefab);
+        GameObject obj = GameObject.Instantiate(FamilyChatObjPrefab);
         obj.name = "MessageObj";
         obj.GetComponent<FamilyChatObj>().init(chat);
         obj.transform.parent = listTran;
@@ -785,7 +785,7 @@ public class FamilyPanel3 : MonoBehaviour
         {
             // Walks the activity list from the end, so the last stored entry is shown first.
             MFamilyDongTaiObj mobj = Game.role.family.dongtais[Game.role.family.dongtais.Count - 1 - i];
-            GameObject obj = (GameObject)GameObject.Instantiate(FamilyDongTaiObjPrefab);
+            GameObject obj = GameObject.Instantiate(FamilyDongTaiObjPrefab);
             obj.transform.parent = this.listTran.transform;
             obj.transform.localScale = new Vector3(1, 1, 1);
             obj.transform.localPosition = new Vector3(0, 0, 0);
@@ -853,11 +853,11 @@ public class FamilyPanel4 : MonoBehaviour
     {
         if (bStarted && Game.role.familyAskNoSeeNum <= Game.role.family.adds.Count)
         {
-            int ss = Game.role.family.adds.Count - Game.role.familyAskNoSeeNum;
-            for (int i = ss; i < Game.role.family.adds.Count; i++)
+            int first = Game.role.family.adds.Count - Game.role.familyAskNoSeeNum;
+            for (int i = first; i < Game.role.family.adds.Count; i++)
             {
-                MFamilyAddObj chat = Game.role.family.adds[i];
-                addChat(chat);
+                MFamilyAddObj add = Game.role.family.adds[i];
+                addChat(add);
             }
         }
         Game.role.familyAskNoSeeNum = 0;
@@ -885,11 +885,11 @@ public class FamilyPanel4 : MonoBehaviour
         init();
     }
 
-    public void addChat(MFamilyAddObj chat)
+    public void addChat(MFamilyAddObj add)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(FamilyAddObjPrefab);
+        GameObject obj = GameObject.Instantiate(FamilyAddObjPrefab);
         obj.name = "MessageObj";
-        obj.GetComponent<FamilyAddObj>().init(chat, this);
+        obj.GetComponent<FamilyAddObj>().init(add, this);
         obj.transform.parent = listTran;
         obj.transform.localPosition = new Vector3(0, 0, 0);
         obj.transform.localScale = new Vector3(1, 1, 1);
@@ -902,7 +902,7 @@ public class FamilyQuitTips : MonoBehaviour
     public void ClickOnTrueQuitFamily()
     {
         // Message 30/6 leaves the family; the dialog closes without waiting for a reply.
-        HandleMessage.sendMsg(DontDestroy.game, (short)30, (short)6, null);
+        HandleMessage.sendMsg(DontDestroy.game, 30, 6, null);
         ClickOnCloseTips();
     }
 
@@ -954,7 +954,7 @@ public class FamilyTopPanel : MonoBehaviour
     }
     private void setTopObj(MTopObj mobj, Transform parent, string spname)
     {
-        GameObject obj = (GameObject)GameObject.Instantiate(top_prefab);
+        GameObject obj = GameObject.Instantiate(top_prefab);
         obj.transform.parent = parent;
         obj.GetComponent<TopObj>().init(5, mobj, spname);
         obj.transform.localScale = new Vector3(1, 1, 1);
