@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using game;
 using GGame = game.GGame;
@@ -583,12 +582,12 @@ public class UIRoom : MonoBehaviour
             }
             //更改显示选主状态
             XianMenu xm = xianMenu.gameObject.GetComponent<XianMenu>();
-            int xianState2 = 1;
+            int xianState = 1;
             if (room.gameState == 4)
             {
-                xianState2 = 2;
+                xianState = 2;
             }
-            xm.setXianState(xianState2);
+            xm.setXianState(xianState);
             xm.setXianZhu();
         }
 
@@ -689,14 +688,14 @@ public class UIRoom : MonoBehaviour
             ob.spx_machine.gameObject.SetActive(false);
             if (uid == Game.role.roleObj.uid)
             {
-                GameTypeManager game1 = GetComponent<GameTypeManager>();
+                GameTypeManager gameTypeManager = GetComponent<GameTypeManager>();
                 if (but_kerens.activeSelf)
                 {
                     but_kerens.SetActive(false);
                     // Returns before the room panel is reinitialised when it is already showing.
-                    if (game1.MyRoomObjs.activeSelf) return;
+                    if (gameTypeManager.MyRoomObjs.activeSelf) return;
                 }
-                game1.init(0, room, this, false);
+                gameTypeManager.init(0, room, this, false);
                 but_ready.SetActive(false);
                 but_change.transform.localPosition = new Vector3(360, -10, 0);
                 but_change.transform.localScale = new Vector3(1, 1, 1);
@@ -1881,8 +1880,7 @@ public class UIRoom : MonoBehaviour
         {
             return false;
         }
-        bool yes = firstChuUid == friendUid ? true : false;
-        return yes;
+        return firstChuUid == friendUid;
     }
     //选出最大的牌，放到手牌中等玩家出牌
     private void setSelectPaiAI()
@@ -1943,9 +1941,7 @@ public class UIRoom : MonoBehaviour
         {
             return;
         }
-        // getDiSelectCards returns a List, so Count() here is the LINQ call, with the same result
-        // as Count.
-        int selectNum = getSelectCards().Count + getDiSelectCards().Count();
+        int selectNum = getSelectCards().Count + getDiSelectCards().Count;
         if (list.Count > 25)
         {
             if (selectNum == 8)
