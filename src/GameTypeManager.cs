@@ -238,10 +238,10 @@ public class GameTypeManager : MonoBehaviour
                 
                 but_kerens.SetActive(true);
                 but_fangZhus.SetActive(false);
-                GameObject fox = GameObject.Find("UISiLiao");
-                if (fox != null)
+                GameObject siLiao = GameObject.Find("UISiLiao");
+                if (siLiao != null)
                 {
-                    Destroy(fox);
+                    Destroy(siLiao);
                 }
             }
 

@@ -29,8 +29,8 @@ public class UIGameWait : MonoBehaviour
 	void Update(){
 		long curTime = System.DateTime.Now.Ticks;
 		// DateTime ticks are 100 ns, so 10,000,000 ticks make one second.
-		int waitSecond = (int)((curTime - beforTime)/10000000);
-		if(waitSecond < 1){ 
+		int passSecond = (int)((curTime - beforTime)/10000000);
+		if(passSecond < 1){ 
 			return;
 		}
 		// The shown time counts one per elapsed whole second; any leftover fraction is dropped

@@ -51,8 +51,8 @@ public class UIResult : MonoBehaviour
         {
             Destroy(uiRoom.pokerList.transform.GetChild(i).gameObject);
         }
-        PlayObj maxPO = uiRoom.myRole.GetComponent<PlayObj>();
-        maxPO.setHeadSee(true);
+        PlayObj myPO = uiRoom.myRole.GetComponent<PlayObj>();
+        myPO.setHeadSee(true);
         PlayObj friendPlay = uiRoom.getPlayObjByUid(uiRoom.friendUid);
         // Only a real partner is recorded; machine players and empty seats are skipped.
         if (friendPlay != null && friendPlay.getPlay()!=null && !GameUtils.isMachine(uiRoom.friendUid))
@@ -195,7 +195,7 @@ public class UIResult : MonoBehaviour
 
     private void setMyPlayReady()
     {
-        PlayObj maxPO = uiRoom.myRole.GetComponent<PlayObj>();
+        PlayObj myPO = uiRoom.myRole.GetComponent<PlayObj>();
 
         if (uiRoom.pokerList.transform.childCount > 0)
         {
@@ -208,9 +208,9 @@ public class UIResult : MonoBehaviour
                 Destroy(child.gameObject);
             }
         }
-        maxPO.spx_ready.gameObject.SetActive(false);
-        maxPO.spx_zhuang.gameObject.SetActive(false);
-        maxPO.xian.SetActive(false);
+        myPO.spx_ready.gameObject.SetActive(false);
+        myPO.spx_zhuang.gameObject.SetActive(false);
+        myPO.xian.SetActive(false);
         uiRoom.room.state = 0;
         uiRoom.list.Clear();
         uiRoom.but_chupai.SetActive(false);
