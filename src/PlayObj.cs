@@ -57,7 +57,7 @@ public class PlayObj : MonoBehaviour {
 	public void setBigerTrue() {
 		Transform tras = chuList.transform.FindChild("poker"+(chuList.transform.childCount-1));
 		if(tras!=null) {
-			GameObject bigerObj = (GameObject)Instantiate(bigerPrefab);
+			GameObject bigerObj = Instantiate(bigerPrefab);
 			bigerObj.SetActive(true);
 			bigerObj.transform.parent = tras;
 			bigerObj.transform.localScale=new Vector3(0.8f,0.8f,1);
@@ -287,7 +287,7 @@ public class PlayObj : MonoBehaviour {
 		bigDepth = beforDepth + cards.Count;
 		for(int i=0; i<cards.Count; i++) {
 			int card = cards[i];
-			GameObject pokerObj=GameObject.Instantiate(pokerPrefab) as GameObject;
+			GameObject pokerObj=GameObject.Instantiate(pokerPrefab);
 			pokerObj.name = "poker"+i;
 			int depth = i+beforDepth;
 			pokerObj.transform.GetComponent<UISprite>().depth = depth;
@@ -329,7 +329,7 @@ public class PlayObj : MonoBehaviour {
 			}
 			setLevelSee(true);
 			if(headObj==null) {
-				headObj = (GameObject)Instantiate(head_prefab);
+				headObj = Instantiate(head_prefab);
 				headObj.transform.parent=this.transform;
 				headObj.transform.localPosition=new Vector3(0,0,0);
 				headObj.transform.localScale=new Vector3(1.5f,1.5f,1);

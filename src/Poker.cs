@@ -88,7 +88,7 @@ public class Poker : MonoBehaviour {
 		// Jokers never get the enlarged copy, since their values are 1000000 or above.
 		if (bShowBig && num < 1000000) {		
 			//显示到上层
-			GameObject copy=Instantiate(obj_top) as GameObject;
+			GameObject copy=Instantiate(obj_top);
 			copy.name="copy";		
 			Transform tran1=copy.transform;
 			tran1.parent=transform;

@@ -40,7 +40,7 @@ public class UIBiaoQing : MonoBehaviour {
         }
         for (int i = 0; i < numPT; i++)
         {
-            GameObject obj = Instantiate(biaoQingPrefab) as GameObject;
+            GameObject obj = Instantiate(biaoQingPrefab);
             obj.name = "biaoqing" + i;
             obj.transform.parent = listPTTran;
             obj.transform.localScale = new Vector3(1, 1, 1);
@@ -61,7 +61,7 @@ public class UIBiaoQing : MonoBehaviour {
         // (-420,-30).
         for (int i = 10; i <= 57; i++)
         {
-            GameObject obj = Instantiate(biaoQingPrefab) as GameObject;
+            GameObject obj = Instantiate(biaoQingPrefab);
             obj.name = "biaoqing" + i;
             obj.transform.parent = listTran;
             obj.transform.localScale = new Vector3(1, 1, 1);

@@ -46,7 +46,7 @@ public class UIGameChat : MonoBehaviour
 		if (listTran.childCount <= 0) {
 			for (int i = tells.Length-1; i >= 0; i--) {
 				string tell = tells [i];
-				GameObject chat = GameObject.Instantiate (GameChatObjPrefab) as GameObject;
+				GameObject chat = GameObject.Instantiate (GameChatObjPrefab);
 				chat.transform.parent = listTran;
 				chat.transform.localScale = new Vector3 (1, 1, 1);
 				chat.GetComponent<GameChatObj> ().init (this, tell);
@@ -71,7 +71,7 @@ public class UIGameChat : MonoBehaviour
 			GameObject chat = null;
 			Transform tran = listJiLuTran.FindChild (objName);
 			if (tran == null) {
-				chat = GameObject.Instantiate (GameChatJiLuObjPrefab) as GameObject;
+				chat = GameObject.Instantiate (GameChatJiLuObjPrefab);
 			} else {
 				chat = tran.gameObject;
 			}
@@ -88,7 +88,7 @@ public class UIGameChat : MonoBehaviour
 		// Creates the top row of emotes 0, 1, 2, then emote 8 at x 150; setting j to 8 also ends
 		// the loop.
 		for (int j = 0; j <= 3; j++) {
-			GameObject biao = GameObject.Instantiate (biaoQingPrefab) as GameObject;
+			GameObject biao = GameObject.Instantiate (biaoQingPrefab);
 			biao.name = "biaoqing" + j;
 			biao.transform.parent = biaoqingListTran;
 			biao.GetComponent<UISprite> ().depth = 41;
@@ -101,13 +101,12 @@ public class UIGameChat : MonoBehaviour
 			biao.GetComponent<GameBiaoQingObj> ().init (this, j);
 			biao.transform.localPosition = new Vector3 (x, 167);
 			biao.transform.localScale = new Vector3 (1, 1, 1);
-			biao.transform.localScale = new Vector3 (1, 1, 1);
 		}
 		
 		// Emotes 10 to 57 go in a grid of 7 columns, 150 apart, with rows 135 apart; for example
 		// emote 24 sits in column 0 of row 2 at (-450, -240).
 		for (int i = 10; i <= 57; i++) {
-			GameObject biao = GameObject.Instantiate (biaoQingPrefab) as GameObject;
+			GameObject biao = GameObject.Instantiate (biaoQingPrefab);
 			biao.name = "biaoqing" + i;
 			biao.transform.parent = biaoqingListTran;
 			biao.GetComponent<GameBiaoQingObj> ().init (this, i);

@@ -1615,7 +1615,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null || begin == 0)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
@@ -1662,7 +1662,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
@@ -1699,7 +1699,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
