@@ -754,7 +754,7 @@ public class UIRoom : MonoBehaviour
         PlayObj ob = tran.GetComponent<PlayObj>();
         ob.init(this, play);
         //如果是牌开始走了，则都要播放准备界面
-        if (ready == 1 || (play.ready == 1 && room.state != 1))
+        if (ready == 1 || (play.ready == 1 && room.state != RoomState.TOU))
         {
             ob.spx_ready.gameObject.SetActive(true);
             ob.clock.SetActive(false);
@@ -1443,7 +1443,7 @@ public class UIRoom : MonoBehaviour
         //招豆动画(招豆的动画，会把新开一局的分数改变，所以放在有原来分数时重新调一次)
         dou.GetComponent<GoldObj>().ShowAddGold(-eddDou);
         sounds.PlaySound("start");
-        room.state = 1;
+        room.state = RoomState.TOU;
         //清空玩家信息,手牌
         list = new List<int>();
         for (int i = 0; i < 4; i++)
