@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using game;
 using GGame = game.GGame;
@@ -583,12 +582,12 @@ public class UIRoom : MonoBehaviour
             }
             //更改显示选主状态
             XianMenu xm = xianMenu.gameObject.GetComponent<XianMenu>();
-            int xianState2 = 1;
+            int xianState = 1;
             if (room.gameState == 4)
             {
-                xianState2 = 2;
+                xianState = 2;
             }
-            xm.setXianState(xianState2);
+            xm.setXianState(xianState);
             xm.setXianZhu();
         }
 
@@ -689,14 +688,14 @@ public class UIRoom : MonoBehaviour
             ob.spx_machine.gameObject.SetActive(false);
             if (uid == Game.role.roleObj.uid)
             {
-                GameTypeManager game1 = GetComponent<GameTypeManager>();
+                GameTypeManager gameTypeManager = GetComponent<GameTypeManager>();
                 if (but_kerens.activeSelf)
                 {
                     but_kerens.SetActive(false);
                     // Returns before the room panel is reinitialised when it is already showing.
-                    if (game1.MyRoomObjs.activeSelf) return;
+                    if (gameTypeManager.MyRoomObjs.activeSelf) return;
                 }
-                game1.init(0, room, this, false);
+                gameTypeManager.init(0, room, this, false);
                 but_ready.SetActive(false);
                 but_change.transform.localPosition = new Vector3(360, -10, 0);
                 but_change.transform.localScale = new Vector3(1, 1, 1);
@@ -755,7 +754,7 @@ public class UIRoom : MonoBehaviour
         PlayObj ob = tran.GetComponent<PlayObj>();
         ob.init(this, play);
         //如果是牌开始走了，则都要播放准备界面
-        if (ready == 1 || (play.ready == 1 && room.state != 1))
+        if (ready == 1 || (play.ready == 1 && room.state != RoomState.TOU))
         {
             ob.spx_ready.gameObject.SetActive(true);
             ob.clock.SetActive(false);
@@ -1444,7 +1443,7 @@ public class UIRoom : MonoBehaviour
         //招豆动画(招豆的动画，会把新开一局的分数改变，所以放在有原来分数时重新调一次)
         dou.GetComponent<GoldObj>().ShowAddGold(-eddDou);
         sounds.PlaySound("start");
-        room.state = 1;
+        room.state = RoomState.TOU;
         //清空玩家信息,手牌
         list = new List<int>();
         for (int i = 0; i < 4; i++)
@@ -1616,7 +1615,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null || begin == 0)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
@@ -1663,7 +1662,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
@@ -1700,7 +1699,7 @@ public class UIRoom : MonoBehaviour
             if (tranOld == null)
             {
                 //新初始化扑克牌
-                itemPoker = GameObject.Instantiate(pokerPrefab) as GameObject;
+                itemPoker = GameObject.Instantiate(pokerPrefab);
                 itemPoker.name = "poker" + i;
             }
             else//复用牌
@@ -1881,8 +1880,7 @@ public class UIRoom : MonoBehaviour
         {
             return false;
         }
-        bool yes = firstChuUid == friendUid ? true : false;
-        return yes;
+        return firstChuUid == friendUid;
     }
     //选出最大的牌，放到手牌中等玩家出牌
     private void setSelectPaiAI()
@@ -1943,9 +1941,7 @@ public class UIRoom : MonoBehaviour
         {
             return;
         }
-        // getDiSelectCards returns a List, so Count() here is the LINQ call, with the same result
-        // as Count.
-        int selectNum = getSelectCards().Count + getDiSelectCards().Count();
+        int selectNum = getSelectCards().Count + getDiSelectCards().Count;
         if (list.Count > 25)
         {
             if (selectNum == 8)
