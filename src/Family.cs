@@ -607,7 +607,7 @@ public class FamilyOurButs : MonoBehaviour
     {
         long curTime = System.DateTime.Now.Ticks;
         // 10,000,000 ticks is 1 s, so the countdown text refreshes once a second.
-        int lenTime = (int)((curTime - beforTime) / 10000000);
+        int lenTime = (int)((curTime - beforTime) / TimeSpan.TicksPerSecond);
         if (lenTime < 1) return;
         beforTime = curTime;
         setFuLiTimeText(curTime);
@@ -618,7 +618,7 @@ public class FamilyOurButs : MonoBehaviour
         // The remaining seconds are the server-given duration minus the time elapsed since
         // reveFuLiLenTime, both in seconds. At zero or below, the claim button appears and the
         // text clears.
-        int lenTime = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / 10000000);
+        int lenTime = Game.role.familyFuLiLenTime - (int)((curTime - Game.role.reveFuLiLenTime) / TimeSpan.TicksPerSecond);
         if (lenTime <= 0)
         {
             lab_lenTime.text = string.Empty;

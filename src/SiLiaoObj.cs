@@ -72,7 +72,7 @@ public class SiLiaoObj : MonoBehaviour {
 			
 			// Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds; the popup closes
 			// after more than 5 seconds.
-			int lenTime = (int)((nowTime - showTipsTime) / 10000000);
+			int lenTime = (int)((nowTime - showTipsTime) / System.TimeSpan.TicksPerSecond);
 
 			if(lenTime > 5){			
 				obj_tips.SetActive(false);			

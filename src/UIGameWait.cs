@@ -29,7 +29,7 @@ public class UIGameWait : MonoBehaviour
 	void Update(){
 		long curTime = System.DateTime.Now.Ticks;
 		// DateTime ticks are 100 ns, so 10,000,000 ticks make one second.
-		int passSecond = (int)((curTime - beforTime)/10000000);
+		int passSecond = (int)((curTime - beforTime)/System.TimeSpan.TicksPerSecond);
 		if(passSecond < 1){ 
 			return;
 		}

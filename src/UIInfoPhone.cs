@@ -134,7 +134,7 @@ public class UIInfoPhone : MonoBehaviour
             return;
         }
         long nowTime = System.DateTime.Now.Ticks;
-        int sec = (int)((nowTime - oldTime) / 10000000);
+        int sec = (int)((nowTime - oldTime) / System.TimeSpan.TicksPerSecond);
         if (sec < 1)
         {
             return;

@@ -242,7 +242,7 @@ public class UIResult : MonoBehaviour
         long curTime = System.DateTime.Now.Ticks;
         // DateTime ticks are 100 ns, so dividing by 10,000,000 gives whole seconds; the timeline
         // below advances at most one step per elapsed second.
-        int between = (int)((curTime - beforTime) / 10000000);
+        int between = (int)((curTime - beforTime) / System.TimeSpan.TicksPerSecond);
         if (between < 1)
         {
             return;
@@ -295,7 +295,7 @@ public class UIResult : MonoBehaviour
         long resultTime = System.DateTime.Now.Ticks;
         // The seconds already spent on this screen since init are taken off a 25-second ready
         // window; for example, at 8 s after init the wait clocks get 25 - 8 - 1 = 16.
-        int between = (int)((resultTime - reveTime) / 10000000);
+        int between = (int)((resultTime - reveTime) / System.TimeSpan.TicksPerSecond);
         int less = 25 - between - 1;
         PlayObj po = uiRoom.myRole.GetComponent<PlayObj>();
         po.clock.SetActive(true);

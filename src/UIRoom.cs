@@ -1836,7 +1836,7 @@ public class UIRoom : MonoBehaviour
         updateAddFen();
         game.Update();
         long nowTick = System.DateTime.Now.Ticks;
-        int ss = (int)((nowTick - beforTime) / 10000000);
+        int ss = (int)((nowTick - beforTime) / TimeSpan.TicksPerSecond);
         // Everything below runs at most once per second. Only the score float and network polling
         // run every frame.
         if (ss < 1)//降低帧率
