@@ -23,7 +23,7 @@ public class DelFriendObj : MonoBehaviour {
 		uid = friend.uid;
 		fname = friend.name;
 		lab_num.text = num + "";
-		GameObject headObj = Instantiate(head_prefab) as GameObject;
+		GameObject headObj = Instantiate(head_prefab);
 		headObj.transform.parent = tran_head;
 		headObj.transform.localScale = new Vector3(1, 1, 1);
 		headObj.transform.localPosition = new Vector3(0,0,0);

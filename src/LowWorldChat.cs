@@ -6,7 +6,7 @@ public class LowWorldChat : MonoBehaviour {
 	public UILabel lab_num;
 	private GameObject messageObj;
 	void Start () {
-		messageObj = Instantiate(MessageObjPrefab) as GameObject;
+		messageObj = Instantiate(MessageObjPrefab);
 		messageObj.transform.parent = transform;
 		messageObj.transform.localPosition=new Vector3(55,-43,0);
 		messageObj.transform.localScale=new Vector3(1,1,1);

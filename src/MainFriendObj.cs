@@ -22,7 +22,7 @@ public class MainFriendObj : MonoBehaviour {
 		}else{
 			obj_chat.SetActive(true);
 		}
-        GameObject headObj = Instantiate(head_prefab) as GameObject;
+        GameObject headObj = Instantiate(head_prefab);
 		headObj.transform.parent=transform;
         headObj.transform.localScale = new Vector3(1, 1, 1);
 		headObj.transform.localPosition=new Vector3(-180,0,0);

@@ -23,7 +23,7 @@ public class RoleDaDangObj : MonoBehaviour {
 		// heads.
 		Transform headTran = tran_head.FindChild ("headObj");
 		if (headTran == null) {		
-			obj = GameObject.Instantiate(obj_headPrefab) as GameObject;	
+			obj = GameObject.Instantiate(obj_headPrefab);	
 			obj.transform.parent = tran_head;
 			obj.name = "headObj";
 			

@@ -84,7 +84,7 @@ public class TaskObj : MonoBehaviour {
 				obj_finish.SetActive(true);
 				spx_finish.SetActive(false);
 				
-				GameObject obj = GameObject.Instantiate(prefab_jindu) as GameObject;
+				GameObject obj = GameObject.Instantiate(prefab_jindu);
 				obj.transform.parent = obj_finish.transform;
 				obj.GetComponent<UISprite>().width = 300;
 				obj.GetComponent<UISprite>().height = 50;

@@ -170,7 +170,7 @@ public class TopObj : MonoBehaviour {
 			GameObject obj = null;
 			Transform headTran = tran_head.FindChild ("headObj");
 			if (headTran == null) {		
-				obj = GameObject.Instantiate(obj_headPrefab) as GameObject;	
+				obj = GameObject.Instantiate(obj_headPrefab);	
 				obj.transform.parent = tran_head;
 				obj.name = "headObj";
 			

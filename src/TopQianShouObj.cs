@@ -43,12 +43,12 @@ public class TopQianShouObj : MonoBehaviour {
                 spx_self.gameObject.SetActive(false);
             }
         
-            GameObject headObj1 = Instantiate(prefab_head) as GameObject;
+            GameObject headObj1 = Instantiate(prefab_head);
             headObj1.transform.parent = tran_head1;
             headObj1.GetComponent<HeadObj>().init(qianshou.uid1, qianshou.sex1, qianshou.head1, qianshou.vipLevel1, "mainheadbg");
             headObj1.transform.localScale = new Vector3(1, 1, 1);
             headObj1.transform.localPosition = new Vector3(0, 0, 0);
-            GameObject headObj2 = Instantiate(prefab_head) as GameObject;
+            GameObject headObj2 = Instantiate(prefab_head);
             headObj2.transform.parent = tran_head2;
             headObj2.GetComponent<HeadObj>().init(qianshou.uid2, qianshou.sex2, qianshou.head2,qianshou.vipLevel2, "mainheadbg");
             headObj2.transform.localScale = new Vector3(1, 1, 1);
@@ -80,7 +80,7 @@ public class TopQianShouObj : MonoBehaviour {
                 }
                 else
                 {
-                    obj = Instantiate(prefab_star) as GameObject;
+                    obj = Instantiate(prefab_star);
                 }
                 obj.name = "start" + i;
                 obj.transform.parent = tranStarList;

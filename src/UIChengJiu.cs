@@ -139,7 +139,7 @@ public class UIChengJiu : MonoBehaviour {
         {
             Destroy(old.gameObject);
         }
-        GameObject cjObj = Instantiate(prefab_cj) as GameObject;
+        GameObject cjObj = Instantiate(prefab_cj);
         cjObj.transform.parent = parent;
         cjObj.transform.localScale = new Vector3(1, 1, 1);
         cjObj.transform.localPosition = new Vector3(x, y, 0);

@@ -65,7 +65,7 @@ public class UIDelFriend : MonoBehaviour {
         int num = 1;
         foreach (MFriendObj friend in allFriends)
         {
-            GameObject obj = Instantiate(delObjPrefab) as GameObject;
+            GameObject obj = Instantiate(delObjPrefab);
             obj.transform.parent = tranList;
             obj.GetComponent<DelFriendObj>().init(friend, this,num);
             obj.transform.localScale = new Vector3(1, 1, 1);

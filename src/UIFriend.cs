@@ -93,7 +93,7 @@ public class UIFriend : MonoBehaviour {
         {
             MFriendObj friend = list[i];
             string objName = "FriendObj" + i;
-            GameObject obj = Instantiate(FriendObjPrefab) as GameObject;
+            GameObject obj = Instantiate(FriendObjPrefab);
             obj.name = objName;
             obj.transform.parent = listTransfrom;
             obj.transform.localScale = new Vector3(1, 1, 1);

@@ -74,7 +74,7 @@ public class UIHongBaoMore : MonoBehaviour {
         for (int i = 0; i < hb.gets.Count; i++)
         {
             MTopObj g = hb.gets[i];
-            GameObject obj = Instantiate(prefab_get) as GameObject;
+            GameObject obj = Instantiate(prefab_get);
             obj.transform.parent = tran_list;
             bool isHeight = false;
             bool isLess = false;

@@ -27,7 +27,7 @@ public class UIInfoChangeRole : MonoBehaviour{
 				bHave = true;
 			}
 			string name = "changeRole" + i;
-			GameObject obj =  Instantiate(changeRole_prefab) as GameObject;
+			GameObject obj =  Instantiate(changeRole_prefab);
 			obj.name = name;
 			obj.transform.parent = tranList;
 			obj.GetComponent<ChangeRoleObj>().init(this, role);

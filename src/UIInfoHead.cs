@@ -35,7 +35,7 @@ public class UIInfoHead : MonoBehaviour
             Transform tran = listTran.FindChild(objName);
             if (tran == null)
             {
-                obj = Instantiate(headPrefab) as GameObject;
+                obj = Instantiate(headPrefab);
                 obj.name = objName;
                 obj.transform.parent = listTran;
                 obj.transform.localScale = new Vector3(1, 1, 1);

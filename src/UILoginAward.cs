@@ -16,7 +16,7 @@ public class UILoginAward : MonoBehaviour {
 	/// </summary>
 	public void init(Msg_10_7_ body){
 		for (int i = 0; i < body.list.Count; i++) {
-			GameObject obj = Instantiate(awardPrefab) as GameObject;
+			GameObject obj = Instantiate(awardPrefab);
 			obj.name = "award" + i;
 			obj.transform.parent = listTran;
 			obj.transform.localScale = new Vector3(1,1,1);

@@ -17,7 +17,7 @@ public class UIMoreGame : MonoBehaviour {
 			if (entry == null) {
 				continue;
 			}
-			GameObject obj = Instantiate(moreGamePrefab) as GameObject;
+			GameObject obj = Instantiate(moreGamePrefab);
 			obj.name = "moregame" + i;
 			obj.transform.parent = listTran;
 			obj.transform.localScale = new Vector3(1,1,1);

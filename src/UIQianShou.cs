@@ -40,7 +40,7 @@ public class UIQianShou : MonoBehaviour {
 			list = data.other;
 		}
 		if (my != null) {
-			GameObject myObj = Instantiate(topPrefab) as GameObject;
+			GameObject myObj = Instantiate(topPrefab);
 			myObj.name = "myTop";
 			myObj.transform.parent = tran_myTop;
 			myObj.transform.localScale = new Vector3(1,1,1);
@@ -49,7 +49,7 @@ public class UIQianShou : MonoBehaviour {
 		}
 		if (list != null) {
 			for (int i = 0; i < list.Count; i++) {
-				GameObject obj = Instantiate(topPrefab) as GameObject;
+				GameObject obj = Instantiate(topPrefab);
 				obj.name = "TopQianShouObj" + i;
 				obj.transform.parent = listTran;
 				obj.transform.localScale = new Vector3(1,1,1);

@@ -20,7 +20,7 @@ public class UIRoleJiLu : MonoBehaviour {
 		int num = 0;
 		if (jilu != null) {
 			for (int i = jilu.jilvs.Count - 1; i >= 0; i--) {
-				GameObject obj = Instantiate(jiLuPrefab) as GameObject;
+				GameObject obj = Instantiate(jiLuPrefab);
 				obj.name = "jilu" + num;
 				obj.transform.parent = listTran;
 				obj.transform.localScale = new Vector3(1,1,1);
@@ -34,7 +34,7 @@ public class UIRoleJiLu : MonoBehaviour {
 		// The partner list is kept on this device for the local player only.
 		if (uid == Game.role.roleObj.uid && Game.role.daDanList != null) {
 			for (int i = Game.role.daDanList.Count - 1; i >= 0; i--) {
-				GameObject obj = Instantiate(daDangPrefab) as GameObject;
+				GameObject obj = Instantiate(daDangPrefab);
 				obj.name = "dadang" + (Game.role.daDanList.Count - 1 - i);
 				obj.transform.parent = daDangTran;
 				obj.transform.localScale = new Vector3(1,1,1);

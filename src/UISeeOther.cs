@@ -80,7 +80,7 @@ public class UISeeOther : MonoBehaviour {
 		// The head object is created once and reused, so calling init again on the same panel does
 		// not stack several heads.
 		if(headObj == null){
-			headObj = GameObject.Instantiate(prefab_head)as GameObject;
+			headObj = GameObject.Instantiate(prefab_head);
 			headObj.transform.parent = tran_head;
 			headObj.transform.localScale = new Vector3(1.5f,1.5f,1f);
 			headObj.transform.localPosition = new Vector3(0,85,0);
@@ -184,7 +184,7 @@ public class UISeeOther : MonoBehaviour {
 
 	}
 	void setXunZhangObj(game.MCJObj cj,Transform parent,int index){
-		GameObject pobj= GameObject.Instantiate(prefab_xz)as GameObject;
+		GameObject pobj= GameObject.Instantiate(prefab_xz);
 		pobj.transform.parent = parent;
 		XunZhangObj pxz = pobj.GetComponent<XunZhangObj>();
 		pxz.init(other.uid,cj,0);

@@ -94,7 +94,7 @@ public class UISiLiao : MonoBehaviour {
 	}
 	
 	public void addMessage(game.GFriend.Msg_20_7_ body){
-		GameObject obj = GameObject.Instantiate(messageObjPrefab)as GameObject;
+		GameObject obj = GameObject.Instantiate(messageObjPrefab);
 		obj.name = "MessageObj";
 		obj.GetComponent<MessageObj>().init(body);
 		obj.transform.parent = listTransform;

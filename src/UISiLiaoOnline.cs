@@ -22,7 +22,7 @@ public class UISiLiaoOnline : MonoBehaviour {
 		}
 		list = UIFriend.orderList(list);
 		for(int i =0;i<list.Count;i++){
-			GameObject parent= GameObject.Instantiate(onlineObjPrefab)as GameObject;
+			GameObject parent= GameObject.Instantiate(onlineObjPrefab);
 			parent.transform.parent = tranList;
 			// The ordered list is added in reverse, so the last item after orderList appears
 			// first.

@@ -21,7 +21,7 @@ public class UISongZan : MonoBehaviour {
 		else
 			ssex = "他";
 		lab_name.text = name;
-		GameObject pobj = GameObject.Instantiate(prefab_head)as GameObject;
+		GameObject pobj = GameObject.Instantiate(prefab_head);
 		pobj.transform.parent = tran_head;
 		pobj.transform.localScale = new Vector3(1.2f,1.2f,1f);
 		pobj.transform.localPosition = new Vector3(0,0,0);

@@ -8,7 +8,7 @@ public class UITask : MonoBehaviour {
 		if(Game.role.taskList == null)return;
 		for(int i = 0;i<Game.role.taskList.Count;i++){
 			game.Task task = Game.role.taskList[i];
-			GameObject pobj = GameObject.Instantiate(TaskObjPrefab)as GameObject;
+			GameObject pobj = GameObject.Instantiate(TaskObjPrefab);
 			pobj.transform.parent = listTran;
 			pobj.transform.localScale = new Vector3(1f,1f,1f);
 			// This null check comes after pobj has already been used on the two lines above.

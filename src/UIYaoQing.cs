@@ -32,7 +32,7 @@ public class UIYaoQing : MonoBehaviour
         lab_none.SetActive(false);
         for (int i = 0; i < friends.Count; i++)
         {
-            GameObject obj = Instantiate(yaoQingObjPrefab) as GameObject;
+            GameObject obj = Instantiate(yaoQingObjPrefab);
             obj.name = "YaoQingObj" + i;
             obj.transform.parent = listTran;
             obj.transform.localScale = new Vector3(1, 1, 1);
