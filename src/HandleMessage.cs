@@ -1911,7 +1911,7 @@ public class HandleMessage : MonoBehaviour {
 		int site = msg8.site;
 		if (Application.loadedLevelName.Equals ("GameScene")) {
 			UIRoom ui = GameObject.Find ("GameScene/Camera/UI").GetComponent<UIRoom> ();
-			if (ui.room.state != 1) {
+			if (ui.room.state != RoomState.TOU) {
 				ui.setChangeSite (site);
 			}
 		}
